@@ -1,0 +1,118 @@
+using System;
+using System.ComponentModel;
+using System.Xml.Serialization;
+using ProtoBuf;
+
+namespace dranotra
+{
+    /// <summary>
+    /// Request to check an existing session. The session and expire_at fields are required and
+    /// return null when unset, unlike client_version, which returns "".
+    /// </summary>
+    [Serializable]
+    [ProtoContract(Name="ARCACLIENT_LOGIN_CHECK_REQ_PACKET")]
+    public class ARCACLIENT_LOGIN_CHECK_REQ_PACKET : IExtensible
+    {
+        private uint _transaction_id;
+
+        private string _session;
+
+        private string _expire_at;
+
+        private string _client_version;
+        private IExtension extensionObject;
+        public ARCACLIENT_LOGIN_CHECK_REQ_PACKET()
+        {
+        }
+
+        [ProtoMember(1, IsRequired=true, Name="transaction_id", DataFormat=DataFormat.TwosComplement)]
+        public uint transaction_id
+        {
+            get
+            {
+                return this._transaction_id;
+            }
+            set
+            {
+                this._transaction_id = value;
+            }
+        }
+
+        [ProtoMember(2, IsRequired=true, Name="session", DataFormat=DataFormat.Default)]
+        public string session
+        {
+            get
+            {
+                return this._session;
+            }
+            set
+            {
+                this._session = value;
+            }
+        }
+
+        [ProtoMember(3, IsRequired=true, Name="expire_at", DataFormat=DataFormat.Default)]
+        public string expire_at
+        {
+            get
+            {
+                return this._expire_at;
+            }
+            set
+            {
+                this._expire_at = value;
+            }
+        }
+
+        /// <summary>
+        /// Optional field. It reads as "" when unset and is serialized only when
+        /// client_versionSpecified is true.
+        /// </summary>
+        [ProtoMember(4, IsRequired=false, Name="client_version", DataFormat=DataFormat.Default)]
+        public string client_version
+        {
+            get
+            {
+                return this._client_version ?? "";
+            }
+            set
+            {
+                this._client_version = value;
+            }
+        }
+
+        [Browsable(false)]
+        [XmlIgnore]
+        public bool client_versionSpecified
+        {
+            get
+            {
+                return this._client_version != null;
+            }
+            set
+            {
+                // The setter acts only when the flag changes. Setting it true on an unset field
+                // stores "", and setting it false drops the value.
+                if (value == (this._client_version == null))
+                {
+                    this._client_version = (value ? this.client_version : null);
+                }
+            }
+        }
+
+        private bool ShouldSerializeclient_version()
+        {
+            return this.client_versionSpecified;
+        }
+
+        private void Resetclient_version()
+        {
+            this.client_versionSpecified = false;
+        }
+
+        IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+using com.ootii.Messages;
+
+/// <summary>
+/// Base for network handlers that receive packets and a disconnect notice.
+/// </summary>
+public abstract class PANetworkSub
+{
+    public abstract void ProcessPackets(LMPacket packet);
+    public abstract void Disconnected();
+}
