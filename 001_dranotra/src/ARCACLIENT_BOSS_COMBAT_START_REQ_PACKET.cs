@@ -23,12 +23,12 @@ namespace dranotra
         /// Ids are sent as varints: values below 128 take one byte, while any value at or above
         /// 2^63 takes ten.
         /// </summary>
-        private ulong _dranotra_character_id;
-        [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"dranotra_character_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public ulong dranotra_character_id
+        private ulong _arca_character_id;
+        [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"arca_character_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public ulong arca_character_id
         {
-            get { return _dranotra_character_id; }
-            set { _dranotra_character_id = value; }
+            get { return _arca_character_id; }
+            set { _arca_character_id = value; }
         }
 
         private ulong _boss_combat_id;

@@ -26,12 +26,12 @@ namespace dranotra
             get { return _transaction_id; }
             set { _transaction_id = value; }
         }
-        private ulong _dranotra_character_id;
-        [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"dranotra_character_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public ulong dranotra_character_id
+        private ulong _arca_character_id;
+        [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"arca_character_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public ulong arca_character_id
         {
-            get { return _dranotra_character_id; }
-            set { _dranotra_character_id = value; }
+            get { return _arca_character_id; }
+            set { _arca_character_id = value; }
         }
         private eResultCode _result;
         [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]

@@ -50,13 +50,13 @@ namespace dranotra
             get { return _reward; }
             set { _reward = value; }
         }
-        private DranotraAccountGrade _account_grade;
+        private ArcaAccountGrade _account_grade;
         /// <summary>
         /// Null when the server did not send it.
         /// </summary>
         [global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"account_grade", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
-        public DranotraAccountGrade account_grade
+        public ArcaAccountGrade account_grade
         {
             get { return _account_grade; }
             set { _account_grade = value; }

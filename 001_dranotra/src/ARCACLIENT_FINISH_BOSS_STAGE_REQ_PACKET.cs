@@ -21,12 +21,12 @@ namespace dranotra
             get { return _transaction_id; }
             set { _transaction_id = value; }
         }
-        private ulong _dranotra_character_id;
-        [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"dranotra_character_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public ulong dranotra_character_id
+        private ulong _arca_character_id;
+        [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"arca_character_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public ulong arca_character_id
         {
-            get { return _dranotra_character_id; }
-            set { _dranotra_character_id = value; }
+            get { return _arca_character_id; }
+            set { _arca_character_id = value; }
         }
         private ulong _instance_boss_stage_id;
         [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"instance_boss_stage_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
@@ -47,14 +47,14 @@ namespace dranotra
             set { _request_reward = value; }
         }
         /// <summary>
-        /// When unset, the getter returns BSPR_DEFEATED and nothing is sent. An explicit defeat and
+        /// When unset, the getter returns BOSS_STAGE_PLAY_RESULT_LOSE and nothing is sent. An explicit defeat and
         /// a missing value read the same, so only play_resultSpecified tells them apart.
         /// </summary>
         private eBossStagePlayResult? _play_result;
         [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"play_result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public eBossStagePlayResult play_result
         {
-            get { return _play_result ?? eBossStagePlayResult.BSPR_DEFEATED; }
+            get { return _play_result ?? eBossStagePlayResult.BOSS_STAGE_PLAY_RESULT_LOSE; }
             set { _play_result = value; }
         }
         [global::System.Xml.Serialization.XmlIgnore]
@@ -62,7 +62,7 @@ namespace dranotra
         public bool play_resultSpecified
         {
             get { return _play_result != null; }
-            // Setting true while unset stores BSPR_DEFEATED, the getter's fallback, so a defeat is
+            // Setting true while unset stores BOSS_STAGE_PLAY_RESULT_LOSE, the getter's fallback, so a defeat is
             // then sent explicitly.
             set { if (value == (_play_result == null)) _play_result = value ? this.play_result : (eBossStagePlayResult?)null; }
         }

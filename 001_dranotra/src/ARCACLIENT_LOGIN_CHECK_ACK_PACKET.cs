@@ -21,9 +21,9 @@ namespace dranotra
 
         private string _error_text;
 
-        private DranotraAccount _account_info = null;
+        private ArcaAccount _account_info = null;
 
-        private uint? _dranotra_protocol_version;
+        private uint? _arca_protocol_version;
         private IExtension extensionObject;
         public ARCACLIENT_LOGIN_CHECK_ACK_PACKET()
         {
@@ -140,7 +140,7 @@ namespace dranotra
         /// expect null here.
         /// </summary>
         [ProtoMember(5, IsRequired=false, Name="account_info", DataFormat=DataFormat.Default), DefaultValue(null)]
-        public DranotraAccount account_info
+        public ArcaAccount account_info
         {
             get
             {
@@ -154,56 +154,51 @@ namespace dranotra
 
         /// <summary>
         /// Unset reads as 0, so a sent 0 can only be told apart from an absent field through
-        /// dranotra_protocol_versionSpecified.
+        /// arca_protocol_versionSpecified.
         /// </summary>
-        [ProtoMember(6, IsRequired=false, Name="dranotra_protocol_version", DataFormat=DataFormat.TwosComplement)]
-        public uint dranotra_protocol_version
+        [ProtoMember(6, IsRequired=false, Name="arca_protocol_version", DataFormat=DataFormat.TwosComplement)]
+        public uint arca_protocol_version
         {
             get
             {
-                uint? nullable = this._dranotra_protocol_version;
+                uint? nullable = this._arca_protocol_version;
                 return nullable == null ? 0u : nullable.GetValueOrDefault();
             }
             set
             {
-                this._dranotra_protocol_version = value;
+                this._arca_protocol_version = value;
             }
         }
 
         [XmlIgnore, Browsable(false)]
-        public bool dranotra_protocol_versionSpecified
+        public bool arca_protocol_versionSpecified
         {
             get
             {
-                return this._dranotra_protocol_version != null;
+                return this._arca_protocol_version != null;
             }
             set
             {
                 // The setter acts only when the flag changes. Setting it true on an unset field
                 // stores 0, and setting it false clears the field.
-                bool flag = value == (this._dranotra_protocol_version == null);
+                bool flag = value == (this._arca_protocol_version == null);
                 if (flag)
                 {
                     ARCACLIENT_LOGIN_CHECK_ACK_PACKET packet = this;
-                    uint? newVersion = value ? new uint?(this.dranotra_protocol_version) : null;
-                    packet._dranotra_protocol_version = newVersion;
+                    uint? newVersion = value ? new uint?(this.arca_protocol_version) : null;
+                    packet._arca_protocol_version = newVersion;
                 }
             }
         }
 
-        /// <summary>
-        /// The method names say dranotra_protocol_version and do not match the property name
-        /// dranotra_protocol_version. protobuf-net matches ShouldSerialize and Reset methods to
-        /// members by name.
-        /// </summary>
         private bool ShouldSerializearca_protocol_version()
         {
-            return this.dranotra_protocol_versionSpecified;
+            return this.arca_protocol_versionSpecified;
         }
 
         private void Resetarca_protocol_version()
         {
-            this.dranotra_protocol_versionSpecified = false;
+            this.arca_protocol_versionSpecified = false;
         }
 
         IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)

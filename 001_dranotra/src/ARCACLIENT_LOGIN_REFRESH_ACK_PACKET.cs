@@ -21,9 +21,9 @@ namespace dranotra
 
         private string _error_text;
 
-        private DranotraAccount _account_info;
+        private ArcaAccount _account_info;
 
-        private uint? _dranotra_protocol_version;
+        private uint? _arca_protocol_version;
         private IExtension extensionObject;
         public ARCACLIENT_LOGIN_REFRESH_ACK_PACKET()
         {
@@ -143,7 +143,7 @@ namespace dranotra
         /// A null account is omitted from the message, so a receiver must treat null as absent.
         /// </summary>
         [ProtoMember(5, IsRequired=false, Name="account_info", DataFormat=DataFormat.Default), DefaultValue(null)]
-        public DranotraAccount account_info
+        public ArcaAccount account_info
         {
             get
             {
@@ -156,57 +156,53 @@ namespace dranotra
         }
 
         /// <summary>
-        /// The getter reads 0 when the field is unset. Use dranotra_protocol_versionSpecified to
+        /// The getter reads 0 when the field is unset. Use arca_protocol_versionSpecified to
         /// tell an absent value from a sent 0.
         /// </summary>
-        [ProtoMember(6, IsRequired=false, Name="dranotra_protocol_version", DataFormat=DataFormat.TwosComplement)]
-        public uint dranotra_protocol_version
+        [ProtoMember(6, IsRequired=false, Name="arca_protocol_version", DataFormat=DataFormat.TwosComplement)]
+        public uint arca_protocol_version
         {
             get
             {
-                uint? nullable = this._dranotra_protocol_version;
+                uint? nullable = this._arca_protocol_version;
                 return nullable == null ? 0u : nullable.GetValueOrDefault();
             }
             set
             {
-                this._dranotra_protocol_version = value;
+                this._arca_protocol_version = value;
             }
         }
 
         [Browsable(false)]
         [XmlIgnore]
-        public bool dranotra_protocol_versionSpecified
+        public bool arca_protocol_versionSpecified
         {
             get
             {
-                return this._dranotra_protocol_version != null;
+                return this._arca_protocol_version != null;
             }
             set
             {
                 // The setter acts only when the flag changes. Setting it true on an unset field
                 // stores 0, and setting it false clears the field.
-                bool flag = value == (this._dranotra_protocol_version == null);
+                bool flag = value == (this._arca_protocol_version == null);
                 if (flag)
                 {
                     ARCACLIENT_LOGIN_REFRESH_ACK_PACKET packet = this;
-                    uint? newVersion = value ? new uint?(this.dranotra_protocol_version) : null;
-                    packet._dranotra_protocol_version = newVersion;
+                    uint? newVersion = value ? new uint?(this.arca_protocol_version) : null;
+                    packet._arca_protocol_version = newVersion;
                 }
             }
         }
 
-        /// <summary>
-        /// As in the login-check reply, these method names use dranotra_protocol_version rather
-        /// than the property name.
-        /// </summary>
         private bool ShouldSerializearca_protocol_version()
         {
-            return this.dranotra_protocol_versionSpecified;
+            return this.arca_protocol_versionSpecified;
         }
 
         private void Resetarca_protocol_version()
         {
-            this.dranotra_protocol_versionSpecified = false;
+            this.arca_protocol_versionSpecified = false;
         }
 
         IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)

@@ -39,21 +39,21 @@ namespace dranotra
         /// The list is created once and has no setter, and the deserializer adds decoded entries to
         /// it. It is never null, and an empty list puts no field 2 bytes on the wire.
         /// </summary>
-        private readonly List<DranotraCharacter> _character_list = new List<DranotraCharacter>();
+        private readonly List<ArcaCharacter> _character_list = new List<ArcaCharacter>();
         [global::ProtoBuf.ProtoMember(2, Name=@"character_list", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public List<DranotraCharacter> character_list
+        public List<ArcaCharacter> character_list
         {
             get { return _character_list; }
         }
         
-        private DranotraAccountGrade _account_grade;
+        private ArcaAccountGrade _account_grade;
         /// <summary>
         /// Optional field 3. A null grade equals the declared default and is left out of the
         /// message.
         /// </summary>
         [global::System.ComponentModel.DefaultValue((string)null)]
         [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"account_grade", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public DranotraAccountGrade account_grade
+        public ArcaAccountGrade account_grade
         {
             get { return _account_grade; }
             set { _account_grade = value; }

@@ -64,28 +64,28 @@ namespace dranotra
         
         /// <summary>
         /// Null means field 4 was not received or was never set. The getter then reports 0, so
-        /// check dranotra_protocol_versionSpecified to tell an absent value from a real 0.
+        /// check arca_protocol_versionSpecified to tell an absent value from a real 0.
         /// </summary>
-        private uint? _dranotra_protocol_version;
-        [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"dranotra_protocol_version", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public uint dranotra_protocol_version
+        private uint? _arca_protocol_version;
+        [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"arca_protocol_version", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public uint arca_protocol_version
         {
-            get { return _dranotra_protocol_version ?? default(uint); }
-            set { _dranotra_protocol_version = value; }
+            get { return _arca_protocol_version ?? default(uint); }
+            set { _arca_protocol_version = value; }
         }
 
         [global::System.Xml.Serialization.XmlIgnore]
         [global::System.ComponentModel.Browsable(false)]
-        public bool dranotra_protocol_versionSpecified
+        public bool arca_protocol_versionSpecified
         {
-            get { return _dranotra_protocol_version != null; }
+            get { return _arca_protocol_version != null; }
             // Acts only when the flag would change. Setting true on an absent field stores 0 and
             // marks it for writing; setting false clears it back to absent.
-            set { if (value == (_dranotra_protocol_version == null)) _dranotra_protocol_version = value ? this.dranotra_protocol_version : (uint?)null; }
+            set { if (value == (_arca_protocol_version == null)) _arca_protocol_version = value ? this.arca_protocol_version : (uint?)null; }
         }
   
-        private bool ShouldSerializearca_protocol_version() { return dranotra_protocol_versionSpecified; }
-        private void Resetarca_protocol_version() { dranotra_protocol_versionSpecified = false; }
+        private bool ShouldSerializearca_protocol_version() { return arca_protocol_versionSpecified; }
+        private void Resetarca_protocol_version() { arca_protocol_versionSpecified = false; }
         
 
         private ulong? _max_inventory_size;

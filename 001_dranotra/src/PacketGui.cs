@@ -11,18 +11,14 @@ namespace dranotra
 public class ARCACLIENT_GHOST_FINISH_BOSS_STAGE_REQ_PACKET : global::ProtoBuf.IExtensible
 {
 	private uint _transaction_id;
-	/// <summary>
-	/// FixedSize makes this fixed32, always four bytes whatever the value. The peer must use the
-	/// same encoding and field number.
-	/// </summary>
-	[global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"transaction_id", DataFormat=global::ProtoBuf.DataFormat.FixedSize)]
+	[global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"transaction_id", DataFormat=global::ProtoBuf.DataFormat.TwosComplement)]
 	public uint transaction_id
 	{
 		get { return _transaction_id; }
 		set { _transaction_id = value; }
 	}
 	private ulong _instance_boss_stage_id;
-	[global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"instance_boss_stage_id", DataFormat=global::ProtoBuf.DataFormat.FixedSize)]
+	[global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"instance_boss_stage_id", DataFormat=global::ProtoBuf.DataFormat.TwosComplement)]
 	public ulong instance_boss_stage_id
 	{
 		get { return _instance_boss_stage_id; }
@@ -40,12 +36,12 @@ public class ARCACLIENT_GHOST_FINISH_BOSS_STAGE_REQ_PACKET : global::ProtoBuf.IE
 		set { _request_reward = value; }
 	}
 	private dranotra.eBossStagePlayResult? _play_result;
-	[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"play_result", DataFormat=global::ProtoBuf.DataFormat.FixedSize)]
+	[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"play_result", DataFormat=global::ProtoBuf.DataFormat.TwosComplement)]
 	public dranotra.eBossStagePlayResult play_result
 	{
-		// When unset this reads as BSPR_DEFEATED, so callers must check play_resultSpecified to
+		// When unset this reads as BOSS_STAGE_PLAY_RESULT_LOSE, so callers must check play_resultSpecified to
 		// tell a sent result from the default.
-		get { return _play_result ?? dranotra.eBossStagePlayResult.BSPR_DEFEATED; }
+		get { return _play_result ?? dranotra.eBossStagePlayResult.BOSS_STAGE_PLAY_RESULT_LOSE; }
 		set { _play_result = value; }
 	}
 	[global::System.ComponentModel.Browsable(false)]
@@ -54,7 +50,7 @@ public class ARCACLIENT_GHOST_FINISH_BOSS_STAGE_REQ_PACKET : global::ProtoBuf.IE
 	{
 		get { return _play_result != null; }
 		// Acts only when the flag changes. Setting true on an unset field stores the current
-		// default (BSPR_DEFEATED), and setting false clears the value.
+		// default (BOSS_STAGE_PLAY_RESULT_LOSE), and setting false clears the value.
 		set { if (value == (_play_result == null)) _play_result = !value ? (global::dranotra.eBossStagePlayResult?)null : play_result; }
 	}
 	/// <summary>
@@ -77,14 +73,14 @@ public class ARCACLIENT_GHOST_FINISH_BOSS_STAGE_REQ_PACKET : global::ProtoBuf.IE
 public class ARCACLIENT_FINISH_QUEST_REQ_PACKET : global::ProtoBuf.IExtensible
 {
 	private uint _transaction_id;
-	[global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"transaction_id", DataFormat=global::ProtoBuf.DataFormat.FixedSize)]
+	[global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"transaction_id", DataFormat=global::ProtoBuf.DataFormat.TwosComplement)]
 	public uint transaction_id
 	{
 		get { return _transaction_id; }
 		set { _transaction_id = value; }
 	}
 	private uint _quest_id;
-	[global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"quest_id", DataFormat=global::ProtoBuf.DataFormat.FixedSize)]
+	[global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"quest_id", DataFormat=global::ProtoBuf.DataFormat.TwosComplement)]
 	public uint quest_id
 	{
 		get { return _quest_id; }
@@ -101,7 +97,7 @@ public class ARCACLIENT_FINISH_QUEST_REQ_PACKET : global::ProtoBuf.IExtensible
 public class ARCACLIENT_FINISH_QUEST_ACK_PACKET : global::ProtoBuf.IExtensible
 {
 	private uint _trasaction_id;
-	[global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"trasaction_id", DataFormat=global::ProtoBuf.DataFormat.FixedSize)]
+	[global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"trasaction_id", DataFormat=global::ProtoBuf.DataFormat.TwosComplement)]
 	public uint trasaction_id
 	{
 		get { return _trasaction_id; }
@@ -111,7 +107,7 @@ public class ARCACLIENT_FINISH_QUEST_ACK_PACKET : global::ProtoBuf.IExtensible
 	/// <summary>
 	/// Required, so it is written even when the value is 0.
 	/// </summary>
-	[global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"result", DataFormat=global::ProtoBuf.DataFormat.FixedSize)]
+	[global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"result", DataFormat=global::ProtoBuf.DataFormat.TwosComplement)]
 	public ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode result
 	{
 		get { return _result; }
@@ -136,16 +132,16 @@ public class ARCACLIENT_FINISH_QUEST_ACK_PACKET : global::ProtoBuf.IExtensible
 		get { return _updated_quests; }
 	}
 
-	private DranotraAccountGrade _account_grade = null;
+	private ArcaAccountGrade _account_grade = null;
 	[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"account_grade", DataFormat=global::ProtoBuf.DataFormat.Default)]
 	[global::System.ComponentModel.DefaultValue(null)]
-	public DranotraAccountGrade account_grade
+	public ArcaAccountGrade account_grade
 	{
 		get { return _account_grade; }
 		set { _account_grade = value; }
 	}
 	private ulong? _crystals;
-	[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"crystals", DataFormat=global::ProtoBuf.DataFormat.FixedSize)]
+	[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"crystals", DataFormat=global::ProtoBuf.DataFormat.TwosComplement)]
 	public ulong crystals
 	{
 		// A missing balance reads as 0, and crystalsSpecified is what separates a real zero from a

@@ -8,7 +8,7 @@ namespace dranotra
     private ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult _result;
     private ulong? _weapon_item_id;
     private bool? _is_win;
-    private DranotraAccountGrade _account_grade;
+    private ArcaAccountGrade _account_grade;
     
     /// <summary>
     /// The field number is the identity on the wire. Renaming the property is harmless, but
@@ -81,7 +81,7 @@ namespace dranotra
     
     [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"account_grade", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
-    public DranotraAccountGrade account_grade
+    public ArcaAccountGrade account_grade
     {
       get { return _account_grade; }
       set { _account_grade = value; }
@@ -125,7 +125,7 @@ namespace dranotra
   {
     
     private uint _transaction_id;
-    private ulong _dranotra_character_id;
+    private ulong _arca_character_id;
     private ulong _boss_combat_id;
     private ulong _stealed_pocket_prize;
     
@@ -135,11 +135,11 @@ namespace dranotra
       get { return _transaction_id; }
       set { _transaction_id = value; }
     }
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"dranotra_character_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public ulong dranotra_character_id
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"arca_character_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public ulong arca_character_id
     {
-      get { return _dranotra_character_id; }
-      set { _dranotra_character_id = value; }
+      get { return _arca_character_id; }
+      set { _arca_character_id = value; }
     }
     [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"boss_combat_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public ulong boss_combat_id

@@ -6,7 +6,7 @@ using System.Xml.Serialization;
 namespace dranotra
 {
     /// <summary>
-    /// Carries hunting progress for one character. Only dranotra_character_id is always sent. Each
+    /// Carries hunting progress for one character. Only arca_character_id is always sent. Each
     /// other field is sent only when it has been set, as tracked by its Specified property.
     /// </summary>
     [Serializable, ProtoContract(Name = @"HuntingInfo")]
@@ -15,7 +15,7 @@ namespace dranotra
         /// <summary>
         /// Field 1 is required, so it is always written, even when it is 0.
         /// </summary>
-        private ulong _dranotra_character_id;
+        private ulong _arca_character_id;
         private ulong? _hunting_point = null;
         private uint? _mana_point = null;
         private long? _last_evaluation_time = null;
@@ -28,11 +28,11 @@ namespace dranotra
         
         public HuntingInfo() { }
 
-        [ProtoMember(1, IsRequired = true, Name = @"dranotra_character_id", DataFormat = DataFormat.TwosComplement)]
-        public ulong dranotra_character_id
+        [ProtoMember(1, IsRequired = true, Name = @"arca_character_id", DataFormat = DataFormat.TwosComplement)]
+        public ulong arca_character_id
         {
-            get { return _dranotra_character_id; }
-            set { _dranotra_character_id = value; }
+            get { return _arca_character_id; }
+            set { _arca_character_id = value; }
         }
         [ProtoMember(2, IsRequired = false, Name = @"hunting_point", DataFormat = DataFormat.TwosComplement)]
         public ulong hunting_point
@@ -494,9 +494,9 @@ namespace dranotra
         private ARCACLIENT_LOGIN_ACK_PACKET.eResult _result;
         private string _error_no = null;
         private string _error_text = null;
-        private DranotraAccount _account_info = null;
+        private ArcaAccount _account_info = null;
         private string _captcha_key = null;
-        private uint? _dranotra_protocol_version = null;
+        private uint? _arca_protocol_version = null;
         private IExtension extensionObject;
 
         public ARCACLIENT_LOGIN_ACK_PACKET() { }
@@ -587,7 +587,7 @@ namespace dranotra
         /// </summary>
         [ProtoMember(5, IsRequired = false, Name = @"account_info", DataFormat = DataFormat.Default)]
         [DefaultValue(null)]
-        public DranotraAccount account_info
+        public ArcaAccount account_info
         {
             get { return _account_info; }
             set { _account_info = value; }
@@ -612,21 +612,21 @@ namespace dranotra
         /// The Specified flag still tells whether the field arrived. The getter returns 0 whether
         /// the field is absent or was sent as 0.
         /// </summary>
-        [ProtoMember(7, IsRequired = false, Name = @"dranotra_protocol_version", DataFormat = DataFormat.TwosComplement)]
-        public uint dranotra_protocol_version
+        [ProtoMember(7, IsRequired = false, Name = @"arca_protocol_version", DataFormat = DataFormat.TwosComplement)]
+        public uint arca_protocol_version
         {
-            get { return _dranotra_protocol_version ?? default(uint); }
-            set { _dranotra_protocol_version = value; }
+            get { return _arca_protocol_version ?? default(uint); }
+            set { _arca_protocol_version = value; }
         }
         [XmlIgnore]
         [Browsable(false)]
-        public bool dranotra_protocol_versionSpecified
+        public bool arca_protocol_versionSpecified
         {
-            get { return _dranotra_protocol_version != null; }
-            set { if (value == (_dranotra_protocol_version == null)) _dranotra_protocol_version = value ? this.dranotra_protocol_version : (uint?)null; }
+            get { return _arca_protocol_version != null; }
+            set { if (value == (_arca_protocol_version == null)) _arca_protocol_version = value ? this.arca_protocol_version : (uint?)null; }
         }
-        private bool ShouldSerializearca_protocol_version() { return dranotra_protocol_versionSpecified; }
-        private void Resetarca_protocol_version() { dranotra_protocol_versionSpecified = false; }
+        private bool ShouldSerializearca_protocol_version() { return arca_protocol_versionSpecified; }
+        private void Resetarca_protocol_version() { arca_protocol_versionSpecified = false; }
 
         IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

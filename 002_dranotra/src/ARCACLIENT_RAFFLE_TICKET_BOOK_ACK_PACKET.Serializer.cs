@@ -483,19 +483,19 @@ public sealed partial class PASerializer : ProtoBuf.Meta.TypeModel
 		// enum must also be added here and to the matching Read switch.
 		switch (result)
 		{
-		case dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET_eResultCode_RESULT_OK:
+		case dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.REQ_SUCCESS:
 			ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 			break;
-		case dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET_eResultCode_RESULT_ALREADY_AWARDED:
+		case dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.REQ_FAIL:
 			ProtoBuf.ProtoWriter.WriteInt32(128, dest);
 			break;
-		case dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET_eResultCode_RESULT_ALREADY_EXPIRED:
+		case dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.REQ_FAIL_INVAILD_RAFFLE_TICKET_ID:
 			ProtoBuf.ProtoWriter.WriteInt32(129, dest);
 			break;
-		case dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET_eResultCode_RESULT_NOT_LIVE:
+		case dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.REQ_FAIL_ALREADY_REWARDED:
 			ProtoBuf.ProtoWriter.WriteInt32(130, dest);
 			break;
-		case dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET_eResultCode_RESULT_INVALID:
+		case dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.REQ_FAIL_HAVE_NO_REWARD:
 			ProtoBuf.ProtoWriter.WriteInt32(131, dest);
 			break;
 		default:
@@ -553,19 +553,19 @@ public sealed partial class PASerializer : ProtoBuf.Meta.TypeModel
 					switch (num2)
 					{
 					case 1:
-						arg2 = dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET_eResultCode_RESULT_OK;
+						arg2 = dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.REQ_SUCCESS;
 						break;
 					case 128:
-						arg2 = dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET_eResultCode_RESULT_ALREADY_AWARDED;
+						arg2 = dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.REQ_FAIL;
 						break;
 					case 129:
-						arg2 = dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET_eResultCode_RESULT_ALREADY_EXPIRED;
+						arg2 = dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.REQ_FAIL_INVAILD_RAFFLE_TICKET_ID;
 						break;
 					case 130:
-						arg2 = dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET_eResultCode_RESULT_NOT_LIVE;
+						arg2 = dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.REQ_FAIL_ALREADY_REWARDED;
 						break;
 					case 131:
-						arg2 = dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET_eResultCode_RESULT_INVALID;
+						arg2 = dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.REQ_FAIL_HAVE_NO_REWARD;
 						break;
 					default:
 						source.ThrowEnumException(typeof(dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode), num2);
@@ -655,19 +655,19 @@ public sealed partial class PASerializer : ProtoBuf.Meta.TypeModel
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 		switch (eResultCode)
 		{
-		case dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET_eResultCode_RESULT_OK:
+		case dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.REQ_SUCCESS:
 			ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 			break;
-		case dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET_eResultCode_RESULT_ALREADY_AWARDED:
+		case dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.REQ_FAIL:
 			ProtoBuf.ProtoWriter.WriteInt32(128, dest);
 			break;
-		case dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET_eResultCode_RESULT_ALREADY_EXPIRED:
+		case dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.REQ_FAIL_INVAILD_RAFFLE_TICKET_ID:
 			ProtoBuf.ProtoWriter.WriteInt32(129, dest);
 			break;
-		case dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET_eResultCode_RESULT_NOT_LIVE:
+		case dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.REQ_FAIL_ALREADY_REWARDED:
 			ProtoBuf.ProtoWriter.WriteInt32(130, dest);
 			break;
-		case dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET_eResultCode_RESULT_INVALID:
+		case dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.REQ_FAIL_HAVE_NO_REWARD:
 			ProtoBuf.ProtoWriter.WriteInt32(131, dest);
 			break;
 		default:
@@ -689,19 +689,19 @@ public sealed partial class PASerializer : ProtoBuf.Meta.TypeModel
 		switch (num)
 		{
 		case 1:
-			result = dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET_eResultCode_RESULT_OK;
+			result = dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.REQ_SUCCESS;
 			break;
 		case 128:
-			result = dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET_eResultCode_RESULT_ALREADY_AWARDED;
+			result = dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.REQ_FAIL;
 			break;
 		case 129:
-			result = dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET_eResultCode_RESULT_ALREADY_EXPIRED;
+			result = dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.REQ_FAIL_INVAILD_RAFFLE_TICKET_ID;
 			break;
 		case 130:
-			result = dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET_eResultCode_RESULT_NOT_LIVE;
+			result = dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.REQ_FAIL_ALREADY_REWARDED;
 			break;
 		case 131:
-			result = dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET_eResultCode_RESULT_INVALID;
+			result = dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.REQ_FAIL_HAVE_NO_REWARD;
 			break;
 		default:
 			source.ThrowEnumException(typeof(dranotra.ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode), num);
@@ -817,16 +817,16 @@ public sealed partial class PASerializer : ProtoBuf.Meta.TypeModel
 		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 		switch (result)
 		{
-		case dranotra.ARCACLIENT_REGISTER_DEVICE_ACK_PACKET.eResult.ARCACLIENT_REGISTER_DEVICE_ACK_PACKET_eResult_RESULT_OK:
+		case dranotra.ARCACLIENT_REGISTER_DEVICE_ACK_PACKET.eResult.RP_OK:
 			ProtoBuf.ProtoWriter.WriteInt32(0, dest);
 			break;
-		case dranotra.ARCACLIENT_REGISTER_DEVICE_ACK_PACKET.eResult.ARCACLIENT_REGISTER_DEVICE_ACK_PACKET_eResult_RESULT_FAIL:
+		case dranotra.ARCACLIENT_REGISTER_DEVICE_ACK_PACKET.eResult.RP_ERROR:
 			ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 			break;
-		case dranotra.ARCACLIENT_REGISTER_DEVICE_ACK_PACKET.eResult.ARCACLIENT_REGISTER_DEVICE_ACK_PACKET_eResult_RESULT_FAIL_ALREADY_REGISTERED_DEVICE:
+		case dranotra.ARCACLIENT_REGISTER_DEVICE_ACK_PACKET.eResult.RP_ERROR_SOCKET_TIMEOUT:
 			ProtoBuf.ProtoWriter.WriteInt32(1000, dest);
 			break;
-		case dranotra.ARCACLIENT_REGISTER_DEVICE_ACK_PACKET.eResult.ARCACLIENT_REGISTER_DEVICE_ACK_PACKET_eResult_RESULT_FAIL_EXCEED_REGISTER_COUNT:
+		case dranotra.ARCACLIENT_REGISTER_DEVICE_ACK_PACKET.eResult.RP_ERROR_UNKNOWN:
 			ProtoBuf.ProtoWriter.WriteInt32(9999, dest);
 			break;
 		default:

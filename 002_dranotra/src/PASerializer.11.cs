@@ -14,10 +14,10 @@ public sealed partial class PASerializer : TypeModel
 		}
 		// Field 1 is always written, so a zero transaction id still appears on the wire.
 		uint value = obj.transaction_id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		ProtoWriter.WriteUInt32(value, dest);
 		eShopTradeResult value2 = obj.result;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 		// Wire numbers are explicit and not the enum's own values: TRADE_OK is 1 and the failure
 		// codes run 128 to 131. As a varint, 128 takes two bytes (0x80 0x01) where 1 takes one.
 		// Any value outside these five throws instead of being written, so a new member needs its
@@ -48,7 +48,7 @@ public sealed partial class PASerializer : TypeModel
 		if (obj.crystalsSpecified)
 		{
 			ulong value3 = obj.crystals;
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 			ProtoWriter.WriteUInt64(value3, dest);
 		}
 		ItemInfo itemInfo = obj.repaired_item_info;
@@ -192,10 +192,10 @@ public sealed partial class PASerializer : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(ARCACLIENT_SHOP_REPAIRING_ITEM_REQ_PACKET), obj.GetType());
 		}
 		uint value = obj.transaction_id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		ProtoWriter.WriteUInt32(value, dest);
 		ulong value2 = obj.item_id;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 		ProtoWriter.WriteUInt64(value2, dest);
 		ProtoWriter.AppendExtensionData(obj, dest);
 	}
@@ -250,12 +250,12 @@ public sealed partial class PASerializer : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(ARCACLIENT_SHOP_SELLING_ITEM_ACK_PACKET), obj.GetType());
 		}
 		uint value = obj.transaction_id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		ProtoWriter.WriteUInt32(value, dest);
 		// The selling ack reuses the shop result table, including the repair-specific codes. Both
 		// packets must accept the same five wire values.
 		eShopTradeResult value2 = obj.result;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 		switch (value2)
 		{
 		case eShopTradeResult.TRADE_OK:
@@ -280,7 +280,7 @@ public sealed partial class PASerializer : TypeModel
 		if (obj.crystalsSpecified)
 		{
 			ulong value3 = obj.crystals;
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 			ProtoWriter.WriteUInt64(value3, dest);
 		}
 		ProtoWriter.AppendExtensionData(obj, dest);
@@ -371,15 +371,15 @@ public sealed partial class PASerializer : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(ARCACLIENT_SHOP_SELLING_ITEM_REQ_PACKET), obj.GetType());
 		}
 		uint value = obj.transaction_id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		ProtoWriter.WriteUInt32(value, dest);
 		ulong value2 = obj.item_id;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 		ProtoWriter.WriteUInt64(value2, dest);
 		// All three fields are always written, even when zero, because there is no Specified flag
 		// for them.
 		ulong value3 = obj.amount;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 		ProtoWriter.WriteUInt64(value3, dest);
 		ProtoWriter.AppendExtensionData(obj, dest);
 	}
@@ -443,21 +443,21 @@ public sealed partial class PASerializer : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(ARCACLIENT_SYN_AES_ACK_PACKET), obj.GetType());
 		}
 		uint value = obj.transaction_id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		ProtoWriter.WriteUInt32(value, dest);
 		ARCACLIENT_SYN_AES_ACK_PACKET.eResultCode value2 = obj.result;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 		// The AES result codes are 1 to 3. Any other value throws on write, and the same range is
 		// enforced on read.
 		switch (value2)
 		{
-		case ARCACLIENT_SYN_AES_ACK_PACKET.eResultCode.SUCCESS:
+		case ARCACLIENT_SYN_AES_ACK_PACKET.eResultCode.SYN_SUCCESS:
 			ProtoWriter.WriteInt32(1, dest);
 			break;
-		case ARCACLIENT_SYN_AES_ACK_PACKET.eResultCode.ALREADY:
+		case ARCACLIENT_SYN_AES_ACK_PACKET.eResultCode.SYN_FAIL:
 			ProtoWriter.WriteInt32(2, dest);
 			break;
-		case ARCACLIENT_SYN_AES_ACK_PACKET.eResultCode.VERIFY_ERROR:
+		case ARCACLIENT_SYN_AES_ACK_PACKET.eResultCode.SYN_FAIL_INVAILD_DATA:
 			ProtoWriter.WriteInt32(3, dest);
 			break;
 		default:
@@ -496,13 +496,13 @@ public sealed partial class PASerializer : TypeModel
 					switch (num2)
 					{
 					case 1:
-						value = ARCACLIENT_SYN_AES_ACK_PACKET.eResultCode.SUCCESS;
+						value = ARCACLIENT_SYN_AES_ACK_PACKET.eResultCode.SYN_SUCCESS;
 						break;
 					case 2:
-						value = ARCACLIENT_SYN_AES_ACK_PACKET.eResultCode.ALREADY;
+						value = ARCACLIENT_SYN_AES_ACK_PACKET.eResultCode.SYN_FAIL;
 						break;
 					case 3:
-						value = ARCACLIENT_SYN_AES_ACK_PACKET.eResultCode.VERIFY_ERROR;
+						value = ARCACLIENT_SYN_AES_ACK_PACKET.eResultCode.SYN_FAIL_INVAILD_DATA;
 						break;
 					default:
 						source.ThrowEnumException(typeof(ARCACLIENT_SYN_AES_ACK_PACKET.eResultCode), num2);
@@ -536,16 +536,16 @@ public sealed partial class PASerializer : TypeModel
 	/// </summary>
 	private static void Write(ARCACLIENT_SYN_AES_ACK_PACKET.eResultCode value, ProtoWriter dest)
 	{
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (value)
 		{
-		case ARCACLIENT_SYN_AES_ACK_PACKET.eResultCode.SUCCESS:
+		case ARCACLIENT_SYN_AES_ACK_PACKET.eResultCode.SYN_SUCCESS:
 			ProtoWriter.WriteInt32(1, dest);
 			break;
-		case ARCACLIENT_SYN_AES_ACK_PACKET.eResultCode.ALREADY:
+		case ARCACLIENT_SYN_AES_ACK_PACKET.eResultCode.SYN_FAIL:
 			ProtoWriter.WriteInt32(2, dest);
 			break;
-		case ARCACLIENT_SYN_AES_ACK_PACKET.eResultCode.VERIFY_ERROR:
+		case ARCACLIENT_SYN_AES_ACK_PACKET.eResultCode.SYN_FAIL_INVAILD_DATA:
 			ProtoWriter.WriteInt32(3, dest);
 			break;
 		default:
@@ -563,13 +563,13 @@ public sealed partial class PASerializer : TypeModel
 		switch (num)
 		{
 		case 1:
-			value = ARCACLIENT_SYN_AES_ACK_PACKET.eResultCode.SUCCESS;
+			value = ARCACLIENT_SYN_AES_ACK_PACKET.eResultCode.SYN_SUCCESS;
 			break;
 		case 2:
-			value = ARCACLIENT_SYN_AES_ACK_PACKET.eResultCode.ALREADY;
+			value = ARCACLIENT_SYN_AES_ACK_PACKET.eResultCode.SYN_FAIL;
 			break;
 		case 3:
-			value = ARCACLIENT_SYN_AES_ACK_PACKET.eResultCode.VERIFY_ERROR;
+			value = ARCACLIENT_SYN_AES_ACK_PACKET.eResultCode.SYN_FAIL_INVAILD_DATA;
 			break;
 		default:
 			source.ThrowEnumException(typeof(ARCACLIENT_SYN_AES_ACK_PACKET.eResultCode), num);
@@ -584,7 +584,7 @@ public sealed partial class PASerializer : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(ARCACLIENT_SYN_AES_REQ_PACKET), obj.GetType());
 		}
 		uint value = obj.transaction_id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		ProtoWriter.WriteUInt32(value, dest);
 		// A null key omits field 2. An empty array is still written, as a zero-length field, so
 		// null and empty stay distinct on the wire.
@@ -682,12 +682,12 @@ public sealed partial class PASerializer : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(ARCACLIENT_TAM_INFO_ACK_PACKET), obj.GetType());
 		}
 		uint value = obj.transaction_id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		ProtoWriter.WriteUInt32(value, dest);
 		// The balance is always written, even when it is 0, since this packet has no presence flag
 		// for it.
 		ulong value2 = obj.tam;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 		ProtoWriter.WriteUInt64(value2, dest);
 		ProtoWriter.AppendExtensionData(obj, dest);
 	}
@@ -746,7 +746,7 @@ public sealed partial class PASerializer : TypeModel
 		// The request carries only the transaction id. Anything else arrives as extension data and
 		// is re-emitted by the next line.
 		uint value = obj.transaction_id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		ProtoWriter.WriteUInt32(value, dest);
 		ProtoWriter.AppendExtensionData(obj, dest);
 	}

@@ -67,22 +67,22 @@ public sealed partial class PASerializer : TypeModel {
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::dranotra.ARCACLIENT_TELEPORT_ACK_PACKET), value.GetType());
 		}
 		uint transaction_id = value.transaction_id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(transaction_id, writer);
 		// The result is written as its wire code, not its enum ordinal: 1 for success, 128 for not
 		// enough TAM, 129 for not enough item. Any other value throws, so the message is never
 		// sent with a code the reader would reject.
 		global::dranotra.ARCACLIENT_TELEPORT_ACK_PACKET.eTeleportResult result = value.result;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		switch (result)
 		{
-			case global::dranotra.ARCACLIENT_TELEPORT_ACK_PACKET.eTeleportResult.RESULT_SUCCESS:
+			case global::dranotra.ARCACLIENT_TELEPORT_ACK_PACKET.eTeleportResult.TELEPORT_SUCCESS:
 				ProtoWriter.WriteInt32(1, writer);
 				break;
-			case global::dranotra.ARCACLIENT_TELEPORT_ACK_PACKET.eTeleportResult.RESULT_NOT_ENOUGH_TAM:
+			case global::dranotra.ARCACLIENT_TELEPORT_ACK_PACKET.eTeleportResult.TELEPORT_FAIL:
 				ProtoWriter.WriteInt32(128, writer);
 				break;
-			case global::dranotra.ARCACLIENT_TELEPORT_ACK_PACKET.eTeleportResult.RESULT_NOT_ENOUGH_ITEM:
+			case global::dranotra.ARCACLIENT_TELEPORT_ACK_PACKET.eTeleportResult.TELEPORT_FAIL_NOT_ENOUGH_MANA:
 				ProtoWriter.WriteInt32(129, writer);
 				break;
 			default:
@@ -117,10 +117,10 @@ public sealed partial class PASerializer : TypeModel {
 		// The tam amount is an unsigned 64-bit varint. Small values take few bytes, and values up
 		// to ulong.MaxValue take ten bytes.
 		ulong tam = value.tam;
-		ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 		ProtoWriter.WriteUInt64(tam, writer);
 		long server_time = value.server_time;
-		ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
 		ProtoWriter.WriteInt64(server_time, writer);
 		// Extension data captured on read goes last, so unknown fields survive a read and write
 		// round trip.
@@ -160,7 +160,7 @@ public sealed partial class PASerializer : TypeModel {
                     }
                     // The enum reader takes its wire code from the stream, and the success value
                     // passed here is not used. A code other than 1, 128 or 129 throws.
-                    packet.result = PASerializer.Read(global::dranotra.ARCACLIENT_TELEPORT_ACK_PACKET.eTeleportResult.RESULT_SUCCESS, reader);
+                    packet.result = PASerializer.Read(global::dranotra.ARCACLIENT_TELEPORT_ACK_PACKET.eTeleportResult.TELEPORT_SUCCESS, reader);
                     break;
                 }
                 case 3:
@@ -265,20 +265,20 @@ public sealed partial class PASerializer : TypeModel {
     private static void Write(global::dranotra.ARCACLIENT_TELEPORT_ACK_PACKET.eTeleportResult value, global::ProtoBuf.ProtoWriter writer)
     {
         global::dranotra.ARCACLIENT_TELEPORT_ACK_PACKET.eTeleportResult obj = value;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         switch (obj)
         {
-            case global::dranotra.ARCACLIENT_TELEPORT_ACK_PACKET.eTeleportResult.RESULT_SUCCESS:
+            case global::dranotra.ARCACLIENT_TELEPORT_ACK_PACKET.eTeleportResult.TELEPORT_SUCCESS:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                 return;
             }
-            case global::dranotra.ARCACLIENT_TELEPORT_ACK_PACKET.eTeleportResult.RESULT_NOT_ENOUGH_TAM:
+            case global::dranotra.ARCACLIENT_TELEPORT_ACK_PACKET.eTeleportResult.TELEPORT_FAIL:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32(128, writer);
                 return;
             }
-            case global::dranotra.ARCACLIENT_TELEPORT_ACK_PACKET.eTeleportResult.RESULT_NOT_ENOUGH_ITEM:
+            case global::dranotra.ARCACLIENT_TELEPORT_ACK_PACKET.eTeleportResult.TELEPORT_FAIL_NOT_ENOUGH_MANA:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32(129, writer);
                 return;
@@ -300,15 +300,15 @@ public sealed partial class PASerializer : TypeModel {
         {
             case 1:
             {
-                return global::dranotra.ARCACLIENT_TELEPORT_ACK_PACKET.eTeleportResult.RESULT_SUCCESS;
+                return global::dranotra.ARCACLIENT_TELEPORT_ACK_PACKET.eTeleportResult.TELEPORT_SUCCESS;
             }
             case 128:
             {
-                return global::dranotra.ARCACLIENT_TELEPORT_ACK_PACKET.eTeleportResult.RESULT_NOT_ENOUGH_TAM;
+                return global::dranotra.ARCACLIENT_TELEPORT_ACK_PACKET.eTeleportResult.TELEPORT_FAIL;
             }
             case 129:
             {
-                return global::dranotra.ARCACLIENT_TELEPORT_ACK_PACKET.eTeleportResult.RESULT_NOT_ENOUGH_ITEM;
+                return global::dranotra.ARCACLIENT_TELEPORT_ACK_PACKET.eTeleportResult.TELEPORT_FAIL_NOT_ENOUGH_MANA;
             }
         }
         // Unknown codes throw. The default return that follows only satisfies the compiler and is
@@ -329,23 +329,23 @@ public sealed partial class PASerializer : TypeModel {
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::dranotra.ARCACLIENT_TELEPORT_REQ_PACKET), value.GetType());
 		}
 		uint transaction_id = value.transaction_id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(transaction_id, writer);
 		ulong arca_character_id = value.arca_character_id;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteUInt64(arca_character_id, writer);
 		// is_perfect is sent only when is_perfectSpecified is true. Without the flag, a false
 		// value would be indistinguishable from an absent one.
 		if (value.is_perfectSpecified)
 		{
 			bool is_perfect = value.is_perfect;
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 			ProtoWriter.WriteBoolean(is_perfect, writer);
 		}
 		if (value.is_blessedSpecified)
 		{
 			bool is_blessed = value.is_blessed;
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 			ProtoWriter.WriteBoolean(is_blessed, writer);
 		}
 		ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)value, writer);
@@ -444,22 +444,22 @@ public sealed partial class PASerializer : TypeModel {
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::dranotra.ARCACLIENT_UNREGISTER_DEVICE_ACK_PACKET), value.GetType());
 		}
 		uint transaction_id = value.transaction_id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(transaction_id, writer);
 		global::dranotra.ARCACLIENT_UNREGISTER_DEVICE_ACK_PACKET.eResult result = value.result;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		switch (result)
 		{
-			case global::dranotra.ARCACLIENT_UNREGISTER_DEVICE_ACK_PACKET.eResult.RESULT_SUCCESS:
+			case global::dranotra.ARCACLIENT_UNREGISTER_DEVICE_ACK_PACKET.eResult.RP_OK:
 				ProtoWriter.WriteInt32(0, writer);
 				break;
-			case global::dranotra.ARCACLIENT_UNREGISTER_DEVICE_ACK_PACKET.eResult.RESULT_INVALID_PROVIDER:
+			case global::dranotra.ARCACLIENT_UNREGISTER_DEVICE_ACK_PACKET.eResult.RP_ERROR:
 				ProtoWriter.WriteInt32(1, writer);
 				break;
-			case global::dranotra.ARCACLIENT_UNREGISTER_DEVICE_ACK_PACKET.eResult.RESULT_INVALID_SESSION:
+			case global::dranotra.ARCACLIENT_UNREGISTER_DEVICE_ACK_PACKET.eResult.RP_ERROR_SOCKET_TIMEOUT:
 				ProtoWriter.WriteInt32(1000, writer);
 				break;
-			case global::dranotra.ARCACLIENT_UNREGISTER_DEVICE_ACK_PACKET.eResult.RESULT_UNKNOWN_ERROR:
+			case global::dranotra.ARCACLIENT_UNREGISTER_DEVICE_ACK_PACKET.eResult.RP_ERROR_UNKNOWN:
 				ProtoWriter.WriteInt32(9999, writer);
 				break;
 			default:
@@ -522,7 +522,7 @@ public sealed partial class PASerializer : TypeModel {
                     }
                     // The result is decoded by code. Codes outside 0, 1, 1000 and 9999 throw
                     // rather than producing an undefined enum value.
-                    packet.result = PASerializer.Read(global::dranotra.ARCACLIENT_UNREGISTER_DEVICE_ACK_PACKET.eResult.RESULT_SUCCESS, reader);
+                    packet.result = PASerializer.Read(global::dranotra.ARCACLIENT_UNREGISTER_DEVICE_ACK_PACKET.eResult.RP_OK, reader);
                     break;
                 }
                 case 3:
@@ -589,25 +589,25 @@ public sealed partial class PASerializer : TypeModel {
     private static void Write(global::dranotra.ARCACLIENT_UNREGISTER_DEVICE_ACK_PACKET.eResult value, global::ProtoBuf.ProtoWriter writer)
     {
         global::dranotra.ARCACLIENT_UNREGISTER_DEVICE_ACK_PACKET.eResult obj = value;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         switch (obj)
         {
-            case global::dranotra.ARCACLIENT_UNREGISTER_DEVICE_ACK_PACKET.eResult.RESULT_SUCCESS:
+            case global::dranotra.ARCACLIENT_UNREGISTER_DEVICE_ACK_PACKET.eResult.RP_OK:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                 return;
             }
-            case global::dranotra.ARCACLIENT_UNREGISTER_DEVICE_ACK_PACKET.eResult.RESULT_INVALID_PROVIDER:
+            case global::dranotra.ARCACLIENT_UNREGISTER_DEVICE_ACK_PACKET.eResult.RP_ERROR:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                 return;
             }
-            case global::dranotra.ARCACLIENT_UNREGISTER_DEVICE_ACK_PACKET.eResult.RESULT_INVALID_SESSION:
+            case global::dranotra.ARCACLIENT_UNREGISTER_DEVICE_ACK_PACKET.eResult.RP_ERROR_SOCKET_TIMEOUT:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32(1000, writer);
                 return;
             }
-            case global::dranotra.ARCACLIENT_UNREGISTER_DEVICE_ACK_PACKET.eResult.RESULT_UNKNOWN_ERROR:
+            case global::dranotra.ARCACLIENT_UNREGISTER_DEVICE_ACK_PACKET.eResult.RP_ERROR_UNKNOWN:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32(9999, writer);
                 return;
@@ -627,19 +627,19 @@ public sealed partial class PASerializer : TypeModel {
         {
             case 0:
             {
-                return global::dranotra.ARCACLIENT_UNREGISTER_DEVICE_ACK_PACKET.eResult.RESULT_SUCCESS;
+                return global::dranotra.ARCACLIENT_UNREGISTER_DEVICE_ACK_PACKET.eResult.RP_OK;
             }
             case 1:
             {
-                return global::dranotra.ARCACLIENT_UNREGISTER_DEVICE_ACK_PACKET.eResult.RESULT_INVALID_PROVIDER;
+                return global::dranotra.ARCACLIENT_UNREGISTER_DEVICE_ACK_PACKET.eResult.RP_ERROR;
             }
             case 1000:
             {
-                return global::dranotra.ARCACLIENT_UNREGISTER_DEVICE_ACK_PACKET.eResult.RESULT_INVALID_SESSION;
+                return global::dranotra.ARCACLIENT_UNREGISTER_DEVICE_ACK_PACKET.eResult.RP_ERROR_SOCKET_TIMEOUT;
             }
             case 9999:
             {
-                return global::dranotra.ARCACLIENT_UNREGISTER_DEVICE_ACK_PACKET.eResult.RESULT_UNKNOWN_ERROR;
+                return global::dranotra.ARCACLIENT_UNREGISTER_DEVICE_ACK_PACKET.eResult.RP_ERROR_UNKNOWN;
             }
         }
         // An unknown code throws, and the default return is never used in that case.
@@ -658,7 +658,7 @@ public sealed partial class PASerializer : TypeModel {
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::dranotra.ARCACLIENT_UNREGISTER_DEVICE_REQ_PACKET), value.GetType());
 		}
 		uint transaction_id = value.transaction_id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(transaction_id, writer);
 		// A null user id or session omits the field entirely. An empty string is still written, as
 		// a zero-length field.
@@ -820,7 +820,7 @@ public sealed partial class PASerializer : TypeModel {
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::dranotra.ARCACLIENT_USER_SETTING_ACK_PACKET), value.GetType());
 		}
 		uint transaction_id = value.transaction_id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(transaction_id, writer);
 		global::dranotra.UserSetting user_setting = value.user_setting;
 		// A null user setting writes no field 2, so the receiver sees the setting as absent.

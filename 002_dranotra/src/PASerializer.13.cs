@@ -47,16 +47,16 @@ public sealed partial class PASerializer : TypeModel
 					switch (num2 = source.ReadInt32())
 					{
 					case 0:
-						boss_stage_level = dranotra.BossStageInfo.eBossStageLevel.NORMAL;
+						boss_stage_level = dranotra.BossStageInfo.eBossStageLevel.NOT_DEFINED;
 						break;
 					case 1:
-						boss_stage_level = dranotra.BossStageInfo.eBossStageLevel.HARD;
+						boss_stage_level = dranotra.BossStageInfo.eBossStageLevel.EASY;
 						break;
 					case 2:
-						boss_stage_level = dranotra.BossStageInfo.eBossStageLevel.NORMAL_IN_ZAKO_PARTY;
+						boss_stage_level = dranotra.BossStageInfo.eBossStageLevel.NORMAL;
 						break;
 					case 3:
-						boss_stage_level = dranotra.BossStageInfo.eBossStageLevel.HARD_IN_ZAKO_PARTY;
+						boss_stage_level = dranotra.BossStageInfo.eBossStageLevel.HARD;
 						break;
 					default:
 						source.ThrowEnumException(typeof(dranotra.BossStageInfo.eBossStageLevel), num2);
@@ -94,22 +94,22 @@ public sealed partial class PASerializer : TypeModel
 					switch (num2 = source.ReadInt32())
 					{
 					case 0:
-						main_rewad = dranotra.BossStageInfo.eBossStageMainReward.DEFEAT_AND_HUNTING;
+						main_rewad = dranotra.BossStageInfo.eBossStageMainReward.NONE;
 						break;
 					case 1:
-						main_rewad = dranotra.BossStageInfo.eBossStageMainReward.CREATE_FIGURE;
+						main_rewad = dranotra.BossStageInfo.eBossStageMainReward.CRYSTAL;
 						break;
 					case 2:
-						main_rewad = dranotra.BossStageInfo.eBossStageMainReward.GET_MAX_SCORE_IN_PARTY;
+						main_rewad = dranotra.BossStageInfo.eBossStageMainReward.TRAINING_BOOK;
 						break;
 					case 3:
-						main_rewad = dranotra.BossStageInfo.eBossStageMainReward.GET_MAX_SCORE_IN_PROFILE_AND_RANK;
+						main_rewad = dranotra.BossStageInfo.eBossStageMainReward.HUNTING_POINT;
 						break;
 					case 4:
-						main_rewad = dranotra.BossStageInfo.eBossStageMainReward.PLAY_PERFECT;
+						main_rewad = dranotra.BossStageInfo.eBossStageMainReward.WEAPON;
 						break;
 					case 5:
-						main_rewad = dranotra.BossStageInfo.eBossStageMainReward.PLAY_PERFECT_IN_PARTY;
+						main_rewad = dranotra.BossStageInfo.eBossStageMainReward.SCROLL;
 						break;
 					default:
 						source.ThrowEnumException(typeof(dranotra.BossStageInfo.eBossStageMainReward), num2);
@@ -159,19 +159,19 @@ public sealed partial class PASerializer : TypeModel
 		/// </summary>
 		private static void Write(dranotra.BossStageInfo.eBossStageLevel value, ProtoBuf.ProtoWriter dest)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			switch (value)
 			{
-			case dranotra.BossStageInfo.eBossStageLevel.NORMAL:
+			case dranotra.BossStageInfo.eBossStageLevel.NOT_DEFINED:
 				ProtoBuf.ProtoWriter.WriteInt32(0, dest);
 				break;
-			case dranotra.BossStageInfo.eBossStageLevel.HARD:
+			case dranotra.BossStageInfo.eBossStageLevel.EASY:
 				ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 				break;
-			case dranotra.BossStageInfo.eBossStageLevel.NORMAL_IN_ZAKO_PARTY:
+			case dranotra.BossStageInfo.eBossStageLevel.NORMAL:
 				ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 				break;
-			case dranotra.BossStageInfo.eBossStageLevel.HARD_IN_ZAKO_PARTY:
+			case dranotra.BossStageInfo.eBossStageLevel.HARD:
 				ProtoBuf.ProtoWriter.WriteInt32(3, dest);
 				break;
 			default:
@@ -186,13 +186,13 @@ public sealed partial class PASerializer : TypeModel
 			switch (num = source.ReadInt32())
 			{
 			case 0:
-				return dranotra.BossStageInfo.eBossStageLevel.NORMAL;
+				return dranotra.BossStageInfo.eBossStageLevel.NOT_DEFINED;
 			case 1:
-				return dranotra.BossStageInfo.eBossStageLevel.HARD;
+				return dranotra.BossStageInfo.eBossStageLevel.EASY;
 			case 2:
-				return dranotra.BossStageInfo.eBossStageLevel.NORMAL_IN_ZAKO_PARTY;
+				return dranotra.BossStageInfo.eBossStageLevel.NORMAL;
 			case 3:
-				return dranotra.BossStageInfo.eBossStageLevel.HARD_IN_ZAKO_PARTY;
+				return dranotra.BossStageInfo.eBossStageLevel.HARD;
 			default:
 				source.ThrowEnumException(typeof(dranotra.BossStageInfo.eBossStageLevel), num);
 				return default(dranotra.BossStageInfo.eBossStageLevel);
@@ -201,25 +201,25 @@ public sealed partial class PASerializer : TypeModel
 
 		private static void Write(dranotra.BossStageInfo.eBossStageMainReward value, ProtoBuf.ProtoWriter dest)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			switch (value)
 			{
-			case dranotra.BossStageInfo.eBossStageMainReward.DEFEAT_AND_HUNTING:
+			case dranotra.BossStageInfo.eBossStageMainReward.NONE:
 				ProtoBuf.ProtoWriter.WriteInt32(0, dest);
 				break;
-			case dranotra.BossStageInfo.eBossStageMainReward.CREATE_FIGURE:
+			case dranotra.BossStageInfo.eBossStageMainReward.CRYSTAL:
 				ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 				break;
-			case dranotra.BossStageInfo.eBossStageMainReward.GET_MAX_SCORE_IN_PARTY:
+			case dranotra.BossStageInfo.eBossStageMainReward.TRAINING_BOOK:
 				ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 				break;
-			case dranotra.BossStageInfo.eBossStageMainReward.GET_MAX_SCORE_IN_PROFILE_AND_RANK:
+			case dranotra.BossStageInfo.eBossStageMainReward.HUNTING_POINT:
 				ProtoBuf.ProtoWriter.WriteInt32(3, dest);
 				break;
-			case dranotra.BossStageInfo.eBossStageMainReward.PLAY_PERFECT:
+			case dranotra.BossStageInfo.eBossStageMainReward.WEAPON:
 				ProtoBuf.ProtoWriter.WriteInt32(4, dest);
 				break;
-			case dranotra.BossStageInfo.eBossStageMainReward.PLAY_PERFECT_IN_PARTY:
+			case dranotra.BossStageInfo.eBossStageMainReward.SCROLL:
 				ProtoBuf.ProtoWriter.WriteInt32(5, dest);
 				break;
 			default:
@@ -234,17 +234,17 @@ public sealed partial class PASerializer : TypeModel
 			switch (num = source.ReadInt32())
 			{
 			case 0:
-				return dranotra.BossStageInfo.eBossStageMainReward.DEFEAT_AND_HUNTING;
+				return dranotra.BossStageInfo.eBossStageMainReward.NONE;
 			case 1:
-				return dranotra.BossStageInfo.eBossStageMainReward.CREATE_FIGURE;
+				return dranotra.BossStageInfo.eBossStageMainReward.CRYSTAL;
 			case 2:
-				return dranotra.BossStageInfo.eBossStageMainReward.GET_MAX_SCORE_IN_PARTY;
+				return dranotra.BossStageInfo.eBossStageMainReward.TRAINING_BOOK;
 			case 3:
-				return dranotra.BossStageInfo.eBossStageMainReward.GET_MAX_SCORE_IN_PROFILE_AND_RANK;
+				return dranotra.BossStageInfo.eBossStageMainReward.HUNTING_POINT;
 			case 4:
-				return dranotra.BossStageInfo.eBossStageMainReward.PLAY_PERFECT;
+				return dranotra.BossStageInfo.eBossStageMainReward.WEAPON;
 			case 5:
-				return dranotra.BossStageInfo.eBossStageMainReward.PLAY_PERFECT_IN_PARTY;
+				return dranotra.BossStageInfo.eBossStageMainReward.SCROLL;
 			default:
 				source.ThrowEnumException(typeof(dranotra.BossStageInfo.eBossStageMainReward), num);
 				return default(dranotra.BossStageInfo.eBossStageMainReward);
@@ -262,16 +262,16 @@ public sealed partial class PASerializer : TypeModel
 				TypeModel.ThrowUnexpectedSubtype(typeof(dranotra.BossStageReward), ((object)instance).GetType());
 			}
 			ulong account_exp = instance.account_exp;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteUInt64(account_exp, dest);
 			ulong hunting_point = instance.hunting_point;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteUInt64(hunting_point, dest);
 			ulong crystal = instance.crystal;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteUInt64(crystal, dest);
 			ulong bonus_crystal = instance.bonus_crystal;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteUInt64(bonus_crystal, dest);
 			// A null item list writes nothing, and so does an empty one. On read, either case
 			// gives no items.
@@ -350,7 +350,7 @@ public sealed partial class PASerializer : TypeModel
 					{
 						System.Collections.Generic.List<dranotra.ItemInfo> list = list2;
 						ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
-						dranotra.ItemInfo item = Read(null, source);
+						dranotra.ItemInfo item = Read((dranotra.ItemInfo)null, source);
 						ProtoBuf.ProtoReader.EndSubItem(token, source);
 						list.Add(item);
 					}
@@ -376,7 +376,7 @@ public sealed partial class PASerializer : TypeModel
 		/// </summary>
 		private static void Write(dranotra.eArcaProtocolVersion value, ProtoBuf.ProtoWriter dest)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			switch (value)
 			{
 			case dranotra.eArcaProtocolVersion.eArcaProtocolVersionCurrent:
@@ -408,30 +408,30 @@ public sealed partial class PASerializer : TypeModel
 		/// </summary>
 		private static void Write(dranotra.eBossStagePlayResult value, ProtoBuf.ProtoWriter dest)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			switch (value)
 			{
-			case dranotra.eBossStagePlayResult.TO_SUCCEEDED_FINAL_ATTACK:
+			case dranotra.eBossStagePlayResult.BOSS_STAGE_PLAY_RESULT_LOSE:
 				ProtoBuf.ProtoWriter.WriteInt32(0, dest);
 				break;
-			case dranotra.eBossStagePlayResult.FAILED:
+			case dranotra.eBossStagePlayResult.BOSS_STAGE_PLAY_RESULT_WIN:
 				ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 				break;
-			case dranotra.eBossStagePlayResult.RETIRE:
+			case dranotra.eBossStagePlayResult.BOSS_STAGE_PLAY_RESULT_STOP:
 				ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 				break;
-			case dranotra.eBossStagePlayResult.FAILED_FINAL_ATTACK:
+			case dranotra.eBossStagePlayResult.BOSS_STAGE_PLAY_RESULT_END_TIME_EXPIRED:
 				ProtoBuf.ProtoWriter.WriteInt32(4, dest);
 				break;
-			case dranotra.eBossStagePlayResult.TIMEOUT:
+			case dranotra.eBossStagePlayResult.BOSS_STAGE_PLAY_RESULT_FAIL:
 				ProtoBuf.ProtoWriter.WriteInt32(3, dest);
 				break;
-			case dranotra.eBossStagePlayResult.SUCCEEDED_FINAL_ATTACK:
+			case dranotra.eBossStagePlayResult.BOSS_STAGE_PLAY_RESULT_RETIRE:
 				ProtoBuf.ProtoWriter.WriteInt32(5, dest);
 				break;
 			// ALL_PLAYER_GIVE_UP is 7, after a gap at 6. The reader throws on 6, just as it does
 			// on any other undefined value.
-			case dranotra.eBossStagePlayResult.ALL_PLAYER_GIVE_UP:
+			case dranotra.eBossStagePlayResult.BOSS_STAGE_PLAY_RESULT_LATE_CHECK:
 				ProtoBuf.ProtoWriter.WriteInt32(7, dest);
 				break;
 			default:
@@ -446,19 +446,19 @@ public sealed partial class PASerializer : TypeModel
 			switch (num = source.ReadInt32())
 			{
 			case 0:
-				return dranotra.eBossStagePlayResult.TO_SUCCEEDED_FINAL_ATTACK;
+				return dranotra.eBossStagePlayResult.BOSS_STAGE_PLAY_RESULT_LOSE;
 			case 1:
-				return dranotra.eBossStagePlayResult.FAILED;
+				return dranotra.eBossStagePlayResult.BOSS_STAGE_PLAY_RESULT_WIN;
 			case 2:
-				return dranotra.eBossStagePlayResult.RETIRE;
+				return dranotra.eBossStagePlayResult.BOSS_STAGE_PLAY_RESULT_STOP;
 			case 4:
-				return dranotra.eBossStagePlayResult.FAILED_FINAL_ATTACK;
+				return dranotra.eBossStagePlayResult.BOSS_STAGE_PLAY_RESULT_END_TIME_EXPIRED;
 			case 3:
-				return dranotra.eBossStagePlayResult.TIMEOUT;
+				return dranotra.eBossStagePlayResult.BOSS_STAGE_PLAY_RESULT_FAIL;
 			case 5:
-				return dranotra.eBossStagePlayResult.SUCCEEDED_FINAL_ATTACK;
+				return dranotra.eBossStagePlayResult.BOSS_STAGE_PLAY_RESULT_RETIRE;
 			case 7:
-				return dranotra.eBossStagePlayResult.ALL_PLAYER_GIVE_UP;
+				return dranotra.eBossStagePlayResult.BOSS_STAGE_PLAY_RESULT_LATE_CHECK;
 			default:
 				source.ThrowEnumException(typeof(dranotra.eBossStagePlayResult), num);
 				return default(dranotra.eBossStagePlayResult);
@@ -476,7 +476,7 @@ public sealed partial class PASerializer : TypeModel
 			if (instance.durability_penaltySpecified)
 			{
 				uint durability_penalty = instance.durability_penalty;
-				ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteUInt32(durability_penalty, dest);
 			}
 			ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
@@ -518,22 +518,22 @@ public sealed partial class PASerializer : TypeModel
 		/// </summary>
 		private static void Write(dranotra.eShopTradeResult value, ProtoBuf.ProtoWriter dest)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			switch (value)
 			{
-			case dranotra.eShopTradeResult.eShopTradeResultSucceeded:
+			case dranotra.eShopTradeResult.TRADE_OK:
 				ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 				break;
-			case dranotra.eShopTradeResult.eShopTradeResultSoldOut:
+			case dranotra.eShopTradeResult.NOT_ENOUGH_CRYSTALS:
 				ProtoBuf.ProtoWriter.WriteInt32(128, dest);
 				break;
-			case dranotra.eShopTradeResult.eShopTradeResultNotEnoughRequiredTender:
+			case dranotra.eShopTradeResult.SHOP_CLOSED:
 				ProtoBuf.ProtoWriter.WriteInt32(129, dest);
 				break;
-			case dranotra.eShopTradeResult.eShopTradeResultSimultaneousTrading:
+			case dranotra.eShopTradeResult.HAVE_NOTPROPER_ITEM_CANTREPAIR:
 				ProtoBuf.ProtoWriter.WriteInt32(130, dest);
 				break;
-			case dranotra.eShopTradeResult.eShopTradeResultMilesMax:
+			case dranotra.eShopTradeResult.CANT_USE_STORAGE_TO_REPAIR_ITEM:
 				ProtoBuf.ProtoWriter.WriteInt32(131, dest);
 				break;
 			default:
@@ -548,15 +548,15 @@ public sealed partial class PASerializer : TypeModel
 			switch (num = source.ReadInt32())
 			{
 			case 1:
-				return dranotra.eShopTradeResult.eShopTradeResultSucceeded;
+				return dranotra.eShopTradeResult.TRADE_OK;
 			case 128:
-				return dranotra.eShopTradeResult.eShopTradeResultSoldOut;
+				return dranotra.eShopTradeResult.NOT_ENOUGH_CRYSTALS;
 			case 129:
-				return dranotra.eShopTradeResult.eShopTradeResultNotEnoughRequiredTender;
+				return dranotra.eShopTradeResult.SHOP_CLOSED;
 			case 130:
-				return dranotra.eShopTradeResult.eShopTradeResultSimultaneousTrading;
+				return dranotra.eShopTradeResult.HAVE_NOTPROPER_ITEM_CANTREPAIR;
 			case 131:
-				return dranotra.eShopTradeResult.eShopTradeResultMilesMax;
+				return dranotra.eShopTradeResult.CANT_USE_STORAGE_TO_REPAIR_ITEM;
 			default:
 				source.ThrowEnumException(typeof(dranotra.eShopTradeResult), num);
 				return default(dranotra.eShopTradeResult);
@@ -572,10 +572,10 @@ public sealed partial class PASerializer : TypeModel
 			// The start and end times are written on every call, even when zero. The reader leaves
 			// them at their defaults when absent, so both forms read back the same.
 			ulong utc_start_unix_time = instance.utc_start_unix_time;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteUInt64(utc_start_unix_time, dest);
 			ulong utc_end_unix_time = instance.utc_end_unix_time;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteUInt64(utc_end_unix_time, dest);
 			if (instance.event_effects != null)
 			{
@@ -593,7 +593,7 @@ public sealed partial class PASerializer : TypeModel
 			if (instance.is_activatedSpecified)
 			{
 				bool is_activated = instance.is_activated;
-				ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteBoolean(is_activated, dest);
 			}
 			ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
@@ -647,7 +647,7 @@ public sealed partial class PASerializer : TypeModel
 					{
 						System.Collections.Generic.List<dranotra.EventEffect> list = list2;
 						ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
-						dranotra.EventEffect item = Read(null, source);
+						dranotra.EventEffect item = Read((dranotra.EventEffect)null, source);
 						ProtoBuf.ProtoReader.EndSubItem(token, source);
 						list.Add(item);
 					}
@@ -692,16 +692,16 @@ public sealed partial class PASerializer : TypeModel
 			// The effect type is always written, even when NONE. An undefined value throws before
 			// any later field is written.
 			dranotra.EventEffect.eEventEffectType type = instance.type;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			switch (type)
 			{
 			case dranotra.EventEffect.eEventEffectType.NONE:
 				ProtoBuf.ProtoWriter.WriteInt32(0, dest);
 				break;
-			case dranotra.EventEffect.eEventEffectType.DUMMY_1:
+			case dranotra.EventEffect.eEventEffectType.BOSS_STAGE:
 				ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 				break;
-			case dranotra.EventEffect.eEventEffectType.DUMMY_2:
+			case dranotra.EventEffect.eEventEffectType.RAFFLE_TICKET:
 				ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 				break;
 			default:
@@ -742,10 +742,10 @@ public sealed partial class PASerializer : TypeModel
 						type = dranotra.EventEffect.eEventEffectType.NONE;
 						break;
 					case 1:
-						type = dranotra.EventEffect.eEventEffectType.DUMMY_1;
+						type = dranotra.EventEffect.eEventEffectType.BOSS_STAGE;
 						break;
 					case 2:
-						type = dranotra.EventEffect.eEventEffectType.DUMMY_2;
+						type = dranotra.EventEffect.eEventEffectType.RAFFLE_TICKET;
 						break;
 					default:
 						source.ThrowEnumException(typeof(dranotra.EventEffect.eEventEffectType), num2);
@@ -788,16 +788,16 @@ public sealed partial class PASerializer : TypeModel
 
 		private static void Write(dranotra.EventEffect.eEventEffectType value, ProtoBuf.ProtoWriter dest)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			switch (value)
 			{
 			case dranotra.EventEffect.eEventEffectType.NONE:
 				ProtoBuf.ProtoWriter.WriteInt32(0, dest);
 				break;
-			case dranotra.EventEffect.eEventEffectType.DUMMY_1:
+			case dranotra.EventEffect.eEventEffectType.BOSS_STAGE:
 				ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 				break;
-			case dranotra.EventEffect.eEventEffectType.DUMMY_2:
+			case dranotra.EventEffect.eEventEffectType.RAFFLE_TICKET:
 				ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 				break;
 			default:
@@ -814,9 +814,9 @@ public sealed partial class PASerializer : TypeModel
 			case 0:
 				return dranotra.EventEffect.eEventEffectType.NONE;
 			case 1:
-				return dranotra.EventEffect.eEventEffectType.DUMMY_1;
+				return dranotra.EventEffect.eEventEffectType.BOSS_STAGE;
 			case 2:
-				return dranotra.EventEffect.eEventEffectType.DUMMY_2;
+				return dranotra.EventEffect.eEventEffectType.RAFFLE_TICKET;
 			default:
 				source.ThrowEnumException(typeof(dranotra.EventEffect.eEventEffectType), num);
 				return default(dranotra.EventEffect.eEventEffectType);
@@ -834,7 +834,7 @@ public sealed partial class PASerializer : TypeModel
 				TypeModel.ThrowUnexpectedSubtype(typeof(dranotra.GoodsInfo), ((object)instance).GetType());
 			}
 			uint goods_index = instance.goods_index;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteUInt32(goods_index, dest);
 			if (instance.goods_item != null)
 			{

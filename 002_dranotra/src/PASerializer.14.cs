@@ -97,7 +97,7 @@ public sealed partial class PASerializer : TypeModel
 
 		// item_id is written on every call, even when zero. There is no presence flag for it.
 		ulong item_id3 = obj.item_id;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 		ProtoBuf.ProtoWriter.WriteUInt64(item_id3, dest);
 
 		// Extension data captured on read is appended after the known fields.
@@ -150,47 +150,47 @@ public sealed partial class PASerializer : TypeModel
 		// Specified flag is true, and the reader sets that flag whenever the field is present.
 		ulong item_id;
 		item_id = obj.item_id;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 		ProtoBuf.ProtoWriter.WriteUInt64(item_id, dest);
 		uint name_id;
 		name_id = obj.name_id;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 		ProtoBuf.ProtoWriter.WriteUInt32(name_id, dest);
 		uint item_level;
 		item_level = obj.item_level;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 		ProtoBuf.ProtoWriter.WriteUInt32(item_level, dest);
 		ulong amount;
 		amount = obj.amount;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
 		ProtoBuf.ProtoWriter.WriteUInt64(amount, dest);
 
 		dranotra.ItemInfo.BodyParts body_parts7;
 		body_parts7 = obj.body_parts;
 		// The field header is written before the enum value is validated. An unmapped value
 		// therefore throws after the header is already in the output.
-		ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
 		// BodyParts values go on the wire as 0, 256, 512 and 768. This table must stay identical
 		// to the one in Read and in the standalone BodyParts Write/Read, or values will not
 		// round-trip.
 		switch (body_parts7)
 		{
-			case dranotra.ItemInfo.BodyParts.None:
+			case dranotra.ItemInfo.BodyParts.NOT_EQUIPED:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
 				break;
 			}
-			case dranotra.ItemInfo.BodyParts.Helmet:
+			case dranotra.ItemInfo.BodyParts.LEFT_HAND_HOLD:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32((int)256, dest);
 				break;
 			}
-			case dranotra.ItemInfo.BodyParts.Wings:
+			case dranotra.ItemInfo.BodyParts.RIGHT_HAND_HOLD:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32((int)512, dest);
 				break;
 			}
-			case dranotra.ItemInfo.BodyParts.Gloves:
+			case dranotra.ItemInfo.BodyParts.BOTH_HAND_HOLD:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32((int)768, dest);
 				break;
@@ -208,16 +208,16 @@ public sealed partial class PASerializer : TypeModel
 		{
 			dranotra.ItemInfo.eItemOptionCode option_code;
 			option_code = obj.option_code;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);
 			// Option codes map to wire values 0 and 1 only.
 			switch (option_code)
 			{
-				case dranotra.ItemInfo.eItemOptionCode.None:
+				case dranotra.ItemInfo.eItemOptionCode.ITEM_OPTION_CODE_NONE:
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
 					break;
 				}
-				case dranotra.ItemInfo.eItemOptionCode.Enchant:
+				case dranotra.ItemInfo.eItemOptionCode.ITEM_OPTION_CODE_SKILL:
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
 					break;
@@ -234,7 +234,7 @@ public sealed partial class PASerializer : TypeModel
 		{
 			uint option_value;
 			option_value = obj.option_value;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteUInt32(option_value, dest);
 		}
 
@@ -242,21 +242,21 @@ public sealed partial class PASerializer : TypeModel
 		{
 			dranotra.ItemInfo.eItemUseEffect use_effect;
 			use_effect = obj.use_effect;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, dest);
 			// Use effects map to wire values 0, 1 and 2.
 			switch (use_effect)
 			{
-				case dranotra.ItemInfo.eItemUseEffect.DoNothing:
+				case dranotra.ItemInfo.eItemUseEffect.IUE_NO_USE_EFFECT:
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
 					break;
 				}
-				case dranotra.ItemInfo.eItemUseEffect.Normal:
+				case dranotra.ItemInfo.eItemUseEffect.IUE_ENCHANT_WEAPON:
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
 					break;
 				}
-				case dranotra.ItemInfo.eItemUseEffect.SpreadMessage:
+				case dranotra.ItemInfo.eItemUseEffect.IUE_RECOVER_DURABILITY:
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
 					break;
@@ -275,7 +275,7 @@ public sealed partial class PASerializer : TypeModel
 			// value, for example -1, therefore takes ten bytes on the wire, while 100 takes one.
 			int durability;
 			durability = obj.durability;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(durability, dest);
 		}
 
@@ -283,7 +283,7 @@ public sealed partial class PASerializer : TypeModel
 		{
 			uint max_durability;
 			max_durability = obj.max_durability;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteUInt32(max_durability, dest);
 		}
 
@@ -291,7 +291,7 @@ public sealed partial class PASerializer : TypeModel
 		{
 			uint enchantment_level;
 			enchantment_level = obj.enchantment_level;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteUInt32(enchantment_level, dest);
 		}
 
@@ -299,7 +299,7 @@ public sealed partial class PASerializer : TypeModel
 		{
 			bool is_enchantable;
 			is_enchantable = obj.is_enchantable;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.Variant, dest);
 			// Booleans are written as a varint 0 or 1.
 			ProtoBuf.ProtoWriter.WriteBoolean(is_enchantable, dest);
 		}
@@ -310,21 +310,21 @@ public sealed partial class PASerializer : TypeModel
 			inventory_type = obj.inventory_type;
 			// Inventory type uses field number 14. The reader maps the same number, so the two
 			// must change together.
-			ProtoBuf.ProtoWriter.WriteFieldHeader(14, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(14, ProtoBuf.WireType.Variant, dest);
 			// Inventory types map to wire values 0, 1 and 2.
 			switch (inventory_type)
 			{
-				case dranotra.ItemInfo.eInventoryType.NONE:
+				case dranotra.ItemInfo.eInventoryType.INVEN_EQUIPMENT:
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
 					break;
 				}
-				case dranotra.ItemInfo.eInventoryType.INVEN:
+				case dranotra.ItemInfo.eInventoryType.INVEN_SUPPLY:
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
 					break;
 				}
-				case dranotra.ItemInfo.eInventoryType.WEAR:
+				case dranotra.ItemInfo.eInventoryType.INVEN_INSTANCE:
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
 					break;
@@ -341,7 +341,7 @@ public sealed partial class PASerializer : TypeModel
 		{
 			ulong buying_price;
 			buying_price = obj.buying_price;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(15, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(15, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteUInt64(buying_price, dest);
 		}
 
@@ -349,7 +349,7 @@ public sealed partial class PASerializer : TypeModel
 		{
 			ulong selling_price;
 			selling_price = obj.selling_price;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(16, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(16, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteUInt64(selling_price, dest);
 		}
 
@@ -357,7 +357,7 @@ public sealed partial class PASerializer : TypeModel
 		{
 			ulong repair_price;
 			repair_price = obj.repair_price;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(17, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(17, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteUInt64(repair_price, dest);
 		}
 
@@ -365,7 +365,7 @@ public sealed partial class PASerializer : TypeModel
 		{
 			ulong enchant_item_exp;
 			enchant_item_exp = obj.enchant_item_exp;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(18, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(18, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteUInt64(enchant_item_exp, dest);
 		}
 
@@ -373,7 +373,7 @@ public sealed partial class PASerializer : TypeModel
 		{
 			ulong enchant_cost;
 			enchant_cost = obj.enchant_cost;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(19, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(19, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteUInt64(enchant_cost, dest);
 		}
 
@@ -381,7 +381,7 @@ public sealed partial class PASerializer : TypeModel
 		{
 			uint enchant_option_prob;
 			enchant_option_prob = obj.enchant_option_prob;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(20, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(20, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteUInt32(enchant_option_prob, dest);
 		}
 
@@ -389,7 +389,7 @@ public sealed partial class PASerializer : TypeModel
 		{
 			ulong item_exp;
 			item_exp = obj.item_exp;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(21, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(21, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteUInt64(item_exp, dest);
 		}
 
@@ -397,7 +397,7 @@ public sealed partial class PASerializer : TypeModel
 		{
 			bool is_lock;
 			is_lock = obj.is_lock;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(22, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(22, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteBoolean(is_lock, dest);
 		}
 
@@ -405,7 +405,7 @@ public sealed partial class PASerializer : TypeModel
 		{
 			bool is_favorite;
 			is_favorite = obj.is_favorite;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(23, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(23, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteBoolean(is_favorite, dest);
 		}
 
@@ -478,22 +478,22 @@ public sealed partial class PASerializer : TypeModel
 					{
 						case 0:
 						{
-							arg.body_parts = dranotra.ItemInfo.BodyParts.None;
+							arg.body_parts = dranotra.ItemInfo.BodyParts.NOT_EQUIPED;
 							break;
 						}
 						case 256:
 						{
-							arg.body_parts = dranotra.ItemInfo.BodyParts.Helmet;
+							arg.body_parts = dranotra.ItemInfo.BodyParts.LEFT_HAND_HOLD;
 							break;
 						}
 						case 512:
 						{
-							arg.body_parts = dranotra.ItemInfo.BodyParts.Wings;
+							arg.body_parts = dranotra.ItemInfo.BodyParts.RIGHT_HAND_HOLD;
 							break;
 						}
 						case 768:
 						{
-							arg.body_parts = dranotra.ItemInfo.BodyParts.Gloves;
+							arg.body_parts = dranotra.ItemInfo.BodyParts.BOTH_HAND_HOLD;
 							break;
 						}
 						default:
@@ -517,12 +517,12 @@ public sealed partial class PASerializer : TypeModel
 					{
 						case 0:
 						{
-							arg.option_code = dranotra.ItemInfo.eItemOptionCode.None;
+							arg.option_code = dranotra.ItemInfo.eItemOptionCode.ITEM_OPTION_CODE_NONE;
 							break;
 						}
 						case 1:
 						{
-							arg.option_code = dranotra.ItemInfo.eItemOptionCode.Enchant;
+							arg.option_code = dranotra.ItemInfo.eItemOptionCode.ITEM_OPTION_CODE_SKILL;
 							break;
 						}
 						default:
@@ -560,17 +560,17 @@ public sealed partial class PASerializer : TypeModel
 					{
 						case 0:
 						{
-							arg.use_effect = dranotra.ItemInfo.eItemUseEffect.DoNothing;
+							arg.use_effect = dranotra.ItemInfo.eItemUseEffect.IUE_NO_USE_EFFECT;
 							break;
 						}
 						case 1:
 						{
-							arg.use_effect = dranotra.ItemInfo.eItemUseEffect.Normal;
+							arg.use_effect = dranotra.ItemInfo.eItemUseEffect.IUE_ENCHANT_WEAPON;
 							break;
 						}
 						case 2:
 						{
-							arg.use_effect = dranotra.ItemInfo.eItemUseEffect.SpreadMessage;
+							arg.use_effect = dranotra.ItemInfo.eItemUseEffect.IUE_RECOVER_DURABILITY;
 							break;
 						}
 						default:
@@ -641,17 +641,17 @@ public sealed partial class PASerializer : TypeModel
 					{
 						case 0:
 						{
-							arg.inventory_type = dranotra.ItemInfo.eInventoryType.NONE;
+							arg.inventory_type = dranotra.ItemInfo.eInventoryType.INVEN_EQUIPMENT;
 							break;
 						}
 						case 1:
 						{
-							arg.inventory_type = dranotra.ItemInfo.eInventoryType.INVEN;
+							arg.inventory_type = dranotra.ItemInfo.eInventoryType.INVEN_SUPPLY;
 							break;
 						}
 						case 2:
 						{
-							arg.inventory_type = dranotra.ItemInfo.eInventoryType.WEAR;
+							arg.inventory_type = dranotra.ItemInfo.eInventoryType.INVEN_INSTANCE;
 							break;
 						}
 						default:
@@ -791,25 +791,25 @@ public sealed partial class PASerializer : TypeModel
 	/// </summary>
 	private static void Write(dranotra.ItemInfo.BodyParts obj, ProtoBuf.ProtoWriter dest)
 	{
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 		switch (obj)
 		{
-			case dranotra.ItemInfo.BodyParts.None:
+			case dranotra.ItemInfo.BodyParts.NOT_EQUIPED:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
 				break;
 			}
-			case dranotra.ItemInfo.BodyParts.Helmet:
+			case dranotra.ItemInfo.BodyParts.LEFT_HAND_HOLD:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32((int)256, dest);
 				break;
 			}
-			case dranotra.ItemInfo.BodyParts.Wings:
+			case dranotra.ItemInfo.BodyParts.RIGHT_HAND_HOLD:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32((int)512, dest);
 				break;
 			}
-			case dranotra.ItemInfo.BodyParts.Gloves:
+			case dranotra.ItemInfo.BodyParts.BOTH_HAND_HOLD:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32((int)768, dest);
 				break;
@@ -833,22 +833,22 @@ public sealed partial class PASerializer : TypeModel
 		{
 			case 0:
 			{
-				result = dranotra.ItemInfo.BodyParts.None;
+				result = dranotra.ItemInfo.BodyParts.NOT_EQUIPED;
 				break;
 			}
 			case 256:
 			{
-				result = dranotra.ItemInfo.BodyParts.Helmet;
+				result = dranotra.ItemInfo.BodyParts.LEFT_HAND_HOLD;
 				break;
 			}
 			case 512:
 			{
-				result = dranotra.ItemInfo.BodyParts.Wings;
+				result = dranotra.ItemInfo.BodyParts.RIGHT_HAND_HOLD;
 				break;
 			}
 			case 768:
 			{
-				result = dranotra.ItemInfo.BodyParts.Gloves;
+				result = dranotra.ItemInfo.BodyParts.BOTH_HAND_HOLD;
 				break;
 			}
 			default:
@@ -868,20 +868,20 @@ public sealed partial class PASerializer : TypeModel
 	/// </summary>
 	private static void Write(dranotra.ItemInfo.eInventoryType obj, ProtoBuf.ProtoWriter dest)
 	{
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 		switch (obj)
 		{
-			case dranotra.ItemInfo.eInventoryType.NONE:
+			case dranotra.ItemInfo.eInventoryType.INVEN_EQUIPMENT:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
 				break;
 			}
-			case dranotra.ItemInfo.eInventoryType.INVEN:
+			case dranotra.ItemInfo.eInventoryType.INVEN_SUPPLY:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
 				break;
 			}
-			case dranotra.ItemInfo.eInventoryType.WEAR:
+			case dranotra.ItemInfo.eInventoryType.INVEN_INSTANCE:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
 				break;
@@ -902,17 +902,17 @@ public sealed partial class PASerializer : TypeModel
 		{
 			case 0:
 			{
-				result = dranotra.ItemInfo.eInventoryType.NONE;
+				result = dranotra.ItemInfo.eInventoryType.INVEN_EQUIPMENT;
 				break;
 			}
 			case 1:
 			{
-				result = dranotra.ItemInfo.eInventoryType.INVEN;
+				result = dranotra.ItemInfo.eInventoryType.INVEN_SUPPLY;
 				break;
 			}
 			case 2:
 			{
-				result = dranotra.ItemInfo.eInventoryType.WEAR;
+				result = dranotra.ItemInfo.eInventoryType.INVEN_INSTANCE;
 				break;
 			}
 			default:
@@ -931,15 +931,15 @@ public sealed partial class PASerializer : TypeModel
 	/// </summary>
 	private static void Write(dranotra.ItemInfo.eItemOptionCode obj, ProtoBuf.ProtoWriter dest)
 	{
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 		switch (obj)
 		{
-			case dranotra.ItemInfo.eItemOptionCode.None:
+			case dranotra.ItemInfo.eItemOptionCode.ITEM_OPTION_CODE_NONE:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
 				break;
 			}
-			case dranotra.ItemInfo.eItemOptionCode.Enchant:
+			case dranotra.ItemInfo.eItemOptionCode.ITEM_OPTION_CODE_SKILL:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
 				break;
@@ -960,12 +960,12 @@ public sealed partial class PASerializer : TypeModel
 		{
 			case 0:
 			{
-				result = dranotra.ItemInfo.eItemOptionCode.None;
+				result = dranotra.ItemInfo.eItemOptionCode.ITEM_OPTION_CODE_NONE;
 				break;
 			}
 			case 1:
 			{
-				result = dranotra.ItemInfo.eItemOptionCode.Enchant;
+				result = dranotra.ItemInfo.eItemOptionCode.ITEM_OPTION_CODE_SKILL;
 				break;
 			}
 			default:
@@ -984,20 +984,20 @@ public sealed partial class PASerializer : TypeModel
 	/// </summary>
 	private static void Write(dranotra.ItemInfo.eItemUseEffect obj, ProtoBuf.ProtoWriter dest)
 	{
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 		switch (obj)
 		{
-			case dranotra.ItemInfo.eItemUseEffect.DoNothing:
+			case dranotra.ItemInfo.eItemUseEffect.IUE_NO_USE_EFFECT:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
 				break;
 			}
-			case dranotra.ItemInfo.eItemUseEffect.Normal:
+			case dranotra.ItemInfo.eItemUseEffect.IUE_ENCHANT_WEAPON:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
 				break;
 			}
-			case dranotra.ItemInfo.eItemUseEffect.SpreadMessage:
+			case dranotra.ItemInfo.eItemUseEffect.IUE_RECOVER_DURABILITY:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
 				break;
@@ -1018,17 +1018,17 @@ public sealed partial class PASerializer : TypeModel
 		{
 			case 0:
 			{
-				result = dranotra.ItemInfo.eItemUseEffect.DoNothing;
+				result = dranotra.ItemInfo.eItemUseEffect.IUE_NO_USE_EFFECT;
 				break;
 			}
 			case 1:
 			{
-				result = dranotra.ItemInfo.eItemUseEffect.Normal;
+				result = dranotra.ItemInfo.eItemUseEffect.IUE_ENCHANT_WEAPON;
 				break;
 			}
 			case 2:
 			{
-				result = dranotra.ItemInfo.eItemUseEffect.SpreadMessage;
+				result = dranotra.ItemInfo.eItemUseEffect.IUE_RECOVER_DURABILITY;
 				break;
 			}
 			default:
@@ -1051,15 +1051,15 @@ public sealed partial class PASerializer : TypeModel
 
 		ulong item_id;
 		item_id = obj.item_id;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 		ProtoBuf.ProtoWriter.WriteUInt64(item_id, dest);
 		uint item_name_id;
 		item_name_id = obj.item_name_id;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 		ProtoBuf.ProtoWriter.WriteUInt32(item_name_id, dest);
 		ulong item_amount;
 		item_amount = obj.item_amount;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 		ProtoBuf.ProtoWriter.WriteUInt64(item_amount, dest);
 
 		ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);

@@ -20,22 +20,22 @@ public sealed partial class PASerializer : TypeModel
 		// methods must use the same table, or values would decode as a different member.
 		switch (type)
 		{
-		case dranotra.ItemUpdateInfo.eItemInfoType.FISH:
+		case dranotra.ItemUpdateInfo.eItemInfoType.ENCHANTMENT_LEVEL:
 			ProtoWriter.WriteInt32(2, writer);
 			break;
-		case dranotra.ItemUpdateInfo.eItemInfoType.MINERAL:
+		case dranotra.ItemUpdateInfo.eItemInfoType.DURABILITY:
 			ProtoWriter.WriteInt32(3, writer);
 			break;
-		case dranotra.ItemUpdateInfo.eItemInfoType.EXP:
+		case dranotra.ItemUpdateInfo.eItemInfoType.MAX_DURABILITY:
 			ProtoWriter.WriteInt32(4, writer);
 			break;
-		case dranotra.ItemUpdateInfo.eItemInfoType.SAND:
+		case dranotra.ItemUpdateInfo.eItemInfoType.ITEM_EXP:
 			ProtoWriter.WriteInt32(6, writer);
 			break;
-		case dranotra.ItemUpdateInfo.eItemInfoType.MATERIAL:
+		case dranotra.ItemUpdateInfo.eItemInfoType.ITEM_OPTION_CODE:
 			ProtoWriter.WriteInt32(7, writer);
 			break;
-		case dranotra.ItemUpdateInfo.eItemInfoType.MERITPOINT:
+		case dranotra.ItemUpdateInfo.eItemInfoType.ITEM_OPTION_VALUE:
 			ProtoWriter.WriteInt32(8, writer);
 			break;
 		// Any enum value outside the six listed, including a cast integer, throws instead of
@@ -80,22 +80,22 @@ public sealed partial class PASerializer : TypeModel
 				switch (value)
 				{
 				case 2:
-					enumtype = dranotra.ItemUpdateInfo.eItemInfoType.FISH;
+					enumtype = dranotra.ItemUpdateInfo.eItemInfoType.ENCHANTMENT_LEVEL;
 					break;
 				case 3:
-					enumtype = dranotra.ItemUpdateInfo.eItemInfoType.MINERAL;
+					enumtype = dranotra.ItemUpdateInfo.eItemInfoType.DURABILITY;
 					break;
 				case 4:
-					enumtype = dranotra.ItemUpdateInfo.eItemInfoType.EXP;
+					enumtype = dranotra.ItemUpdateInfo.eItemInfoType.MAX_DURABILITY;
 					break;
 				case 6:
-					enumtype = dranotra.ItemUpdateInfo.eItemInfoType.SAND;
+					enumtype = dranotra.ItemUpdateInfo.eItemInfoType.ITEM_EXP;
 					break;
 				case 7:
-					enumtype = dranotra.ItemUpdateInfo.eItemInfoType.MATERIAL;
+					enumtype = dranotra.ItemUpdateInfo.eItemInfoType.ITEM_OPTION_CODE;
 					break;
 				case 8:
-					enumtype = dranotra.ItemUpdateInfo.eItemInfoType.MERITPOINT;
+					enumtype = dranotra.ItemUpdateInfo.eItemInfoType.ITEM_OPTION_VALUE;
 					break;
 				// A wire value with no mapping, for example 5 or 0, throws, so an unknown type
 				// stops the whole message from being read.
@@ -141,22 +141,22 @@ public sealed partial class PASerializer : TypeModel
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		switch (enumval)
 		{
-		case dranotra.ItemUpdateInfo.eItemInfoType.FISH:
+		case dranotra.ItemUpdateInfo.eItemInfoType.ENCHANTMENT_LEVEL:
 			ProtoWriter.WriteInt32(2, writer);
 			break;
-		case dranotra.ItemUpdateInfo.eItemInfoType.MINERAL:
+		case dranotra.ItemUpdateInfo.eItemInfoType.DURABILITY:
 			ProtoWriter.WriteInt32(3, writer);
 			break;
-		case dranotra.ItemUpdateInfo.eItemInfoType.EXP:
+		case dranotra.ItemUpdateInfo.eItemInfoType.MAX_DURABILITY:
 			ProtoWriter.WriteInt32(4, writer);
 			break;
-		case dranotra.ItemUpdateInfo.eItemInfoType.SAND:
+		case dranotra.ItemUpdateInfo.eItemInfoType.ITEM_EXP:
 			ProtoWriter.WriteInt32(6, writer);
 			break;
-		case dranotra.ItemUpdateInfo.eItemInfoType.MATERIAL:
+		case dranotra.ItemUpdateInfo.eItemInfoType.ITEM_OPTION_CODE:
 			ProtoWriter.WriteInt32(7, writer);
 			break;
-		case dranotra.ItemUpdateInfo.eItemInfoType.MERITPOINT:
+		case dranotra.ItemUpdateInfo.eItemInfoType.ITEM_OPTION_VALUE:
 			ProtoWriter.WriteInt32(8, writer);
 			break;
 		default:
@@ -178,22 +178,22 @@ public sealed partial class PASerializer : TypeModel
 		switch (value)
 		{
 		case 2:
-			result = dranotra.ItemUpdateInfo.eItemInfoType.FISH;
+			result = dranotra.ItemUpdateInfo.eItemInfoType.ENCHANTMENT_LEVEL;
 			break;
 		case 3:
-			result = dranotra.ItemUpdateInfo.eItemInfoType.MINERAL;
+			result = dranotra.ItemUpdateInfo.eItemInfoType.DURABILITY;
 			break;
 		case 4:
-			result = dranotra.ItemUpdateInfo.eItemInfoType.EXP;
+			result = dranotra.ItemUpdateInfo.eItemInfoType.MAX_DURABILITY;
 			break;
 		case 6:
-			result = dranotra.ItemUpdateInfo.eItemInfoType.SAND;
+			result = dranotra.ItemUpdateInfo.eItemInfoType.ITEM_EXP;
 			break;
 		case 7:
-			result = dranotra.ItemUpdateInfo.eItemInfoType.MATERIAL;
+			result = dranotra.ItemUpdateInfo.eItemInfoType.ITEM_OPTION_CODE;
 			break;
 		case 8:
-			result = dranotra.ItemUpdateInfo.eItemInfoType.MERITPOINT;
+			result = dranotra.ItemUpdateInfo.eItemInfoType.ITEM_OPTION_VALUE;
 			break;
 		default:
 			reader.ThrowEnumException(typeof(dranotra.ItemUpdateInfo.eItemInfoType), value);
@@ -416,28 +416,28 @@ public sealed partial class PASerializer : TypeModel
 		// that is not one of the listed members throws here.
 		switch (quest_type)
 		{
-		case dranotra.Quest.eQuestType.FISH_NORMAL:
+		case dranotra.Quest.eQuestType.QUEST_TYPE_CLEAR_BOSS_STAGE:
 			ProtoWriter.WriteInt32(1, writer);
 			break;
-		case dranotra.Quest.eQuestType.GATHER:
+		case dranotra.Quest.eQuestType.QUEST_TYPE_GET_WEAPON:
 			ProtoWriter.WriteInt32(2, writer);
 			break;
-		case dranotra.Quest.eQuestType.EXPLORE:
+		case dranotra.Quest.eQuestType.QUEST_TYPE_ENCHANT_ITEM:
 			ProtoWriter.WriteInt32(3, writer);
 			break;
-		case dranotra.Quest.eQuestType.EXPLORE_FISH:
+		case dranotra.Quest.eQuestType.QUEST_TYPE_SELL_ITEM:
 			ProtoWriter.WriteInt32(4, writer);
 			break;
-		case dranotra.Quest.eQuestType.EXPLORE_CORAL:
+		case dranotra.Quest.eQuestType.QUEST_TYPE_PLAY_TAM_GAME:
 			ProtoWriter.WriteInt32(5, writer);
 			break;
-		case dranotra.Quest.eQuestType.FISH_SPECIAL:
+		case dranotra.Quest.eQuestType.QUEST_TYPE_GET_TAM_POINT:
 			ProtoWriter.WriteInt32(6, writer);
 			break;
-		case dranotra.Quest.eQuestType.EXPLORE_NO_MAP:
+		case dranotra.Quest.eQuestType.QUEST_TYPE_GET_CRYSTAL:
 			ProtoWriter.WriteInt32(7, writer);
 			break;
-		case dranotra.Quest.eQuestType.MATERIAL:
+		case dranotra.Quest.eQuestType.QUEST_TYPE_FINISH_WEEKLY_QUEST:
 			ProtoWriter.WriteInt32(8, writer);
 			break;
 		default:
@@ -454,22 +454,22 @@ public sealed partial class PASerializer : TypeModel
 		ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 		switch (reward_type)
 		{
-		case dranotra.Quest.eQuestRewardType.COIN:
+		case dranotra.Quest.eQuestRewardType.QUEST_REWARD_TYPE_WEAPON:
 			ProtoWriter.WriteInt32(1, writer);
 			break;
-		case dranotra.Quest.eQuestRewardType.ROD_DATA:
+		case dranotra.Quest.eQuestRewardType.QUEST_REWARD_TYPE_CRYSTAL:
 			ProtoWriter.WriteInt32(2, writer);
 			break;
-		case dranotra.Quest.eQuestRewardType.IS_LEVEL:
+		case dranotra.Quest.eQuestRewardType.QUEST_REWARD_TYPE_ACCOUNT_EXP:
 			ProtoWriter.WriteInt32(3, writer);
 			break;
-		case dranotra.Quest.eQuestRewardType.REWARD_ITEM:
+		case dranotra.Quest.eQuestRewardType.QUEST_REWARD_TYPE_RAFFLE_TICKET:
 			ProtoWriter.WriteInt32(4, writer);
 			break;
-		case dranotra.Quest.eQuestRewardType.EXP:
+		case dranotra.Quest.eQuestRewardType.QUEST_REWARD_TYPE_TAM_POINT:
 			ProtoWriter.WriteInt32(5, writer);
 			break;
-		case dranotra.Quest.eQuestRewardType.MERITPOINT:
+		case dranotra.Quest.eQuestRewardType.QUEST_REWARD_TYPE_SCROLL:
 			ProtoWriter.WriteInt32(6, writer);
 			break;
 		default:
@@ -488,10 +488,10 @@ public sealed partial class PASerializer : TypeModel
 		// aborts the write.
 		switch (status)
 		{
-		case dranotra.Quest.eQuestStatus.IN_PROGRESS:
+		case dranotra.Quest.eQuestStatus.QUEST_STATUS_IN_PROGRESS:
 			ProtoWriter.WriteInt32(1, writer);
 			break;
-		case dranotra.Quest.eQuestStatus.COMPLETED:
+		case dranotra.Quest.eQuestStatus.QUEST_STATUS_REWARDED:
 			ProtoWriter.WriteInt32(2, writer);
 			break;
 		default:
@@ -532,28 +532,28 @@ public sealed partial class PASerializer : TypeModel
 				switch (value)
 				{
 				case 1:
-					enumtype = dranotra.Quest.eQuestType.FISH_NORMAL;
+					enumtype = dranotra.Quest.eQuestType.QUEST_TYPE_CLEAR_BOSS_STAGE;
 					break;
 				case 2:
-					enumtype = dranotra.Quest.eQuestType.GATHER;
+					enumtype = dranotra.Quest.eQuestType.QUEST_TYPE_GET_WEAPON;
 					break;
 				case 3:
-					enumtype = dranotra.Quest.eQuestType.EXPLORE;
+					enumtype = dranotra.Quest.eQuestType.QUEST_TYPE_ENCHANT_ITEM;
 					break;
 				case 4:
-					enumtype = dranotra.Quest.eQuestType.EXPLORE_FISH;
+					enumtype = dranotra.Quest.eQuestType.QUEST_TYPE_SELL_ITEM;
 					break;
 				case 5:
-					enumtype = dranotra.Quest.eQuestType.EXPLORE_CORAL;
+					enumtype = dranotra.Quest.eQuestType.QUEST_TYPE_PLAY_TAM_GAME;
 					break;
 				case 6:
-					enumtype = dranotra.Quest.eQuestType.FISH_SPECIAL;
+					enumtype = dranotra.Quest.eQuestType.QUEST_TYPE_GET_TAM_POINT;
 					break;
 				case 7:
-					enumtype = dranotra.Quest.eQuestType.EXPLORE_NO_MAP;
+					enumtype = dranotra.Quest.eQuestType.QUEST_TYPE_GET_CRYSTAL;
 					break;
 				case 8:
-					enumtype = dranotra.Quest.eQuestType.MATERIAL;
+					enumtype = dranotra.Quest.eQuestType.QUEST_TYPE_FINISH_WEEKLY_QUEST;
 					break;
 				default:
 					reader.ThrowEnumException(typeof(dranotra.Quest.eQuestType), value);
@@ -584,22 +584,22 @@ public sealed partial class PASerializer : TypeModel
 				switch (value)
 				{
 				case 1:
-					enumtype2 = dranotra.Quest.eQuestRewardType.COIN;
+					enumtype2 = dranotra.Quest.eQuestRewardType.QUEST_REWARD_TYPE_WEAPON;
 					break;
 				case 2:
-					enumtype2 = dranotra.Quest.eQuestRewardType.ROD_DATA;
+					enumtype2 = dranotra.Quest.eQuestRewardType.QUEST_REWARD_TYPE_CRYSTAL;
 					break;
 				case 3:
-					enumtype2 = dranotra.Quest.eQuestRewardType.IS_LEVEL;
+					enumtype2 = dranotra.Quest.eQuestRewardType.QUEST_REWARD_TYPE_ACCOUNT_EXP;
 					break;
 				case 4:
-					enumtype2 = dranotra.Quest.eQuestRewardType.REWARD_ITEM;
+					enumtype2 = dranotra.Quest.eQuestRewardType.QUEST_REWARD_TYPE_RAFFLE_TICKET;
 					break;
 				case 5:
-					enumtype2 = dranotra.Quest.eQuestRewardType.EXP;
+					enumtype2 = dranotra.Quest.eQuestRewardType.QUEST_REWARD_TYPE_TAM_POINT;
 					break;
 				case 6:
-					enumtype2 = dranotra.Quest.eQuestRewardType.MERITPOINT;
+					enumtype2 = dranotra.Quest.eQuestRewardType.QUEST_REWARD_TYPE_SCROLL;
 					break;
 				default:
 					reader.ThrowEnumException(typeof(dranotra.Quest.eQuestRewardType), value);
@@ -632,10 +632,10 @@ public sealed partial class PASerializer : TypeModel
 				switch (value)
 				{
 				case 1:
-					enumtype3 = dranotra.Quest.eQuestStatus.IN_PROGRESS;
+					enumtype3 = dranotra.Quest.eQuestStatus.QUEST_STATUS_IN_PROGRESS;
 					break;
 				case 2:
-					enumtype3 = dranotra.Quest.eQuestStatus.COMPLETED;
+					enumtype3 = dranotra.Quest.eQuestStatus.QUEST_STATUS_REWARDED;
 					break;
 				default:
 					reader.ThrowEnumException(typeof(dranotra.Quest.eQuestStatus), value);
@@ -667,22 +667,22 @@ public sealed partial class PASerializer : TypeModel
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		switch (enumval)
 		{
-		case dranotra.Quest.eQuestRewardType.COIN:
+		case dranotra.Quest.eQuestRewardType.QUEST_REWARD_TYPE_WEAPON:
 			ProtoWriter.WriteInt32(1, writer);
 			break;
-		case dranotra.Quest.eQuestRewardType.ROD_DATA:
+		case dranotra.Quest.eQuestRewardType.QUEST_REWARD_TYPE_CRYSTAL:
 			ProtoWriter.WriteInt32(2, writer);
 			break;
-		case dranotra.Quest.eQuestRewardType.IS_LEVEL:
+		case dranotra.Quest.eQuestRewardType.QUEST_REWARD_TYPE_ACCOUNT_EXP:
 			ProtoWriter.WriteInt32(3, writer);
 			break;
-		case dranotra.Quest.eQuestRewardType.REWARD_ITEM:
+		case dranotra.Quest.eQuestRewardType.QUEST_REWARD_TYPE_RAFFLE_TICKET:
 			ProtoWriter.WriteInt32(4, writer);
 			break;
-		case dranotra.Quest.eQuestRewardType.EXP:
+		case dranotra.Quest.eQuestRewardType.QUEST_REWARD_TYPE_TAM_POINT:
 			ProtoWriter.WriteInt32(5, writer);
 			break;
-		case dranotra.Quest.eQuestRewardType.MERITPOINT:
+		case dranotra.Quest.eQuestRewardType.QUEST_REWARD_TYPE_SCROLL:
 			ProtoWriter.WriteInt32(6, writer);
 			break;
 		default:
@@ -698,22 +698,22 @@ public sealed partial class PASerializer : TypeModel
 		switch (value)
 		{
 		case 1:
-			result = dranotra.Quest.eQuestRewardType.COIN;
+			result = dranotra.Quest.eQuestRewardType.QUEST_REWARD_TYPE_WEAPON;
 			break;
 		case 2:
-			result = dranotra.Quest.eQuestRewardType.ROD_DATA;
+			result = dranotra.Quest.eQuestRewardType.QUEST_REWARD_TYPE_CRYSTAL;
 			break;
 		case 3:
-			result = dranotra.Quest.eQuestRewardType.IS_LEVEL;
+			result = dranotra.Quest.eQuestRewardType.QUEST_REWARD_TYPE_ACCOUNT_EXP;
 			break;
 		case 4:
-			result = dranotra.Quest.eQuestRewardType.REWARD_ITEM;
+			result = dranotra.Quest.eQuestRewardType.QUEST_REWARD_TYPE_RAFFLE_TICKET;
 			break;
 		case 5:
-			result = dranotra.Quest.eQuestRewardType.EXP;
+			result = dranotra.Quest.eQuestRewardType.QUEST_REWARD_TYPE_TAM_POINT;
 			break;
 		case 6:
-			result = dranotra.Quest.eQuestRewardType.MERITPOINT;
+			result = dranotra.Quest.eQuestRewardType.QUEST_REWARD_TYPE_SCROLL;
 			break;
 		default:
 			reader.ThrowEnumException(typeof(dranotra.Quest.eQuestRewardType), value);
@@ -730,10 +730,10 @@ public sealed partial class PASerializer : TypeModel
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		switch (enumval)
 		{
-		case dranotra.Quest.eQuestStatus.IN_PROGRESS:
+		case dranotra.Quest.eQuestStatus.QUEST_STATUS_IN_PROGRESS:
 			ProtoWriter.WriteInt32(1, writer);
 			break;
-		case dranotra.Quest.eQuestStatus.COMPLETED:
+		case dranotra.Quest.eQuestStatus.QUEST_STATUS_REWARDED:
 			ProtoWriter.WriteInt32(2, writer);
 			break;
 		default:
@@ -749,10 +749,10 @@ public sealed partial class PASerializer : TypeModel
 		switch (value)
 		{
 		case 1:
-			result = dranotra.Quest.eQuestStatus.IN_PROGRESS;
+			result = dranotra.Quest.eQuestStatus.QUEST_STATUS_IN_PROGRESS;
 			break;
 		case 2:
-			result = dranotra.Quest.eQuestStatus.COMPLETED;
+			result = dranotra.Quest.eQuestStatus.QUEST_STATUS_REWARDED;
 			break;
 		default:
 			reader.ThrowEnumException(typeof(dranotra.Quest.eQuestStatus), value);
@@ -769,28 +769,28 @@ public sealed partial class PASerializer : TypeModel
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		switch (enumval)
 		{
-		case dranotra.Quest.eQuestType.FISH_NORMAL:
+		case dranotra.Quest.eQuestType.QUEST_TYPE_CLEAR_BOSS_STAGE:
 			ProtoWriter.WriteInt32(1, writer);
 			break;
-		case dranotra.Quest.eQuestType.GATHER:
+		case dranotra.Quest.eQuestType.QUEST_TYPE_GET_WEAPON:
 			ProtoWriter.WriteInt32(2, writer);
 			break;
-		case dranotra.Quest.eQuestType.EXPLORE:
+		case dranotra.Quest.eQuestType.QUEST_TYPE_ENCHANT_ITEM:
 			ProtoWriter.WriteInt32(3, writer);
 			break;
-		case dranotra.Quest.eQuestType.EXPLORE_FISH:
+		case dranotra.Quest.eQuestType.QUEST_TYPE_SELL_ITEM:
 			ProtoWriter.WriteInt32(4, writer);
 			break;
-		case dranotra.Quest.eQuestType.EXPLORE_CORAL:
+		case dranotra.Quest.eQuestType.QUEST_TYPE_PLAY_TAM_GAME:
 			ProtoWriter.WriteInt32(5, writer);
 			break;
-		case dranotra.Quest.eQuestType.FISH_SPECIAL:
+		case dranotra.Quest.eQuestType.QUEST_TYPE_GET_TAM_POINT:
 			ProtoWriter.WriteInt32(6, writer);
 			break;
-		case dranotra.Quest.eQuestType.EXPLORE_NO_MAP:
+		case dranotra.Quest.eQuestType.QUEST_TYPE_GET_CRYSTAL:
 			ProtoWriter.WriteInt32(7, writer);
 			break;
-		case dranotra.Quest.eQuestType.MATERIAL:
+		case dranotra.Quest.eQuestType.QUEST_TYPE_FINISH_WEEKLY_QUEST:
 			ProtoWriter.WriteInt32(8, writer);
 			break;
 		default:
@@ -806,28 +806,28 @@ public sealed partial class PASerializer : TypeModel
 		switch (value)
 		{
 		case 1:
-			result = dranotra.Quest.eQuestType.FISH_NORMAL;
+			result = dranotra.Quest.eQuestType.QUEST_TYPE_CLEAR_BOSS_STAGE;
 			break;
 		case 2:
-			result = dranotra.Quest.eQuestType.GATHER;
+			result = dranotra.Quest.eQuestType.QUEST_TYPE_GET_WEAPON;
 			break;
 		case 3:
-			result = dranotra.Quest.eQuestType.EXPLORE;
+			result = dranotra.Quest.eQuestType.QUEST_TYPE_ENCHANT_ITEM;
 			break;
 		case 4:
-			result = dranotra.Quest.eQuestType.EXPLORE_FISH;
+			result = dranotra.Quest.eQuestType.QUEST_TYPE_SELL_ITEM;
 			break;
 		case 5:
-			result = dranotra.Quest.eQuestType.EXPLORE_CORAL;
+			result = dranotra.Quest.eQuestType.QUEST_TYPE_PLAY_TAM_GAME;
 			break;
 		case 6:
-			result = dranotra.Quest.eQuestType.FISH_SPECIAL;
+			result = dranotra.Quest.eQuestType.QUEST_TYPE_GET_TAM_POINT;
 			break;
 		case 7:
-			result = dranotra.Quest.eQuestType.EXPLORE_NO_MAP;
+			result = dranotra.Quest.eQuestType.QUEST_TYPE_GET_CRYSTAL;
 			break;
 		case 8:
-			result = dranotra.Quest.eQuestType.MATERIAL;
+			result = dranotra.Quest.eQuestType.QUEST_TYPE_FINISH_WEEKLY_QUEST;
 			break;
 		default:
 			reader.ThrowEnumException(typeof(dranotra.Quest.eQuestType), value);

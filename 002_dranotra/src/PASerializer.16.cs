@@ -179,16 +179,16 @@ public sealed partial class PASerializer : TypeModel
         // in every Read.
         switch(num5)
         {
-            case dranotra.RaffleTicket.eRaffleTicketStatus.RaffleTicket_Pending:
+            case dranotra.RaffleTicket.eRaffleTicketStatus.RAFFLE_TICKET_STATUS_WAIT_ISSUE:
                 ProtoWriter.WriteInt32(0, b);
                 break;
-            case dranotra.RaffleTicket.eRaffleTicketStatus.RaffleTicket_Open:
+            case dranotra.RaffleTicket.eRaffleTicketStatus.RAFFLE_TICKET_STATUS_ISSUED:
                 ProtoWriter.WriteInt32(1, b);
                 break;
-            case dranotra.RaffleTicket.eRaffleTicketStatus.RaffleTicket_Closed:
+            case dranotra.RaffleTicket.eRaffleTicketStatus.RAFFLE_TICKET_STATUS_DRAW_COMPLETE:
                 ProtoWriter.WriteInt32(2, b);
                 break;
-            case dranotra.RaffleTicket.eRaffleTicketStatus.RaffleTicket_Confirm:
+            case dranotra.RaffleTicket.eRaffleTicketStatus.RAFFLE_TICKET_STATUS_RECEIVED_PRIZE:
                 ProtoWriter.WriteInt32(3, b);
                 break;
             default:
@@ -262,16 +262,16 @@ public sealed partial class PASerializer : TypeModel
                     switch(num1)
                     {
                         case 0:
-                            raffleTicketEStatus = dranotra.RaffleTicket.eRaffleTicketStatus.RaffleTicket_Pending;
+                            raffleTicketEStatus = dranotra.RaffleTicket.eRaffleTicketStatus.RAFFLE_TICKET_STATUS_WAIT_ISSUE;
                             break;
                         case 1:
-                            raffleTicketEStatus = dranotra.RaffleTicket.eRaffleTicketStatus.RaffleTicket_Open;
+                            raffleTicketEStatus = dranotra.RaffleTicket.eRaffleTicketStatus.RAFFLE_TICKET_STATUS_ISSUED;
                             break;
                         case 2:
-                            raffleTicketEStatus = dranotra.RaffleTicket.eRaffleTicketStatus.RaffleTicket_Closed;
+                            raffleTicketEStatus = dranotra.RaffleTicket.eRaffleTicketStatus.RAFFLE_TICKET_STATUS_DRAW_COMPLETE;
                             break;
                         case 3:
-                            raffleTicketEStatus = dranotra.RaffleTicket.eRaffleTicketStatus.RaffleTicket_Confirm;
+                            raffleTicketEStatus = dranotra.RaffleTicket.eRaffleTicketStatus.RAFFLE_TICKET_STATUS_RECEIVED_PRIZE;
                             break;
                         default:
                             b.ThrowEnumException(typeof (dranotra.RaffleTicket.eRaffleTicketStatus), num1);
@@ -308,16 +308,16 @@ public sealed partial class PASerializer : TypeModel
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
         switch(a)
         {
-            case dranotra.RaffleTicket.eRaffleTicketStatus.RaffleTicket_Pending:
+            case dranotra.RaffleTicket.eRaffleTicketStatus.RAFFLE_TICKET_STATUS_WAIT_ISSUE:
                 ProtoWriter.WriteInt32(0, b);
                 break;
-            case dranotra.RaffleTicket.eRaffleTicketStatus.RaffleTicket_Open:
+            case dranotra.RaffleTicket.eRaffleTicketStatus.RAFFLE_TICKET_STATUS_ISSUED:
                 ProtoWriter.WriteInt32(1, b);
                 break;
-            case dranotra.RaffleTicket.eRaffleTicketStatus.RaffleTicket_Closed:
+            case dranotra.RaffleTicket.eRaffleTicketStatus.RAFFLE_TICKET_STATUS_DRAW_COMPLETE:
                 ProtoWriter.WriteInt32(2, b);
                 break;
-            case dranotra.RaffleTicket.eRaffleTicketStatus.RaffleTicket_Confirm:
+            case dranotra.RaffleTicket.eRaffleTicketStatus.RAFFLE_TICKET_STATUS_RECEIVED_PRIZE:
                 ProtoWriter.WriteInt32(3, b);
                 break;
             default:
@@ -336,16 +336,16 @@ public sealed partial class PASerializer : TypeModel
         switch(num)
         {
             case 0:
-                raffleTicketEStatus = dranotra.RaffleTicket.eRaffleTicketStatus.RaffleTicket_Pending;
+                raffleTicketEStatus = dranotra.RaffleTicket.eRaffleTicketStatus.RAFFLE_TICKET_STATUS_WAIT_ISSUE;
                 break;
             case 1:
-                raffleTicketEStatus = dranotra.RaffleTicket.eRaffleTicketStatus.RaffleTicket_Open;
+                raffleTicketEStatus = dranotra.RaffleTicket.eRaffleTicketStatus.RAFFLE_TICKET_STATUS_ISSUED;
                 break;
             case 2:
-                raffleTicketEStatus = dranotra.RaffleTicket.eRaffleTicketStatus.RaffleTicket_Closed;
+                raffleTicketEStatus = dranotra.RaffleTicket.eRaffleTicketStatus.RAFFLE_TICKET_STATUS_DRAW_COMPLETE;
                 break;
             case 3:
-                raffleTicketEStatus = dranotra.RaffleTicket.eRaffleTicketStatus.RaffleTicket_Confirm;
+                raffleTicketEStatus = dranotra.RaffleTicket.eRaffleTicketStatus.RAFFLE_TICKET_STATUS_RECEIVED_PRIZE;
                 break;
             default:
                 b.ThrowEnumException(typeof (dranotra.RaffleTicket.eRaffleTicketStatus), num);

@@ -18,25 +18,25 @@ public sealed partial class PASerializer : TypeModel
 					// The object is created only when the first field arrives, and NoteObject
 					// registers it with the reader. When the caller supplies an instance, fields
 					// are merged into it instead.
-					instance = (instance ?? ((dranotra.ArcaAccountGrade)ProtoBuf.ProtoReader.NoteObject(new dranotra.ArcaAccountGrade(), source)));
+					if(instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new dranotra.ArcaAccountGrade(), source);
 					instance.grade = source.ReadUInt32();
 					continue;
 				}
 				case 3:
 				{
-					instance = (instance ?? ((dranotra.ArcaAccountGrade)ProtoBuf.ProtoReader.NoteObject(new dranotra.ArcaAccountGrade(), source)));
+					if(instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new dranotra.ArcaAccountGrade(), source);
 					instance.exp = source.ReadUInt64();
 					continue;
 				}
 				case 4:
 				{
-					instance = (instance ?? ((dranotra.ArcaAccountGrade)ProtoBuf.ProtoReader.NoteObject(new dranotra.ArcaAccountGrade(), source)));
+					if(instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new dranotra.ArcaAccountGrade(), source);
 					instance.exp_for_next_grade = source.ReadUInt64();
 					continue;
 				}
 				case 5:
 				{
-					instance = (instance ?? ((dranotra.ArcaAccountGrade)ProtoBuf.ProtoReader.NoteObject(new dranotra.ArcaAccountGrade(), source)));
+					if(instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new dranotra.ArcaAccountGrade(), source);
 					instance.max_mana_point = source.ReadUInt32();
 					// The flag marks max_mana_point as present even when its value is zero.
 					instance.max_mana_pointSpecified = true;
@@ -46,14 +46,15 @@ public sealed partial class PASerializer : TypeModel
 				// This lets a writer that appends extension data emit them again.
 				default:
 				{
-					instance = (instance ?? ((dranotra.ArcaAccountGrade)ProtoBuf.ProtoReader.NoteObject(new dranotra.ArcaAccountGrade(), source)));
+					if(instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new dranotra.ArcaAccountGrade(), source);
 					source.AppendExtensionData(instance);
 					continue;
 				}
 			}
 		}
 		// An empty message still yields a new default object, so the result is never null.
-		return instance ?? ((dranotra.ArcaAccountGrade)ProtoBuf.ProtoReader.NoteObject(new dranotra.ArcaAccountGrade(), source));
+		if(instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new dranotra.ArcaAccountGrade(), source);
+		return instance;
 	}
 
 	private static void Write(dranotra.ArcaCharacter value, ProtoBuf.ProtoWriter dest)
@@ -87,42 +88,42 @@ public sealed partial class PASerializer : TypeModel
 			// Read and in the standalone Class writer.
 			switch(val)
 			{
-				case dranotra.ArcaCharacter.Class.Fighter:
+				case dranotra.ArcaCharacter.Class.PRINCE:
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
 					break;
 				}
-				case dranotra.ArcaCharacter.Class.Mage:
+				case dranotra.ArcaCharacter.Class.KNIGHT:
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
 					break;
 				}
-				case dranotra.ArcaCharacter.Class.Assassin:
+				case dranotra.ArcaCharacter.Class.ELF:
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
 					break;
 				}
-				case dranotra.ArcaCharacter.Class.Ranger:
+				case dranotra.ArcaCharacter.Class.MAGICIAN:
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)3, dest);
 					break;
 				}
-				case dranotra.ArcaCharacter.Class.Ally:
+				case dranotra.ArcaCharacter.Class.DARKELF:
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)4, dest);
 					break;
 				}
-				case dranotra.ArcaCharacter.Class.Cleric:
+				case dranotra.ArcaCharacter.Class.DRAGON_KNIGHT:
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)5, dest);
 					break;
 				}
-				case dranotra.ArcaCharacter.Class.Archer:
+				case dranotra.ArcaCharacter.Class.ILLUSIONIST:
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)6, dest);
 					break;
 				}
-				case dranotra.ArcaCharacter.Class.Monk:
+				case dranotra.ArcaCharacter.Class.WARRIOR:
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)7, dest);
 					break;
@@ -144,12 +145,12 @@ public sealed partial class PASerializer : TypeModel
 			ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);
 			switch(val)
 			{
-				case dranotra.ArcaCharacter.Gender.Male:
+				case dranotra.ArcaCharacter.Gender.MALE:
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
 					break;
 				}
-				case dranotra.ArcaCharacter.Gender.Female:
+				case dranotra.ArcaCharacter.Gender.FEMALE:
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
 					break;
@@ -195,26 +196,26 @@ public sealed partial class PASerializer : TypeModel
 			{
 				case 1:
 				{
-					instance = (instance ?? ((dranotra.ArcaCharacter)ProtoBuf.ProtoReader.NoteObject(new dranotra.ArcaCharacter(), source)));
+					if(instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new dranotra.ArcaCharacter(), source);
 					instance.arca_character_id = source.ReadUInt64();
 					continue;
 				}
 				case 2:
 				{
-					instance = (instance ?? ((dranotra.ArcaCharacter)ProtoBuf.ProtoReader.NoteObject(new dranotra.ArcaCharacter(), source)));
+					if(instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new dranotra.ArcaCharacter(), source);
 					instance.world_id = source.ReadUInt32();
 					continue;
 				}
 				case 3:
 				{
-					instance = (instance ?? ((dranotra.ArcaCharacter)ProtoBuf.ProtoReader.NoteObject(new dranotra.ArcaCharacter(), source)));
+					if(instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new dranotra.ArcaCharacter(), source);
 					// A null read keeps the previous name rather than clearing it.
 					instance.name = source.ReadString() ?? instance.name;
 					continue;
 				}
 				case 4:
 				{
-					instance = (instance ?? ((dranotra.ArcaCharacter)ProtoBuf.ProtoReader.NoteObject(new dranotra.ArcaCharacter(), source)));
+					if(instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new dranotra.ArcaCharacter(), source);
 					int obj;
 					// Wire numbers 0 to 7 map back to Class members. Any other number throws, so a
 					// sender using a class not listed here fails the whole message.
@@ -222,42 +223,42 @@ public sealed partial class PASerializer : TypeModel
 					{
 						case 0:
 						{
-							instance.game_class = (dranotra.ArcaCharacter.Class) dranotra.ArcaCharacter.Class.Fighter;
+							instance.game_class = (dranotra.ArcaCharacter.Class) dranotra.ArcaCharacter.Class.PRINCE;
 							break;
 						}
 						case 1:
 						{
-							instance.game_class = (dranotra.ArcaCharacter.Class) dranotra.ArcaCharacter.Class.Mage;
+							instance.game_class = (dranotra.ArcaCharacter.Class) dranotra.ArcaCharacter.Class.KNIGHT;
 							break;
 						}
 						case 2:
 						{
-							instance.game_class = (dranotra.ArcaCharacter.Class) dranotra.ArcaCharacter.Class.Assassin;
+							instance.game_class = (dranotra.ArcaCharacter.Class) dranotra.ArcaCharacter.Class.ELF;
 							break;
 						}
 						case 3:
 						{
-							instance.game_class = (dranotra.ArcaCharacter.Class) dranotra.ArcaCharacter.Class.Ranger;
+							instance.game_class = (dranotra.ArcaCharacter.Class) dranotra.ArcaCharacter.Class.MAGICIAN;
 							break;
 						}
 						case 4:
 						{
-							instance.game_class = (dranotra.ArcaCharacter.Class) dranotra.ArcaCharacter.Class.Ally;
+							instance.game_class = (dranotra.ArcaCharacter.Class) dranotra.ArcaCharacter.Class.DARKELF;
 							break;
 						}
 						case 5:
 						{
-							instance.game_class = (dranotra.ArcaCharacter.Class) dranotra.ArcaCharacter.Class.Cleric;
+							instance.game_class = (dranotra.ArcaCharacter.Class) dranotra.ArcaCharacter.Class.DRAGON_KNIGHT;
 							break;
 						}
 						case 6:
 						{
-							instance.game_class = (dranotra.ArcaCharacter.Class) dranotra.ArcaCharacter.Class.Archer;
+							instance.game_class = (dranotra.ArcaCharacter.Class) dranotra.ArcaCharacter.Class.ILLUSIONIST;
 							break;
 						}
 						case 7:
 						{
-							instance.game_class = (dranotra.ArcaCharacter.Class) dranotra.ArcaCharacter.Class.Monk;
+							instance.game_class = (dranotra.ArcaCharacter.Class) dranotra.ArcaCharacter.Class.WARRIOR;
 							break;
 						}
 						default:
@@ -270,24 +271,24 @@ public sealed partial class PASerializer : TypeModel
 				}
 				case 5:
 				{
-					instance = (instance ?? ((dranotra.ArcaCharacter)ProtoBuf.ProtoReader.NoteObject(new dranotra.ArcaCharacter(), source)));
+					if(instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new dranotra.ArcaCharacter(), source);
 					instance.level = source.ReadUInt32();
 					continue;
 				}
 				case 6:
 				{
-					instance = (instance ?? ((dranotra.ArcaCharacter)ProtoBuf.ProtoReader.NoteObject(new dranotra.ArcaCharacter(), source)));
+					if(instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new dranotra.ArcaCharacter(), source);
 					int obj;
 					switch(obj = source.ReadInt32())
 					{
 						case 0:
 						{
-							instance.gender = (dranotra.ArcaCharacter.Gender) dranotra.ArcaCharacter.Gender.Male;
+							instance.gender = (dranotra.ArcaCharacter.Gender) dranotra.ArcaCharacter.Gender.MALE;
 							break;
 						}
 						case 1:
 						{
-							instance.gender = (dranotra.ArcaCharacter.Gender) dranotra.ArcaCharacter.Gender.Female;
+							instance.gender = (dranotra.ArcaCharacter.Gender) dranotra.ArcaCharacter.Gender.FEMALE;
 							break;
 						}
 						default:
@@ -300,7 +301,7 @@ public sealed partial class PASerializer : TypeModel
 				}
 				case 7:
 				{
-					instance = (instance ?? ((dranotra.ArcaCharacter)ProtoBuf.ProtoReader.NoteObject(new dranotra.ArcaCharacter(), source)));
+					if(instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new dranotra.ArcaCharacter(), source);
 					instance.activation_remain_time = source.ReadInt64();
 					// Setting the flag lets the writer send this field back even when its value is
 					// zero.
@@ -309,14 +310,14 @@ public sealed partial class PASerializer : TypeModel
 				}
 				case 8:
 				{
-					instance = (instance ?? ((dranotra.ArcaCharacter)ProtoBuf.ProtoReader.NoteObject(new dranotra.ArcaCharacter(), source)));
+					if(instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new dranotra.ArcaCharacter(), source);
 					instance.additional_activation_count = source.ReadUInt32();
 					instance.additional_activation_countSpecified = true;
 					continue;
 				}
 				case 9:
 				{
-					instance = (instance ?? ((dranotra.ArcaCharacter)ProtoBuf.ProtoReader.NoteObject(new dranotra.ArcaCharacter(), source)));
+					if(instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new dranotra.ArcaCharacter(), source);
 					// In ArcaCharacter max_mana_point is field 9, while in ArcaAccountGrade the
 					// same member is field 5.
 					instance.max_mana_point = source.ReadUInt32();
@@ -325,13 +326,14 @@ public sealed partial class PASerializer : TypeModel
 				}
 				default:
 				{
-					instance = (instance ?? ((dranotra.ArcaCharacter)ProtoBuf.ProtoReader.NoteObject(new dranotra.ArcaCharacter(), source)));
+					if(instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new dranotra.ArcaCharacter(), source);
 					source.AppendExtensionData(instance);
 					continue;
 				}
 			}
 		}
-		return instance ?? ((dranotra.ArcaCharacter)ProtoBuf.ProtoReader.NoteObject(new dranotra.ArcaCharacter(), source));
+		if(instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new dranotra.ArcaCharacter(), source);
+		return instance;
 	}
 
 	private static void Write(dranotra.ArcaCharacter.Class value, ProtoBuf.ProtoWriter dest)
@@ -341,42 +343,42 @@ public sealed partial class PASerializer : TypeModel
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 		switch(value)
 		{
-			case dranotra.ArcaCharacter.Class.Fighter:
+			case dranotra.ArcaCharacter.Class.PRINCE:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
 				break;
 			}
-			case dranotra.ArcaCharacter.Class.Mage:
+			case dranotra.ArcaCharacter.Class.KNIGHT:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
 				break;
 			}
-			case dranotra.ArcaCharacter.Class.Assassin:
+			case dranotra.ArcaCharacter.Class.ELF:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
 				break;
 			}
-			case dranotra.ArcaCharacter.Class.Ranger:
+			case dranotra.ArcaCharacter.Class.MAGICIAN:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32((int)3, dest);
 				break;
 			}
-			case dranotra.ArcaCharacter.Class.Ally:
+			case dranotra.ArcaCharacter.Class.DARKELF:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32((int)4, dest);
 				break;
 			}
-			case dranotra.ArcaCharacter.Class.Cleric:
+			case dranotra.ArcaCharacter.Class.DRAGON_KNIGHT:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32((int)5, dest);
 				break;
 			}
-			case dranotra.ArcaCharacter.Class.Archer:
+			case dranotra.ArcaCharacter.Class.ILLUSIONIST:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32((int)6, dest);
 				break;
 			}
-			case dranotra.ArcaCharacter.Class.Monk:
+			case dranotra.ArcaCharacter.Class.WARRIOR:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32((int)7, dest);
 				break;
@@ -396,35 +398,35 @@ public sealed partial class PASerializer : TypeModel
 		{
 			case 0:
 			{
-				return (dranotra.ArcaCharacter.Class) dranotra.ArcaCharacter.Class.Fighter;
+				return (dranotra.ArcaCharacter.Class) dranotra.ArcaCharacter.Class.PRINCE;
 			}
 			case 1:
 			{
-				return (dranotra.ArcaCharacter.Class) dranotra.ArcaCharacter.Class.Mage;
+				return (dranotra.ArcaCharacter.Class) dranotra.ArcaCharacter.Class.KNIGHT;
 			}
 			case 2:
 			{
-				return (dranotra.ArcaCharacter.Class) dranotra.ArcaCharacter.Class.Assassin;
+				return (dranotra.ArcaCharacter.Class) dranotra.ArcaCharacter.Class.ELF;
 			}
 			case 3:
 			{
-				return (dranotra.ArcaCharacter.Class) dranotra.ArcaCharacter.Class.Ranger;
+				return (dranotra.ArcaCharacter.Class) dranotra.ArcaCharacter.Class.MAGICIAN;
 			}
 			case 4:
 			{
-				return (dranotra.ArcaCharacter.Class) dranotra.ArcaCharacter.Class.Ally;
+				return (dranotra.ArcaCharacter.Class) dranotra.ArcaCharacter.Class.DARKELF;
 			}
 			case 5:
 			{
-				return (dranotra.ArcaCharacter.Class) dranotra.ArcaCharacter.Class.Cleric;
+				return (dranotra.ArcaCharacter.Class) dranotra.ArcaCharacter.Class.DRAGON_KNIGHT;
 			}
 			case 6:
 			{
-				return (dranotra.ArcaCharacter.Class) dranotra.ArcaCharacter.Class.Archer;
+				return (dranotra.ArcaCharacter.Class) dranotra.ArcaCharacter.Class.ILLUSIONIST;
 			}
 			case 7:
 			{
-				return (dranotra.ArcaCharacter.Class) dranotra.ArcaCharacter.Class.Monk;
+				return (dranotra.ArcaCharacter.Class) dranotra.ArcaCharacter.Class.WARRIOR;
 			}
 			default:
 			{
@@ -440,12 +442,12 @@ public sealed partial class PASerializer : TypeModel
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 		switch(value)
 		{
-			case dranotra.ArcaCharacter.Gender.Male:
+			case dranotra.ArcaCharacter.Gender.MALE:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
 				break;
 			}
-			case dranotra.ArcaCharacter.Gender.Female:
+			case dranotra.ArcaCharacter.Gender.FEMALE:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
 				break;
@@ -465,11 +467,11 @@ public sealed partial class PASerializer : TypeModel
 		{
 			case 0:
 			{
-				return (dranotra.ArcaCharacter.Gender) dranotra.ArcaCharacter.Gender.Male;
+				return (dranotra.ArcaCharacter.Gender) dranotra.ArcaCharacter.Gender.MALE;
 			}
 			case 1:
 			{
-				return (dranotra.ArcaCharacter.Gender) dranotra.ArcaCharacter.Gender.Female;
+				return (dranotra.ArcaCharacter.Gender) dranotra.ArcaCharacter.Gender.FEMALE;
 			}
 			default:
 			{
@@ -511,13 +513,13 @@ public sealed partial class PASerializer : TypeModel
 			{
 				case 1:
 				{
-					instance = (instance ?? ((dranotra.ARCACLIENT_ACCOUNT_INVENTORY_ACK_PACKET)ProtoBuf.ProtoReader.NoteObject(new dranotra.ARCACLIENT_ACCOUNT_INVENTORY_ACK_PACKET(), source)));
+					if(instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new dranotra.ARCACLIENT_ACCOUNT_INVENTORY_ACK_PACKET(), source);
 					instance.transaction_id = source.ReadUInt32();
 					continue;
 				}
 				case 2:
 				{
-					instance = (instance ?? ((dranotra.ARCACLIENT_ACCOUNT_INVENTORY_ACK_PACKET)ProtoBuf.ProtoReader.NoteObject(new dranotra.ARCACLIENT_ACCOUNT_INVENTORY_ACK_PACKET(), source)));
+					if(instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new dranotra.ARCACLIENT_ACCOUNT_INVENTORY_ACK_PACKET(), source);
 					// The sub-item token bounds reading to the nested message. EndSubItem restores
 					// the outer message's limits.
 					token = ProtoBuf.ProtoReader.StartSubItem(source);
@@ -531,13 +533,14 @@ public sealed partial class PASerializer : TypeModel
 				}
 				default:
 				{
-					instance = (instance ?? ((dranotra.ARCACLIENT_ACCOUNT_INVENTORY_ACK_PACKET)ProtoBuf.ProtoReader.NoteObject(new dranotra.ARCACLIENT_ACCOUNT_INVENTORY_ACK_PACKET(), source)));
+					if(instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new dranotra.ARCACLIENT_ACCOUNT_INVENTORY_ACK_PACKET(), source);
 					source.AppendExtensionData(instance);
 					continue;
 				}
 			}
 		}
-		return instance ?? ((dranotra.ARCACLIENT_ACCOUNT_INVENTORY_ACK_PACKET)ProtoBuf.ProtoReader.NoteObject(new dranotra.ARCACLIENT_ACCOUNT_INVENTORY_ACK_PACKET(), source));
+		if(instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new dranotra.ARCACLIENT_ACCOUNT_INVENTORY_ACK_PACKET(), source);
+		return instance;
 	}
 
 	private static void Write(dranotra.ARCACLIENT_ACCOUNT_INVENTORY_REQ_PACKET value, ProtoBuf.ProtoWriter dest)
@@ -560,19 +563,20 @@ public sealed partial class PASerializer : TypeModel
 			{
 				case 1:
 				{
-					instance = (instance ?? ((dranotra.ARCACLIENT_ACCOUNT_INVENTORY_REQ_PACKET)ProtoBuf.ProtoReader.NoteObject(new dranotra.ARCACLIENT_ACCOUNT_INVENTORY_REQ_PACKET(), source)));
+					if(instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new dranotra.ARCACLIENT_ACCOUNT_INVENTORY_REQ_PACKET(), source);
 					instance.transaction_id = source.ReadUInt32();
 					continue;
 				}
 				default:
 				{
-					instance = (instance ?? ((dranotra.ARCACLIENT_ACCOUNT_INVENTORY_REQ_PACKET)ProtoBuf.ProtoReader.NoteObject(new dranotra.ARCACLIENT_ACCOUNT_INVENTORY_REQ_PACKET(), source)));
+					if(instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new dranotra.ARCACLIENT_ACCOUNT_INVENTORY_REQ_PACKET(), source);
 					source.AppendExtensionData(instance);
 					continue;
 				}
 			}
 		}
-		return instance ?? ((dranotra.ARCACLIENT_ACCOUNT_INVENTORY_REQ_PACKET)ProtoBuf.ProtoReader.NoteObject(new dranotra.ARCACLIENT_ACCOUNT_INVENTORY_REQ_PACKET(), source));
+		if(instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new dranotra.ARCACLIENT_ACCOUNT_INVENTORY_REQ_PACKET(), source);
+		return instance;
 	}
 
 	private static void Write(dranotra.ARCACLIENT_ACCOUNT_SKILL_LIST_ACK_PACKET value, ProtoBuf.ProtoWriter dest)
@@ -609,13 +613,13 @@ public sealed partial class PASerializer : TypeModel
 			{
 				case 1:
 				{
-					instance = (instance ?? ((dranotra.ARCACLIENT_ACCOUNT_SKILL_LIST_ACK_PACKET)ProtoBuf.ProtoReader.NoteObject(new dranotra.ARCACLIENT_ACCOUNT_SKILL_LIST_ACK_PACKET(), source)));
+					if(instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new dranotra.ARCACLIENT_ACCOUNT_SKILL_LIST_ACK_PACKET(), source);
 					instance.transaction_id = source.ReadUInt32();
 					continue;
 				}
 				case 2:
 				{
-					instance = (instance ?? ((dranotra.ARCACLIENT_ACCOUNT_SKILL_LIST_ACK_PACKET)ProtoBuf.ProtoReader.NoteObject(new dranotra.ARCACLIENT_ACCOUNT_SKILL_LIST_ACK_PACKET(), source)));
+					if(instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new dranotra.ARCACLIENT_ACCOUNT_SKILL_LIST_ACK_PACKET(), source);
 					var field = instance.skill_info;
 					if(field == null) field = new List<dranotra.SkillInfo>();
 					// Repeated skill entries arrive as separate field-2 records.
@@ -637,13 +641,14 @@ public sealed partial class PASerializer : TypeModel
 				}
 				default:
 				{
-					instance = (instance ?? ((dranotra.ARCACLIENT_ACCOUNT_SKILL_LIST_ACK_PACKET)ProtoBuf.ProtoReader.NoteObject(new dranotra.ARCACLIENT_ACCOUNT_SKILL_LIST_ACK_PACKET(), source)));
+					if(instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new dranotra.ARCACLIENT_ACCOUNT_SKILL_LIST_ACK_PACKET(), source);
 					source.AppendExtensionData(instance);
 					continue;
 				}
 			}
 		}
-		return instance ?? ((dranotra.ARCACLIENT_ACCOUNT_SKILL_LIST_ACK_PACKET)ProtoBuf.ProtoReader.NoteObject(new dranotra.ARCACLIENT_ACCOUNT_SKILL_LIST_ACK_PACKET(), source));
+		if(instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new dranotra.ARCACLIENT_ACCOUNT_SKILL_LIST_ACK_PACKET(), source);
+		return instance;
 	}
 
 	private static void Write(dranotra.ARCACLIENT_ACCOUNT_SKILL_LIST_REQ_PACKET value, ProtoBuf.ProtoWriter dest)
@@ -666,19 +671,20 @@ public sealed partial class PASerializer : TypeModel
 			{
 				case 1:
 				{
-					instance = (instance ?? ((dranotra.ARCACLIENT_ACCOUNT_SKILL_LIST_REQ_PACKET)ProtoBuf.ProtoReader.NoteObject(new dranotra.ARCACLIENT_ACCOUNT_SKILL_LIST_REQ_PACKET(), source)));
+					if(instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new dranotra.ARCACLIENT_ACCOUNT_SKILL_LIST_REQ_PACKET(), source);
 					instance.transaction_id = source.ReadUInt32();
 					continue;
 				}
 				default:
 				{
-					instance = (instance ?? ((dranotra.ARCACLIENT_ACCOUNT_SKILL_LIST_REQ_PACKET)ProtoBuf.ProtoReader.NoteObject(new dranotra.ARCACLIENT_ACCOUNT_SKILL_LIST_REQ_PACKET(), source)));
+					if(instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new dranotra.ARCACLIENT_ACCOUNT_SKILL_LIST_REQ_PACKET(), source);
 					source.AppendExtensionData(instance);
 					continue;
 				}
 			}
 		}
-		return instance ?? ((dranotra.ARCACLIENT_ACCOUNT_SKILL_LIST_REQ_PACKET)ProtoBuf.ProtoReader.NoteObject(new dranotra.ARCACLIENT_ACCOUNT_SKILL_LIST_REQ_PACKET(), source));
+		if(instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new dranotra.ARCACLIENT_ACCOUNT_SKILL_LIST_REQ_PACKET(), source);
+		return instance;
 	}
 
 	private static void Write(dranotra.ARCACLIENT_ACHIEVEMENT_COMPLETE_ACK_PACKET value, ProtoBuf.ProtoWriter dest)

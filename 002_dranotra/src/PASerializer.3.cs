@@ -19,25 +19,25 @@ public sealed partial class PASerializer : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(ARCACLIENT_BOSS_COMBAT_FINISH_ACK_PACKET), obj.GetType());
 		}
 		uint transaction_id = obj.transaction_id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(transaction_id, writer);
 		ARCACLIENT_BOSS_COMBAT_FINISH_ACK_PACKET.eCombatFinishResult result = obj.result;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		// Result codes are not the enum's own values: SUCCESS goes out as 1 and every failure as
 		// 128 or above. The receiver's Read must use the same table, or a valid result is rejected
 		// or mapped to the wrong member.
 		switch (result)
 		{
-		case ARCACLIENT_BOSS_COMBAT_FINISH_ACK_PACKET.eCombatFinishResult.SUCCESS:
+		case ARCACLIENT_BOSS_COMBAT_FINISH_ACK_PACKET.eCombatFinishResult.COMBAT_FINISH_SUCCESS:
 			ProtoWriter.WriteInt32(1, writer);
 			break;
-		case ARCACLIENT_BOSS_COMBAT_FINISH_ACK_PACKET.eCombatFinishResult.INVALID_STAGE:
+		case ARCACLIENT_BOSS_COMBAT_FINISH_ACK_PACKET.eCombatFinishResult.COMBAT_FINISH_FAIL:
 			ProtoWriter.WriteInt32(128, writer);
 			break;
-		case ARCACLIENT_BOSS_COMBAT_FINISH_ACK_PACKET.eCombatFinishResult.INVALID_WEAPON:
+		case ARCACLIENT_BOSS_COMBAT_FINISH_ACK_PACKET.eCombatFinishResult.COMBAT_FINISH_FAIL_ALREADY_FINISHED:
 			ProtoWriter.WriteInt32(129, writer);
 			break;
-		case ARCACLIENT_BOSS_COMBAT_FINISH_ACK_PACKET.eCombatFinishResult.INVALID_BOSS_COMBAT_ID:
+		case ARCACLIENT_BOSS_COMBAT_FINISH_ACK_PACKET.eCombatFinishResult.COMBAT_FINISH_FAIL_NO_COMBAT:
 			ProtoWriter.WriteInt32(130, writer);
 			break;
 		// Any enum member outside this table throws instead of writing, so adding a member to
@@ -52,13 +52,13 @@ public sealed partial class PASerializer : TypeModel
 		if (obj.bonus_hunting_pointSpecified)
 		{
 			ulong bonus_hunting_point = obj.bonus_hunting_point;
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 			ProtoWriter.WriteUInt64(bonus_hunting_point, writer);
 		}
 		if (obj.bonus_hunting_point_by_lottoSpecified)
 		{
 			ulong bonus_hunting_point_by_lotto = obj.bonus_hunting_point_by_lotto;
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 			ProtoWriter.WriteUInt64(bonus_hunting_point_by_lotto, writer);
 		}
 		ItemInfo weapon = obj.weapon;
@@ -123,16 +123,16 @@ public sealed partial class PASerializer : TypeModel
 				switch (value)
 				{
 				case 1:
-					eCombatFinishResult = ARCACLIENT_BOSS_COMBAT_FINISH_ACK_PACKET.eCombatFinishResult.SUCCESS;
+					eCombatFinishResult = ARCACLIENT_BOSS_COMBAT_FINISH_ACK_PACKET.eCombatFinishResult.COMBAT_FINISH_SUCCESS;
 					break;
 				case 128:
-					eCombatFinishResult = ARCACLIENT_BOSS_COMBAT_FINISH_ACK_PACKET.eCombatFinishResult.INVALID_STAGE;
+					eCombatFinishResult = ARCACLIENT_BOSS_COMBAT_FINISH_ACK_PACKET.eCombatFinishResult.COMBAT_FINISH_FAIL;
 					break;
 				case 129:
-					eCombatFinishResult = ARCACLIENT_BOSS_COMBAT_FINISH_ACK_PACKET.eCombatFinishResult.INVALID_WEAPON;
+					eCombatFinishResult = ARCACLIENT_BOSS_COMBAT_FINISH_ACK_PACKET.eCombatFinishResult.COMBAT_FINISH_FAIL_ALREADY_FINISHED;
 					break;
 				case 130:
-					eCombatFinishResult = ARCACLIENT_BOSS_COMBAT_FINISH_ACK_PACKET.eCombatFinishResult.INVALID_BOSS_COMBAT_ID;
+					eCombatFinishResult = ARCACLIENT_BOSS_COMBAT_FINISH_ACK_PACKET.eCombatFinishResult.COMBAT_FINISH_FAIL_NO_COMBAT;
 					break;
 				default:
 					reader.ThrowEnumException(typeof(ARCACLIENT_BOSS_COMBAT_FINISH_ACK_PACKET.eCombatFinishResult), value);
@@ -229,19 +229,19 @@ public sealed partial class PASerializer : TypeModel
 	/// </summary>
 	private static void Write(ARCACLIENT_BOSS_COMBAT_FINISH_ACK_PACKET.eCombatFinishResult obj, ProtoWriter writer)
 	{
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		switch (obj)
 		{
-		case ARCACLIENT_BOSS_COMBAT_FINISH_ACK_PACKET.eCombatFinishResult.SUCCESS:
+		case ARCACLIENT_BOSS_COMBAT_FINISH_ACK_PACKET.eCombatFinishResult.COMBAT_FINISH_SUCCESS:
 			ProtoWriter.WriteInt32(1, writer);
 			break;
-		case ARCACLIENT_BOSS_COMBAT_FINISH_ACK_PACKET.eCombatFinishResult.INVALID_STAGE:
+		case ARCACLIENT_BOSS_COMBAT_FINISH_ACK_PACKET.eCombatFinishResult.COMBAT_FINISH_FAIL:
 			ProtoWriter.WriteInt32(128, writer);
 			break;
-		case ARCACLIENT_BOSS_COMBAT_FINISH_ACK_PACKET.eCombatFinishResult.INVALID_WEAPON:
+		case ARCACLIENT_BOSS_COMBAT_FINISH_ACK_PACKET.eCombatFinishResult.COMBAT_FINISH_FAIL_ALREADY_FINISHED:
 			ProtoWriter.WriteInt32(129, writer);
 			break;
-		case ARCACLIENT_BOSS_COMBAT_FINISH_ACK_PACKET.eCombatFinishResult.INVALID_BOSS_COMBAT_ID:
+		case ARCACLIENT_BOSS_COMBAT_FINISH_ACK_PACKET.eCombatFinishResult.COMBAT_FINISH_FAIL_NO_COMBAT:
 			ProtoWriter.WriteInt32(130, writer);
 			break;
 		default:
@@ -261,16 +261,16 @@ public sealed partial class PASerializer : TypeModel
 		switch (value)
 		{
 		case 1:
-			result = ARCACLIENT_BOSS_COMBAT_FINISH_ACK_PACKET.eCombatFinishResult.SUCCESS;
+			result = ARCACLIENT_BOSS_COMBAT_FINISH_ACK_PACKET.eCombatFinishResult.COMBAT_FINISH_SUCCESS;
 			break;
 		case 128:
-			result = ARCACLIENT_BOSS_COMBAT_FINISH_ACK_PACKET.eCombatFinishResult.INVALID_STAGE;
+			result = ARCACLIENT_BOSS_COMBAT_FINISH_ACK_PACKET.eCombatFinishResult.COMBAT_FINISH_FAIL;
 			break;
 		case 129:
-			result = ARCACLIENT_BOSS_COMBAT_FINISH_ACK_PACKET.eCombatFinishResult.INVALID_WEAPON;
+			result = ARCACLIENT_BOSS_COMBAT_FINISH_ACK_PACKET.eCombatFinishResult.COMBAT_FINISH_FAIL_ALREADY_FINISHED;
 			break;
 		case 130:
-			result = ARCACLIENT_BOSS_COMBAT_FINISH_ACK_PACKET.eCombatFinishResult.INVALID_BOSS_COMBAT_ID;
+			result = ARCACLIENT_BOSS_COMBAT_FINISH_ACK_PACKET.eCombatFinishResult.COMBAT_FINISH_FAIL_NO_COMBAT;
 			break;
 		default:
 			reader.ThrowEnumException(typeof(ARCACLIENT_BOSS_COMBAT_FINISH_ACK_PACKET.eCombatFinishResult), value);
@@ -290,16 +290,16 @@ public sealed partial class PASerializer : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(ARCACLIENT_BOSS_COMBAT_FINISH_REQ_PACKET), obj.GetType());
 		}
 		uint transaction_id = obj.transaction_id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(transaction_id, writer);
 		ulong arca_character_id = obj.arca_character_id;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteUInt64(arca_character_id, writer);
 		ulong boss_combat_id = obj.boss_combat_id;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteUInt64(boss_combat_id, writer);
 		ulong stealed_pocket_prize = obj.stealed_pocket_prize;
-		ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 		ProtoWriter.WriteUInt64(stealed_pocket_prize, writer);
 		ProtoWriter.AppendExtensionData(obj, writer);
 	}
@@ -383,28 +383,28 @@ public sealed partial class PASerializer : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET), obj.GetType());
 		}
 		uint transaction_id = obj.transaction_id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(transaction_id, writer);
 		ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult result = obj.result;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		// The start and finish tables differ: here INVALID_BOSS_COMBAT_ID is 129 and
 		// INVALID_WEAPON is 130, the reverse of the finish result. Copying cases between the two
 		// enums would silently swap these errors.
 		switch (result)
 		{
-		case ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.SUCCESS:
+		case ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.COMBAT_START_SUCCESS:
 			ProtoWriter.WriteInt32(1, writer);
 			break;
-		case ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.INVALID_STAGE:
+		case ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.COMBAT_START_FAIL:
 			ProtoWriter.WriteInt32(128, writer);
 			break;
-		case ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.INVALID_BOSS_COMBAT_ID:
+		case ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.COMBAT_START_FAIL_ALREADY_STARTED:
 			ProtoWriter.WriteInt32(129, writer);
 			break;
-		case ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.INVALID_WEAPON:
+		case ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.COMBAT_START_FAIL_ALREADY_FINISHED:
 			ProtoWriter.WriteInt32(130, writer);
 			break;
-		case ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.CANNOT_USE_HARD_BOSS:
+		case ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.COMBAT_START_FAIL_NO_COMBAT:
 			ProtoWriter.WriteInt32(131, writer);
 			break;
 		default:
@@ -414,7 +414,7 @@ public sealed partial class PASerializer : TypeModel
 		if (obj.weapon_item_idSpecified)
 		{
 			ulong weapon_item_id = obj.weapon_item_id;
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 			ProtoWriter.WriteUInt64(weapon_item_id, writer);
 		}
 		// is_win false with its flag set is written as 0 and reads back as present, so the flag
@@ -422,7 +422,7 @@ public sealed partial class PASerializer : TypeModel
 		if (obj.is_winSpecified)
 		{
 			bool is_win = obj.is_win;
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 			ProtoWriter.WriteBoolean(is_win, writer);
 		}
 		ArcaAccountGrade account_grade = obj.account_grade;
@@ -470,19 +470,19 @@ public sealed partial class PASerializer : TypeModel
 				switch (value)
 				{
 				case 1:
-					eCombatStartResult = ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.SUCCESS;
+					eCombatStartResult = ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.COMBAT_START_SUCCESS;
 					break;
 				case 128:
-					eCombatStartResult = ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.INVALID_STAGE;
+					eCombatStartResult = ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.COMBAT_START_FAIL;
 					break;
 				case 129:
-					eCombatStartResult = ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.INVALID_BOSS_COMBAT_ID;
+					eCombatStartResult = ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.COMBAT_START_FAIL_ALREADY_STARTED;
 					break;
 				case 130:
-					eCombatStartResult = ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.INVALID_WEAPON;
+					eCombatStartResult = ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.COMBAT_START_FAIL_ALREADY_FINISHED;
 					break;
 				case 131:
-					eCombatStartResult = ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.CANNOT_USE_HARD_BOSS;
+					eCombatStartResult = ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.COMBAT_START_FAIL_NO_COMBAT;
 					break;
 				default:
 					reader.ThrowEnumException(typeof(ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult), value);
@@ -558,22 +558,22 @@ public sealed partial class PASerializer : TypeModel
 	/// </summary>
 	private static void Write(ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult obj, ProtoWriter writer)
 	{
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		switch (obj)
 		{
-		case ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.SUCCESS:
+		case ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.COMBAT_START_SUCCESS:
 			ProtoWriter.WriteInt32(1, writer);
 			break;
-		case ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.INVALID_STAGE:
+		case ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.COMBAT_START_FAIL:
 			ProtoWriter.WriteInt32(128, writer);
 			break;
-		case ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.INVALID_BOSS_COMBAT_ID:
+		case ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.COMBAT_START_FAIL_ALREADY_STARTED:
 			ProtoWriter.WriteInt32(129, writer);
 			break;
-		case ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.INVALID_WEAPON:
+		case ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.COMBAT_START_FAIL_ALREADY_FINISHED:
 			ProtoWriter.WriteInt32(130, writer);
 			break;
-		case ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.CANNOT_USE_HARD_BOSS:
+		case ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.COMBAT_START_FAIL_NO_COMBAT:
 			ProtoWriter.WriteInt32(131, writer);
 			break;
 		default:
@@ -592,19 +592,19 @@ public sealed partial class PASerializer : TypeModel
 		switch (value)
 		{
 		case 1:
-			result = ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.SUCCESS;
+			result = ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.COMBAT_START_SUCCESS;
 			break;
 		case 128:
-			result = ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.INVALID_STAGE;
+			result = ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.COMBAT_START_FAIL;
 			break;
 		case 129:
-			result = ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.INVALID_BOSS_COMBAT_ID;
+			result = ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.COMBAT_START_FAIL_ALREADY_STARTED;
 			break;
 		case 130:
-			result = ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.INVALID_WEAPON;
+			result = ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.COMBAT_START_FAIL_ALREADY_FINISHED;
 			break;
 		case 131:
-			result = ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.CANNOT_USE_HARD_BOSS;
+			result = ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult.COMBAT_START_FAIL_NO_COMBAT;
 			break;
 		default:
 			reader.ThrowEnumException(typeof(ARCACLIENT_BOSS_COMBAT_START_ACK_PACKET.eCombatStartResult), value);
@@ -624,16 +624,16 @@ public sealed partial class PASerializer : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(ARCACLIENT_BOSS_COMBAT_START_REQ_PACKET), obj.GetType());
 		}
 		uint transaction_id = obj.transaction_id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(transaction_id, writer);
 		ulong arca_character_id = obj.arca_character_id;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteUInt64(arca_character_id, writer);
 		ulong boss_combat_id = obj.boss_combat_id;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteUInt64(boss_combat_id, writer);
 		ulong weapon_item_id = obj.weapon_item_id;
-		ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 		ProtoWriter.WriteUInt64(weapon_item_id, writer);
 		ProtoWriter.AppendExtensionData(obj, writer);
 	}

@@ -13,7 +13,7 @@ public sealed partial class PASerializer : TypeModel
       if((packet.GetType() != typeof (ARCACLIENT_BOSS_STAGE_LIST_ACK_PACKET)))
         TypeModel.ThrowUnexpectedSubtype(typeof (ARCACLIENT_BOSS_STAGE_LIST_ACK_PACKET), packet.GetType());
       // transaction_id is always written, even when it is zero, because it has no Specified flag.
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
       ProtoWriter.WriteUInt32(packet.transaction_id, writer);
       List<BossStageInfo> fieldValue = packet.boss_stage_list;
       // A null list and an empty list both write nothing, so a reader cannot tell the two apart.
@@ -33,7 +33,7 @@ public sealed partial class PASerializer : TypeModel
       // set, whatever its value.
       if(packet.ghost_enter_chancesSpecified)
       {
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteUInt32(packet.ghost_enter_chances, writer);
       }
       // Unknown fields kept by Read are appended after all known fields.
@@ -124,7 +124,7 @@ public sealed partial class PASerializer : TypeModel
     {
       if((packet.GetType() != typeof (ARCACLIENT_BOSS_STAGE_LIST_REQ_PACKET)))
         TypeModel.ThrowUnexpectedSubtype(typeof (ARCACLIENT_BOSS_STAGE_LIST_REQ_PACKET), packet.GetType());
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
       ProtoWriter.WriteUInt32(packet.transaction_id, writer);
       ProtoWriter.AppendExtensionData(packet, writer);
     }
@@ -163,7 +163,7 @@ public sealed partial class PASerializer : TypeModel
     {
       if((packet.GetType() != typeof (ARCACLIENT_CHARACTER_LIST_ACK_PACKET)))
         TypeModel.ThrowUnexpectedSubtype(typeof (ARCACLIENT_CHARACTER_LIST_ACK_PACKET), packet.GetType());
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
       ProtoWriter.WriteUInt32(packet.transaction_id, writer);
       List<ArcaCharacter> fieldValue = packet.character_list;
       if(fieldValue != null)
@@ -189,7 +189,7 @@ public sealed partial class PASerializer : TypeModel
       // crystals is a 64-bit value and is written only when crystalsSpecified is set.
       if(packet.crystalsSpecified)
       {
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
         ProtoWriter.WriteUInt64(packet.crystals, writer);
       }
       ProtoWriter.AppendExtensionData(packet, writer);
@@ -282,7 +282,7 @@ public sealed partial class PASerializer : TypeModel
     {
       if((packet.GetType() != typeof (ARCACLIENT_CHARACTER_LIST_REQ_PACKET)))
         TypeModel.ThrowUnexpectedSubtype(typeof (ARCACLIENT_CHARACTER_LIST_REQ_PACKET), packet.GetType());
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
       ProtoWriter.WriteUInt32(packet.transaction_id, writer);
       ProtoWriter.AppendExtensionData(packet, writer);
     }
@@ -321,44 +321,44 @@ public sealed partial class PASerializer : TypeModel
     {
       if((packet.GetType() != typeof (ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET)))
         TypeModel.ThrowUnexpectedSubtype(typeof (ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET), packet.GetType());
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
       ProtoWriter.WriteUInt32(packet.transaction_id, writer);
       // arca_character_id is always written as a varint, so zero is sent too.
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
       ProtoWriter.WriteUInt64(packet.arca_character_id, writer);
       // The header for field 3 is written before the switch, so the result code always follows it
       // as a varint.
-      ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
       // The enum is sent as fixed wire codes: 1 for SUCCESS and 128 to 135 for the failures. Write
       // and both Read paths must keep this table identical. Values of 128 and above take two
       // varint bytes; for example, FAIL_LEVEL_LIMIT becomes 130, encoded as 0x82 0x01.
       switch(packet.result)
       {
-        case ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.SUCCESS:
+        case ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_SUCCESS:
           ProtoWriter.WriteInt32(1, writer);
           break;
-        case ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.FAIL_FULL_CONTENTS_LOCKED:
+        case ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL:
           ProtoWriter.WriteInt32(128, writer);
           break;
-        case ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.FAIL_DUPLICATE_CHALLENGE:
+        case ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_INVALID_BOSS_STAGE_ID:
           ProtoWriter.WriteInt32(129, writer);
           break;
-        case ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.FAIL_LEVEL_LIMIT:
+        case ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_NOT_ENOUGH_MANA_POINT:
           ProtoWriter.WriteInt32(130, writer);
           break;
-        case ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.FAIL_NOT_ENOUGH_TAM:
+        case ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_NOT_ENOUGH_ACCOUNT_GRADE:
           ProtoWriter.WriteInt32(131, writer);
           break;
-        case ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.FAIL_ETC:
+        case ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_NOT_ENOUGH_BOSS_KEY:
           ProtoWriter.WriteInt32(132, writer);
           break;
-        case ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.FAIL_INVALID_INPUT_VALUE:
+        case ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_INVALID_EQUIP_WEAPON:
           ProtoWriter.WriteInt32(133, writer);
           break;
-        case ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.FAIL_CAN_USE_EQUIPEMENT:
+        case ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_INVENTORY_IS_FULL:
           ProtoWriter.WriteInt32(134, writer);
           break;
-        case ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.FAIL_INVALID_BOSS_STAGE_ID:
+        case ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_INVAILD_SKILL_ID:
           ProtoWriter.WriteInt32(135, writer);
           break;
         default:
@@ -391,12 +391,12 @@ public sealed partial class PASerializer : TypeModel
       // are set, and server_time is signed.
       if(packet.tamSpecified)
       {
-        ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
         ProtoWriter.WriteUInt64(packet.tam, writer);
       }
       if(packet.server_timeSpecified)
       {
-        ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
         ProtoWriter.WriteInt64(packet.server_time, writer);
       }
       ProtoWriter.AppendExtensionData(packet, writer);
@@ -439,31 +439,31 @@ public sealed partial class PASerializer : TypeModel
               switch(code)
               {
                 case 1:
-                  result = ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.SUCCESS;
+                  result = ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_SUCCESS;
                   break;
                 case 128:
-                  result = ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.FAIL_FULL_CONTENTS_LOCKED;
+                  result = ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL;
                   break;
                 case 129:
-                  result = ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.FAIL_DUPLICATE_CHALLENGE;
+                  result = ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_INVALID_BOSS_STAGE_ID;
                   break;
                 case 130:
-                  result = ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.FAIL_LEVEL_LIMIT;
+                  result = ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_NOT_ENOUGH_MANA_POINT;
                   break;
                 case 131:
-                  result = ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.FAIL_NOT_ENOUGH_TAM;
+                  result = ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_NOT_ENOUGH_ACCOUNT_GRADE;
                   break;
                 case 132:
-                  result = ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.FAIL_ETC;
+                  result = ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_NOT_ENOUGH_BOSS_KEY;
                   break;
                 case 133:
-                  result = ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.FAIL_INVALID_INPUT_VALUE;
+                  result = ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_INVALID_EQUIP_WEAPON;
                   break;
                 case 134:
-                  result = ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.FAIL_CAN_USE_EQUIPEMENT;
+                  result = ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_INVENTORY_IS_FULL;
                   break;
                 case 135:
-                  result = ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.FAIL_INVALID_BOSS_STAGE_ID;
+                  result = ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_INVAILD_SKILL_ID;
                   break;
                 default:
                   reader.ThrowEnumException(typeof (ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode), code);
@@ -562,34 +562,34 @@ public sealed partial class PASerializer : TypeModel
     /// </summary>
     static void Write(ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode value, ProtoWriter writer)
     {
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
       switch(value)
       {
-        case ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.SUCCESS:
+        case ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_SUCCESS:
           ProtoWriter.WriteInt32(1, writer);
           break;
-        case ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.FAIL_FULL_CONTENTS_LOCKED:
+        case ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL:
           ProtoWriter.WriteInt32(128, writer);
           break;
-        case ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.FAIL_DUPLICATE_CHALLENGE:
+        case ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_INVALID_BOSS_STAGE_ID:
           ProtoWriter.WriteInt32(129, writer);
           break;
-        case ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.FAIL_LEVEL_LIMIT:
+        case ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_NOT_ENOUGH_MANA_POINT:
           ProtoWriter.WriteInt32(130, writer);
           break;
-        case ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.FAIL_NOT_ENOUGH_TAM:
+        case ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_NOT_ENOUGH_ACCOUNT_GRADE:
           ProtoWriter.WriteInt32(131, writer);
           break;
-        case ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.FAIL_ETC:
+        case ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_NOT_ENOUGH_BOSS_KEY:
           ProtoWriter.WriteInt32(132, writer);
           break;
-        case ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.FAIL_INVALID_INPUT_VALUE:
+        case ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_INVALID_EQUIP_WEAPON:
           ProtoWriter.WriteInt32(133, writer);
           break;
-        case ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.FAIL_CAN_USE_EQUIPEMENT:
+        case ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_INVENTORY_IS_FULL:
           ProtoWriter.WriteInt32(134, writer);
           break;
-        case ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.FAIL_INVALID_BOSS_STAGE_ID:
+        case ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_INVAILD_SKILL_ID:
           ProtoWriter.WriteInt32(135, writer);
           break;
         default:
@@ -608,23 +608,23 @@ public sealed partial class PASerializer : TypeModel
       switch(code)
       {
         case 1:
-          return ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.SUCCESS;
+          return ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_SUCCESS;
         case 128:
-          return ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.FAIL_FULL_CONTENTS_LOCKED;
+          return ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL;
         case 129:
-          return ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.FAIL_DUPLICATE_CHALLENGE;
+          return ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_INVALID_BOSS_STAGE_ID;
         case 130:
-          return ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.FAIL_LEVEL_LIMIT;
+          return ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_NOT_ENOUGH_MANA_POINT;
         case 131:
-          return ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.FAIL_NOT_ENOUGH_TAM;
+          return ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_NOT_ENOUGH_ACCOUNT_GRADE;
         case 132:
-          return ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.FAIL_ETC;
+          return ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_NOT_ENOUGH_BOSS_KEY;
         case 133:
-          return ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.FAIL_INVALID_INPUT_VALUE;
+          return ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_INVALID_EQUIP_WEAPON;
         case 134:
-          return ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.FAIL_CAN_USE_EQUIPEMENT;
+          return ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_INVENTORY_IS_FULL;
         case 135:
-          return ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.FAIL_INVALID_BOSS_STAGE_ID;
+          return ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_INVAILD_SKILL_ID;
         default:
           reader.ThrowEnumException(typeof (ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode), code);
           return default(ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode);
@@ -635,21 +635,21 @@ public sealed partial class PASerializer : TypeModel
     {
       if((packet.GetType() != typeof (ARCACLIENT_ENTER_BOSS_STAGE_REQ_PACKET)))
         TypeModel.ThrowUnexpectedSubtype(typeof (ARCACLIENT_ENTER_BOSS_STAGE_REQ_PACKET), packet.GetType());
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
       ProtoWriter.WriteUInt32(packet.transaction_id, writer);
       // Every field of the request is written unconditionally, so zeros for the weapon or any
       // skill slot still reach the wire.
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
       ProtoWriter.WriteUInt64(packet.arca_character_id, writer);
-      ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
       ProtoWriter.WriteUInt32(packet.boss_stage_id, writer);
-      ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
       ProtoWriter.WriteUInt64(packet.equip_weapon, writer);
-      ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
       ProtoWriter.WriteUInt32(packet.skill_id_1, writer);
-      ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
       ProtoWriter.WriteUInt32(packet.skill_id_2, writer);
-      ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
       ProtoWriter.WriteUInt32(packet.skill_id_3, writer);
       ProtoWriter.AppendExtensionData(packet, writer);
     }

@@ -19,15 +19,15 @@ public sealed partial class PASerializer : TypeModel
         // Field 1 and field 2 are always written, even when zero, so the receiver always sees a
         // transaction id and a result.
         uint trasaction_id = a.trasaction_id;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
         ProtoWriter.WriteUInt32(trasaction_id, b);
         ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode result = a.result;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
         ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode enumValue = result;
         // Only the six known codes may be written: Success as 1 and the failures as 128 to 132;
         // any other value throws before field 3 is written, so the packet is never half-formed
         // with a bad result.
-        if (enumValue != ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.Success)
+        if (enumValue != ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.FINISH_SUCCESS)
         {
           if ((int)enumValue != 128)
           {
@@ -102,7 +102,7 @@ public sealed partial class PASerializer : TypeModel
         if (a.crystalsSpecified)
         {
             ulong crystals = a.crystals;
-            ProtoWriter.WriteFieldHeader(6, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, b);
             ProtoWriter.WriteUInt64(crystals, b);
         }
         // Unknown fields kept from an earlier read are written back last, so a packet passed
@@ -209,22 +209,22 @@ public sealed partial class PASerializer : TypeModel
                     switch (value)
                     {
                       case 1:
-                        eResultCode = ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.Success;
+                        eResultCode = ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.FINISH_SUCCESS;
                         break;
                       case 128:
-                        eResultCode = ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.FailDBError;
+                        eResultCode = ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.FINISH_FAIL;
                         break;
                       case 129:
-                        eResultCode = ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.NotGrantable;
+                        eResultCode = ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.FINISH_FAIL_INVAILD_QUEST_ID;
                         break;
                       case 130:
-                        eResultCode = ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.NotEligible;
+                        eResultCode = ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.FINISH_FAIL_ALREADY_FINISHED;
                         break;
                       case 131:
-                        eResultCode = ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.AccountMismatch;
+                        eResultCode = ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.FINISH_FAIL_NOT_ENOUGH_COUNTS;
                         break;
                       case 132:
-                        eResultCode = ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.BlockedUserName;
+                        eResultCode = ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.FINISH_FAIL_INVENTORY_IS_FULL;
                         break;
                       default:
                         // Any wire value outside 1 and 128 to 132 throws here instead of being
@@ -255,25 +255,25 @@ public sealed partial class PASerializer : TypeModel
     /// </summary>
     private static void Write(ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode a, ProtoWriter b)
     {
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
         switch (a)
         {
-          case ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.Success:
+          case ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.FINISH_SUCCESS:
             ProtoWriter.WriteInt32(1, b);
             break;
-          case ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.FailDBError:
+          case ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.FINISH_FAIL:
             ProtoWriter.WriteInt32(128, b);
             break;
-          case ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.NotGrantable:
+          case ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.FINISH_FAIL_INVAILD_QUEST_ID:
             ProtoWriter.WriteInt32(129, b);
             break;
-          case ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.NotEligible:
+          case ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.FINISH_FAIL_ALREADY_FINISHED:
             ProtoWriter.WriteInt32(130, b);
             break;
-          case ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.AccountMismatch:
+          case ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.FINISH_FAIL_NOT_ENOUGH_COUNTS:
             ProtoWriter.WriteInt32(131, b);
             break;
-          case ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.BlockedUserName:
+          case ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.FINISH_FAIL_INVENTORY_IS_FULL:
             ProtoWriter.WriteInt32(132, b);
             break;
           default:
@@ -293,22 +293,22 @@ public sealed partial class PASerializer : TypeModel
         switch (value)
         {
           case 1:
-            eResultCode = ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.Success;
+            eResultCode = ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.FINISH_SUCCESS;
             break;
           case 128:
-            eResultCode = ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.FailDBError;
+            eResultCode = ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.FINISH_FAIL;
             break;
           case 129:
-            eResultCode = ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.NotGrantable;
+            eResultCode = ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.FINISH_FAIL_INVAILD_QUEST_ID;
             break;
           case 130:
-            eResultCode = ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.NotEligible;
+            eResultCode = ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.FINISH_FAIL_ALREADY_FINISHED;
             break;
           case 131:
-            eResultCode = ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.AccountMismatch;
+            eResultCode = ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.FINISH_FAIL_NOT_ENOUGH_COUNTS;
             break;
           case 132:
-            eResultCode = ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.BlockedUserName;
+            eResultCode = ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.FINISH_FAIL_INVENTORY_IS_FULL;
             break;
           default:
             b.ThrowEnumException(typeof (ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode), value);
@@ -325,10 +325,10 @@ public sealed partial class PASerializer : TypeModel
         }
         // Both ids are always written, so a zero quest id goes on the wire as an explicit 0.
         uint transaction_id = a.transaction_id;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
         ProtoWriter.WriteUInt32(transaction_id, b);
         uint quest_id = a.quest_id;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
         ProtoWriter.WriteUInt32(quest_id, b);
         ProtoWriter.AppendExtensionData((IExtensible) a, b);
     }
@@ -370,7 +370,7 @@ public sealed partial class PASerializer : TypeModel
       if (a.GetType() != typeof (ARCACLIENT_GAME_CONFIG_ACK_PACKET))
         ThrowUnexpectedSubtype(typeof (ARCACLIENT_GAME_CONFIG_ACK_PACKET), a.GetType());
       uint transactionId = a.transaction_id;
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
       ProtoWriter.WriteUInt32(transactionId, b);
       HuntingConfig huntingConfig = a.hunting_config;
       SubItemToken st1;
@@ -394,19 +394,19 @@ public sealed partial class PASerializer : TypeModel
       if (a.arca_protocol_versionSpecified)
       {
         uint version = a.arca_protocol_version;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
         ProtoWriter.WriteUInt32(version, b);
       }
       if (a.max_inventory_sizeSpecified)
       {
         ulong maxInventorySize = a.max_inventory_size;
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
         ProtoWriter.WriteUInt64(maxInventorySize, b);
       }
       if (a.mana_cost_per_tam_gameSpecified)
       {
         ulong manaCostPerTamGame = a.mana_cost_per_tam_game;
-        ProtoWriter.WriteFieldHeader(6, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(6, WireType.Variant, b);
         ProtoWriter.WriteUInt64(manaCostPerTamGame, b);
       }
       ProtoWriter.AppendExtensionData((IExtensible) a, b);
@@ -502,7 +502,7 @@ public sealed partial class PASerializer : TypeModel
       if (a.GetType() != typeof (ARCACLIENT_GAME_CONFIG_REQ_PACKET))
         ThrowUnexpectedSubtype(typeof (ARCACLIENT_GAME_CONFIG_REQ_PACKET), a.GetType());
       uint transactionId = a.transaction_id;
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
       ProtoWriter.WriteUInt32(transactionId, b);
       ProtoWriter.AppendExtensionData((IExtensible) a, b);
     }
@@ -535,13 +535,13 @@ public sealed partial class PASerializer : TypeModel
       if (a.GetType() != typeof (ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET))
         ThrowUnexpectedSubtype(typeof (ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET), a.GetType());
       uint transactionId = a.transaction_id;
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
       ProtoWriter.WriteUInt32(transactionId, b);
       ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode result = a.result;
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
       ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode enumValue = result;
       // This packet's codes run 1 and 128 to 135; values outside that set throw while writing.
-      if (enumValue != ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.Success)
+      if (enumValue != ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_SUCCESS)
       {
         if ((int) enumValue != 128)
         {
@@ -596,7 +596,7 @@ public sealed partial class PASerializer : TypeModel
       if (a.remain_chancesSpecified)
       {
         uint remainChances = a.remain_chances;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
         ProtoWriter.WriteUInt32(remainChances, b);
       }
       // Server time is signed and written as a plain varint, so a negative value takes the full
@@ -604,7 +604,7 @@ public sealed partial class PASerializer : TypeModel
       if (a.server_timeSpecified)
       {
         long serverTime = a.server_time;
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
         ProtoWriter.WriteInt64(serverTime, b);
       }
       ProtoWriter.AppendExtensionData((IExtensible) a, b);

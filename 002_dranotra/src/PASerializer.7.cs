@@ -78,30 +78,30 @@ public sealed partial class PASerializer : TypeModel
 
         {
             uint val = obj.transaction_id;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteUInt32(val, dest);
         }
 
         {
             ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult val = obj.result;
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             // Only the four listed result values can be written. Any other integer cast into
             // eUseResult throws instead of going onto the wire, and the read side below rejects
             // the same set. To add a result code, both switches and the standalone enum
             // serializers must change together.
             switch(val)
             {
-            case ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.RESULT_SUCCESS:
-                ProtoWriter.WriteInt32((int)ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.RESULT_SUCCESS, dest);
+            case ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.USE_SUCCESS:
+                ProtoWriter.WriteInt32((int)ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.USE_SUCCESS, dest);
                 break;
-            case ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.RESULT_ERROR_ITEM_INVALID:
-                ProtoWriter.WriteInt32((int)ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.RESULT_ERROR_ITEM_INVALID, dest);
+            case ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.USE_FAIL:
+                ProtoWriter.WriteInt32((int)ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.USE_FAIL, dest);
                 break;
-            case ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.RESULT_ERROR_TARGET_ITEM_INVALID:
-                ProtoWriter.WriteInt32((int)ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.RESULT_ERROR_TARGET_ITEM_INVALID, dest);
+            case ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.USE_FAIL_INVALID_ITEM_ID:
+                ProtoWriter.WriteInt32((int)ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.USE_FAIL_INVALID_ITEM_ID, dest);
                 break;
-            case ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.RESULT_ERROR_ITEM_PARTNER_SKILL_NOT_REGISTERED:
-                ProtoWriter.WriteInt32((int)ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.RESULT_ERROR_ITEM_PARTNER_SKILL_NOT_REGISTERED, dest);
+            case ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.USE_FAIL_USE_CONDTION_CHECK_FAIL:
+                ProtoWriter.WriteInt32((int)ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.USE_FAIL_USE_CONDTION_CHECK_FAIL, dest);
                 break;
             default:
                 ProtoWriter.ThrowEnumException(dest, val);
@@ -115,7 +115,7 @@ public sealed partial class PASerializer : TypeModel
         if (obj.is_effectiveSpecified)
         {
             bool val = obj.is_effective;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
             ProtoWriter.WriteBoolean(val, dest);
         }
 
@@ -204,17 +204,17 @@ public sealed partial class PASerializer : TypeModel
                     int __raw = source.ReadInt32();
                     switch(__raw)
                     {
-                    case (int)ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.RESULT_SUCCESS:
-                        __field.result = ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.RESULT_SUCCESS;
+                    case (int)ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.USE_SUCCESS:
+                        __field.result = ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.USE_SUCCESS;
                         break;
-                    case (int)ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.RESULT_ERROR_ITEM_INVALID:
-                        __field.result = ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.RESULT_ERROR_ITEM_INVALID;
+                    case (int)ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.USE_FAIL:
+                        __field.result = ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.USE_FAIL;
                         break;
-                    case (int)ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.RESULT_ERROR_TARGET_ITEM_INVALID:
-                        __field.result = ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.RESULT_ERROR_TARGET_ITEM_INVALID;
+                    case (int)ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.USE_FAIL_INVALID_ITEM_ID:
+                        __field.result = ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.USE_FAIL_INVALID_ITEM_ID;
                         break;
-                    case (int)ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.RESULT_ERROR_ITEM_PARTNER_SKILL_NOT_REGISTERED:
-                        __field.result = ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.RESULT_ERROR_ITEM_PARTNER_SKILL_NOT_REGISTERED;
+                    case (int)ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.USE_FAIL_USE_CONDTION_CHECK_FAIL:
+                        __field.result = ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.USE_FAIL_USE_CONDTION_CHECK_FAIL;
                         break;
                     default:
                         // An unrecognised result integer throws while reading, even though unknown
@@ -351,20 +351,20 @@ public sealed partial class PASerializer : TypeModel
         // This standalone form writes a bare enum under field number 1. It applies when the enum
         // is serialized on its own, not as field 2 of the packet, and it accepts the same closed
         // set of values.
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         switch(val)
         {
-        case ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.RESULT_SUCCESS:
-            ProtoWriter.WriteInt32((int)ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.RESULT_SUCCESS, dest);
+        case ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.USE_SUCCESS:
+            ProtoWriter.WriteInt32((int)ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.USE_SUCCESS, dest);
             break;
-        case ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.RESULT_ERROR_ITEM_INVALID:
-            ProtoWriter.WriteInt32((int)ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.RESULT_ERROR_ITEM_INVALID, dest);
+        case ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.USE_FAIL:
+            ProtoWriter.WriteInt32((int)ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.USE_FAIL, dest);
             break;
-        case ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.RESULT_ERROR_TARGET_ITEM_INVALID:
-            ProtoWriter.WriteInt32((int)ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.RESULT_ERROR_TARGET_ITEM_INVALID, dest);
+        case ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.USE_FAIL_INVALID_ITEM_ID:
+            ProtoWriter.WriteInt32((int)ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.USE_FAIL_INVALID_ITEM_ID, dest);
             break;
-        case ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.RESULT_ERROR_ITEM_PARTNER_SKILL_NOT_REGISTERED:
-            ProtoWriter.WriteInt32((int)ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.RESULT_ERROR_ITEM_PARTNER_SKILL_NOT_REGISTERED, dest);
+        case ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.USE_FAIL_USE_CONDTION_CHECK_FAIL:
+            ProtoWriter.WriteInt32((int)ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.USE_FAIL_USE_CONDTION_CHECK_FAIL, dest);
             break;
         default:
             ProtoWriter.ThrowEnumException(dest, val);
@@ -380,17 +380,17 @@ public sealed partial class PASerializer : TypeModel
         int __raw = source.ReadInt32();
         switch(__raw)
         {
-        case (int)ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.RESULT_SUCCESS:
-            __value = ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.RESULT_SUCCESS;
+        case (int)ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.USE_SUCCESS:
+            __value = ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.USE_SUCCESS;
             break;
-        case (int)ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.RESULT_ERROR_ITEM_INVALID:
-            __value = ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.RESULT_ERROR_ITEM_INVALID;
+        case (int)ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.USE_FAIL:
+            __value = ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.USE_FAIL;
             break;
-        case (int)ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.RESULT_ERROR_TARGET_ITEM_INVALID:
-            __value = ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.RESULT_ERROR_TARGET_ITEM_INVALID;
+        case (int)ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.USE_FAIL_INVALID_ITEM_ID:
+            __value = ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.USE_FAIL_INVALID_ITEM_ID;
             break;
-        case (int)ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.RESULT_ERROR_ITEM_PARTNER_SKILL_NOT_REGISTERED:
-            __value = ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.RESULT_ERROR_ITEM_PARTNER_SKILL_NOT_REGISTERED;
+        case (int)ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.USE_FAIL_USE_CONDTION_CHECK_FAIL:
+            __value = ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult.USE_FAIL_USE_CONDTION_CHECK_FAIL;
             break;
         default:
             source.ThrowEnumException(typeof(ARCACLIENT_ITEM_USE_TO_TARGET_ACK_PACKET.eUseResult), __raw);
@@ -409,7 +409,7 @@ public sealed partial class PASerializer : TypeModel
             uint val = obj.transaction_id;
             // All three request fields are written on every call, even when they are zero. Unlike
             // the Specified-guarded fields, there is no way to leave them out.
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteUInt32(val, dest);
         }
 
@@ -418,13 +418,13 @@ public sealed partial class PASerializer : TypeModel
             // Field number 2 is skipped in this request. Item_id goes out as 3 and target_item_id
             // as 4, and the reader expects those same numbers, so a stray field 2 from a peer ends
             // up in extension data.
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
             ProtoWriter.WriteUInt64(val, dest);
         }
 
         {
             ulong val = obj.target_item_id;
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
             ProtoWriter.WriteUInt64(val, dest);
         }
 
@@ -495,25 +495,25 @@ public sealed partial class PASerializer : TypeModel
 
         {
             uint val = obj.transaction_id;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteUInt32(val, dest);
         }
 
         {
             ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult val = obj.result;
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             // The summon result is checked against the three known codes, just like eUseResult.
             // Any other value throws while writing, so the enum and this switch must stay in step.
             switch(val)
             {
-            case ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.RESULT_SUCCESS:
-                ProtoWriter.WriteInt32((int)ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.RESULT_SUCCESS, dest);
+            case ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.SUMMON_SUCCESS:
+                ProtoWriter.WriteInt32((int)ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.SUMMON_SUCCESS, dest);
                 break;
-            case ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.RESULT_ERROR_NO_KUZAK:
-                ProtoWriter.WriteInt32((int)ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.RESULT_ERROR_NO_KUZAK, dest);
+            case ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.SUMMON_FAIL:
+                ProtoWriter.WriteInt32((int)ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.SUMMON_FAIL, dest);
                 break;
-            case ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.RESULT_ERROR_CARD_PROCESS:
-                ProtoWriter.WriteInt32((int)ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.RESULT_ERROR_CARD_PROCESS, dest);
+            case ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.SUMMON_FAIL_NOT_ENOUGH_GEM:
+                ProtoWriter.WriteInt32((int)ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.SUMMON_FAIL_NOT_ENOUGH_GEM, dest);
                 break;
             default:
                 ProtoWriter.ThrowEnumException(dest, val);
@@ -539,7 +539,7 @@ public sealed partial class PASerializer : TypeModel
         if (obj.perfect_gemsSpecified)
         {
             uint val = obj.perfect_gems;
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
             ProtoWriter.WriteUInt32(val, dest);
         }
 
@@ -574,14 +574,14 @@ public sealed partial class PASerializer : TypeModel
                     int __raw = source.ReadInt32();
                     switch(__raw)
                     {
-                    case (int)ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.RESULT_SUCCESS:
-                        __field.result = ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.RESULT_SUCCESS;
+                    case (int)ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.SUMMON_SUCCESS:
+                        __field.result = ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.SUMMON_SUCCESS;
                         break;
-                    case (int)ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.RESULT_ERROR_NO_KUZAK:
-                        __field.result = ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.RESULT_ERROR_NO_KUZAK;
+                    case (int)ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.SUMMON_FAIL:
+                        __field.result = ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.SUMMON_FAIL;
                         break;
-                    case (int)ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.RESULT_ERROR_CARD_PROCESS:
-                        __field.result = ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.RESULT_ERROR_CARD_PROCESS;
+                    case (int)ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.SUMMON_FAIL_NOT_ENOUGH_GEM:
+                        __field.result = ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.SUMMON_FAIL_NOT_ENOUGH_GEM;
                         break;
                     default:
                         // An unknown summon result code read from the wire throws here; it is not
@@ -645,17 +645,17 @@ public sealed partial class PASerializer : TypeModel
     // Serializer for ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult
     private static void Write(ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult val, ProtoWriter dest)
     {
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         switch(val)
         {
-        case ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.RESULT_SUCCESS:
-            ProtoWriter.WriteInt32((int)ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.RESULT_SUCCESS, dest);
+        case ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.SUMMON_SUCCESS:
+            ProtoWriter.WriteInt32((int)ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.SUMMON_SUCCESS, dest);
             break;
-        case ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.RESULT_ERROR_NO_KUZAK:
-            ProtoWriter.WriteInt32((int)ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.RESULT_ERROR_NO_KUZAK, dest);
+        case ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.SUMMON_FAIL:
+            ProtoWriter.WriteInt32((int)ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.SUMMON_FAIL, dest);
             break;
-        case ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.RESULT_ERROR_CARD_PROCESS:
-            ProtoWriter.WriteInt32((int)ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.RESULT_ERROR_CARD_PROCESS, dest);
+        case ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.SUMMON_FAIL_NOT_ENOUGH_GEM:
+            ProtoWriter.WriteInt32((int)ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.SUMMON_FAIL_NOT_ENOUGH_GEM, dest);
             break;
         default:
             ProtoWriter.ThrowEnumException(dest, val);
@@ -669,14 +669,14 @@ public sealed partial class PASerializer : TypeModel
         int __raw = source.ReadInt32();
         switch(__raw)
         {
-        case (int)ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.RESULT_SUCCESS:
-            __value = ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.RESULT_SUCCESS;
+        case (int)ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.SUMMON_SUCCESS:
+            __value = ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.SUMMON_SUCCESS;
             break;
-        case (int)ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.RESULT_ERROR_NO_KUZAK:
-            __value = ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.RESULT_ERROR_NO_KUZAK;
+        case (int)ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.SUMMON_FAIL:
+            __value = ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.SUMMON_FAIL;
             break;
-        case (int)ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.RESULT_ERROR_CARD_PROCESS:
-            __value = ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.RESULT_ERROR_CARD_PROCESS;
+        case (int)ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.SUMMON_FAIL_NOT_ENOUGH_GEM:
+            __value = ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult.SUMMON_FAIL_NOT_ENOUGH_GEM;
             break;
         default:
             source.ThrowEnumException(typeof(ARCACLIENT_KUZAK_SUMMON_ACK_PACKET.eKuzakSummonResult), __raw);
@@ -693,7 +693,7 @@ public sealed partial class PASerializer : TypeModel
 
         {
             uint val = obj.transaction_id;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteUInt32(val, dest);
         }
 
@@ -701,7 +701,7 @@ public sealed partial class PASerializer : TypeModel
             // arca_character_id is written as an unsigned 64-bit varint. Large identifiers take up
             // to ten bytes; for example, a value of 300 encodes in two bytes.
             ulong val = obj.arca_character_id;
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             ProtoWriter.WriteUInt64(val, dest);
         }
 

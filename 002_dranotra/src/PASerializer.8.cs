@@ -1,4 +1,3 @@
-using PADTO;
 using ProtoBuf;
 using ProtoBuf.Meta;
 using System;
@@ -592,16 +591,16 @@ public sealed partial class PASerializer : TypeModel
 			// throws rather than writing an unmapped number.
 			switch (result)
 			{
-			case dranotra.ARCACLIENT_LOGOUT_ACK_PACKET.eResult.lOGIN_OK:
+			case dranotra.ARCACLIENT_LOGOUT_ACK_PACKET.eResult.RP_OK:
 				ProtoWriter.WriteInt32(0, writer);
 				break;
-			case dranotra.ARCACLIENT_LOGOUT_ACK_PACKET.eResult.rEFRESH_OK:
+			case dranotra.ARCACLIENT_LOGOUT_ACK_PACKET.eResult.RP_ERROR:
 				ProtoWriter.WriteInt32(1, writer);
 				break;
-			case dranotra.ARCACLIENT_LOGOUT_ACK_PACKET.eResult.lOGIN_FAILED:
+			case dranotra.ARCACLIENT_LOGOUT_ACK_PACKET.eResult.RP_ERROR_SOCKET_TIMEOUT:
 				ProtoWriter.WriteInt32(1000, writer);
 				break;
-			case dranotra.ARCACLIENT_LOGOUT_ACK_PACKET.eResult.uNKNOWN_ERROR:
+			case dranotra.ARCACLIENT_LOGOUT_ACK_PACKET.eResult.RP_ERROR_UNKNOWN:
 				ProtoWriter.WriteInt32(9999, writer);
 				break;
 			default:
@@ -669,16 +668,16 @@ public sealed partial class PASerializer : TypeModel
 					switch (num3)
 					{
 					case 0:
-						eResult = dranotra.ARCACLIENT_LOGOUT_ACK_PACKET.eResult.lOGIN_OK;
+						eResult = dranotra.ARCACLIENT_LOGOUT_ACK_PACKET.eResult.RP_OK;
 						break;
 					case 1:
-						eResult = dranotra.ARCACLIENT_LOGOUT_ACK_PACKET.eResult.rEFRESH_OK;
+						eResult = dranotra.ARCACLIENT_LOGOUT_ACK_PACKET.eResult.RP_ERROR;
 						break;
 					case 1000:
-						eResult = dranotra.ARCACLIENT_LOGOUT_ACK_PACKET.eResult.lOGIN_FAILED;
+						eResult = dranotra.ARCACLIENT_LOGOUT_ACK_PACKET.eResult.RP_ERROR_SOCKET_TIMEOUT;
 						break;
 					case 9999:
-						eResult = dranotra.ARCACLIENT_LOGOUT_ACK_PACKET.eResult.uNKNOWN_ERROR;
+						eResult = dranotra.ARCACLIENT_LOGOUT_ACK_PACKET.eResult.RP_ERROR_UNKNOWN;
 						break;
 					default:
 						reader.ThrowEnumException(typeof(dranotra.ARCACLIENT_LOGOUT_ACK_PACKET.eResult), num3);
@@ -747,16 +746,16 @@ public sealed partial class PASerializer : TypeModel
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			switch (obj)
 			{
-			case dranotra.ARCACLIENT_LOGOUT_ACK_PACKET.eResult.lOGIN_OK:
+			case dranotra.ARCACLIENT_LOGOUT_ACK_PACKET.eResult.RP_OK:
 				ProtoWriter.WriteInt32(0, writer);
 				return;
-			case dranotra.ARCACLIENT_LOGOUT_ACK_PACKET.eResult.rEFRESH_OK:
+			case dranotra.ARCACLIENT_LOGOUT_ACK_PACKET.eResult.RP_ERROR:
 				ProtoWriter.WriteInt32(1, writer);
 				return;
-			case dranotra.ARCACLIENT_LOGOUT_ACK_PACKET.eResult.lOGIN_FAILED:
+			case dranotra.ARCACLIENT_LOGOUT_ACK_PACKET.eResult.RP_ERROR_SOCKET_TIMEOUT:
 				ProtoWriter.WriteInt32(1000, writer);
 				return;
-			case dranotra.ARCACLIENT_LOGOUT_ACK_PACKET.eResult.uNKNOWN_ERROR:
+			case dranotra.ARCACLIENT_LOGOUT_ACK_PACKET.eResult.RP_ERROR_UNKNOWN:
 				ProtoWriter.WriteInt32(9999, writer);
 				return;
 			}
@@ -774,16 +773,16 @@ public sealed partial class PASerializer : TypeModel
 			switch (num)
 			{
 			case 0:
-				result = dranotra.ARCACLIENT_LOGOUT_ACK_PACKET.eResult.lOGIN_OK;
+				result = dranotra.ARCACLIENT_LOGOUT_ACK_PACKET.eResult.RP_OK;
 				break;
 			case 1:
-				result = dranotra.ARCACLIENT_LOGOUT_ACK_PACKET.eResult.rEFRESH_OK;
+				result = dranotra.ARCACLIENT_LOGOUT_ACK_PACKET.eResult.RP_ERROR;
 				break;
 			case 1000:
-				result = dranotra.ARCACLIENT_LOGOUT_ACK_PACKET.eResult.lOGIN_FAILED;
+				result = dranotra.ARCACLIENT_LOGOUT_ACK_PACKET.eResult.RP_ERROR_SOCKET_TIMEOUT;
 				break;
 			case 9999:
-				result = dranotra.ARCACLIENT_LOGOUT_ACK_PACKET.eResult.uNKNOWN_ERROR;
+				result = dranotra.ARCACLIENT_LOGOUT_ACK_PACKET.eResult.RP_ERROR_UNKNOWN;
 				break;
 			default:
 				reader.ThrowEnumException(typeof(dranotra.ARCACLIENT_LOGOUT_ACK_PACKET.eResult), num);

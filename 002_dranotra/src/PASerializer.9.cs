@@ -37,7 +37,7 @@ public sealed partial class PASerializer : TypeModel
       System.Collections.Generic.List<dranotra.Notice> d=a.notice_list;if(d==null)d=new System.Collections.Generic.List<dranotra.Notice>();
       // Repeated entries of field 2 that arrive back to back are all read in this loop; entries
       // split by other fields reach this branch again and are appended to the same list.
-      int c0=b.FieldNumber;do {System.Collections.Generic.List<dranotra.Notice> d1=d;ProtoBuf.SubItemToken c2=ProtoBuf.ProtoReader.StartSubItem(b);dranotra.Notice f=Read(null,b);ProtoBuf.ProtoReader.EndSubItem(c2,b);d1.Add(f);} while(b.TryReadFieldHeader(c0));
+      int c0=b.FieldNumber;do {System.Collections.Generic.List<dranotra.Notice> d1=d;ProtoBuf.SubItemToken c2=ProtoBuf.ProtoReader.StartSubItem(b);dranotra.Notice f=Read((dranotra.Notice)null,b);ProtoBuf.ProtoReader.EndSubItem(c2,b);d1.Add(f);} while(b.TryReadFieldHeader(c0));
       continue;}
       if(c==3){
       if(a==null){dranotra.ARCACLIENT_NOTICE_ACK_PACKET c2=new dranotra.ARCACLIENT_NOTICE_ACK_PACKET();ProtoBuf.ProtoReader.NoteObject(c2,b);a=c2;}
@@ -85,12 +85,12 @@ public sealed partial class PASerializer : TypeModel
       // The wire values are fixed by the protocol rather than taken from the enum members: 1 for
       // the unknown error, then 128 to 132 for the specific failures. Any other member throws
       // instead of sending a value the peer would not know.
-      case dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.KO_UNKNOWN:ProtoBuf.ProtoWriter.WriteInt32(1,b);break;
-      case dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.KO_INVALID_VALUE_FORMAT:ProtoBuf.ProtoWriter.WriteInt32(128,b);break;
-      case dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.KO_NOT_REGISTERED_USER:ProtoBuf.ProtoWriter.WriteInt32(129,b);break;
-      case dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.KO_GAME_ALREADY_PLAYING:ProtoBuf.ProtoWriter.WriteInt32(130,b);break;
-      case dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.KO_OUT_OF_TICKET:ProtoBuf.ProtoWriter.WriteInt32(131,b);break;
-      case dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.KO_DB_QUERY_ERROR:ProtoBuf.ProtoWriter.WriteInt32(132,b);break;
+      case dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.PLAY_SUCCESS:ProtoBuf.ProtoWriter.WriteInt32(1,b);break;
+      case dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.PLAY_FAIL:ProtoBuf.ProtoWriter.WriteInt32(128,b);break;
+      case dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.PLAY_FAIL_INVALID_CHARACTER_ID:ProtoBuf.ProtoWriter.WriteInt32(129,b);break;
+      case dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.PLAY_FAIL_OVER_MAX_BALL_COUNT:ProtoBuf.ProtoWriter.WriteInt32(130,b);break;
+      case dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.PLAY_FAIL_NOT_ENOUGH_MANA_POINT:ProtoBuf.ProtoWriter.WriteInt32(131,b);break;
+      case dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.PLAY_FAIL_INVENTORY_IS_FULL:ProtoBuf.ProtoWriter.WriteInt32(132,b);break;
       default:ProtoBuf.ProtoWriter.ThrowEnumException(b,a);break;
     }
   }
@@ -101,12 +101,12 @@ public sealed partial class PASerializer : TypeModel
     {
       // Read matches on the members' own numeric values, while Write emits fixed numbers; the two
       // agree only while each member's value equals the number written for it.
-      case(int)dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.KO_UNKNOWN:a=dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.KO_UNKNOWN;break;
-      case(int)dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.KO_INVALID_VALUE_FORMAT:a=dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.KO_INVALID_VALUE_FORMAT;break;
-      case(int)dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.KO_NOT_REGISTERED_USER:a=dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.KO_NOT_REGISTERED_USER;break;
-      case(int)dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.KO_GAME_ALREADY_PLAYING:a=dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.KO_GAME_ALREADY_PLAYING;break;
-      case(int)dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.KO_OUT_OF_TICKET:a=dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.KO_OUT_OF_TICKET;break;
-      case(int)dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.KO_DB_QUERY_ERROR:a=dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.KO_DB_QUERY_ERROR;break;
+      case(int)dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.PLAY_SUCCESS:a=dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.PLAY_SUCCESS;break;
+      case(int)dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.PLAY_FAIL:a=dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.PLAY_FAIL;break;
+      case(int)dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.PLAY_FAIL_INVALID_CHARACTER_ID:a=dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.PLAY_FAIL_INVALID_CHARACTER_ID;break;
+      case(int)dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.PLAY_FAIL_OVER_MAX_BALL_COUNT:a=dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.PLAY_FAIL_OVER_MAX_BALL_COUNT;break;
+      case(int)dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.PLAY_FAIL_NOT_ENOUGH_MANA_POINT:a=dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.PLAY_FAIL_NOT_ENOUGH_MANA_POINT;break;
+      case(int)dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.PLAY_FAIL_INVENTORY_IS_FULL:a=dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.PLAY_FAIL_INVENTORY_IS_FULL;break;
       // Any number outside the six known codes throws, so a peer sending a new result code fails
       // the whole message instead of getting a default result.
       default:b.ThrowEnumException(typeof(dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode),d);break;
@@ -123,12 +123,12 @@ public sealed partial class PASerializer : TypeModel
     ProtoBuf.ProtoWriter.WriteFieldHeader(2,ProtoBuf.WireType.Variant,b);
     switch(g)
     {
-      case dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.KO_UNKNOWN:ProtoBuf.ProtoWriter.WriteInt32(1,b);break;
-      case dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.KO_INVALID_VALUE_FORMAT:ProtoBuf.ProtoWriter.WriteInt32(128,b);break;
-      case dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.KO_NOT_REGISTERED_USER:ProtoBuf.ProtoWriter.WriteInt32(129,b);break;
-      case dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.KO_GAME_ALREADY_PLAYING:ProtoBuf.ProtoWriter.WriteInt32(130,b);break;
-      case dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.KO_OUT_OF_TICKET:ProtoBuf.ProtoWriter.WriteInt32(131,b);break;
-      case dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.KO_DB_QUERY_ERROR:ProtoBuf.ProtoWriter.WriteInt32(132,b);break;
+      case dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.PLAY_SUCCESS:ProtoBuf.ProtoWriter.WriteInt32(1,b);break;
+      case dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.PLAY_FAIL:ProtoBuf.ProtoWriter.WriteInt32(128,b);break;
+      case dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.PLAY_FAIL_INVALID_CHARACTER_ID:ProtoBuf.ProtoWriter.WriteInt32(129,b);break;
+      case dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.PLAY_FAIL_OVER_MAX_BALL_COUNT:ProtoBuf.ProtoWriter.WriteInt32(130,b);break;
+      case dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.PLAY_FAIL_NOT_ENOUGH_MANA_POINT:ProtoBuf.ProtoWriter.WriteInt32(131,b);break;
+      case dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.PLAY_FAIL_INVENTORY_IS_FULL:ProtoBuf.ProtoWriter.WriteInt32(132,b);break;
       default:ProtoBuf.ProtoWriter.ThrowEnumException(b,g);break;
     }
     if((a.hunting_point)!=null)foreach(dranotra.HuntingPoint h in a.hunting_point){ProtoBuf.ProtoWriter.WriteFieldHeader(3,ProtoBuf.WireType.String,b);ProtoBuf.SubItemToken c=ProtoBuf.ProtoWriter.StartSubItem(h,b);Write(h,b);ProtoBuf.ProtoWriter.EndSubItem(c,b);}
@@ -171,13 +171,13 @@ public sealed partial class PASerializer : TypeModel
       // As with the other lists, a missing hunting_point list leaves the entries in a local list
       // that the message never sees.
       System.Collections.Generic.List<dranotra.HuntingPoint> d=a.hunting_point;if(d==null)d=new System.Collections.Generic.List<dranotra.HuntingPoint>();
-      int c0=b.FieldNumber;do {System.Collections.Generic.List<dranotra.HuntingPoint> d1=d;ProtoBuf.SubItemToken c2=ProtoBuf.ProtoReader.StartSubItem(b);dranotra.HuntingPoint h=Read(null,b);ProtoBuf.ProtoReader.EndSubItem(c2,b);d1.Add(h);} while(b.TryReadFieldHeader(c0));
+      int c0=b.FieldNumber;do {System.Collections.Generic.List<dranotra.HuntingPoint> d1=d;ProtoBuf.SubItemToken c2=ProtoBuf.ProtoReader.StartSubItem(b);dranotra.HuntingPoint h=Read((dranotra.HuntingPoint)null,b);ProtoBuf.ProtoReader.EndSubItem(c2,b);d1.Add(h);} while(b.TryReadFieldHeader(c0));
       continue;}
       if(c==4){
       if(a==null){dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET c2=new dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET();ProtoBuf.ProtoReader.NoteObject(c2,b);a=c2;}
       // A missing hunting_info_list likewise keeps its entries only in this local list.
       System.Collections.Generic.List<dranotra.HuntingInfo> d=a.hunting_info_list;if(d==null)d=new System.Collections.Generic.List<dranotra.HuntingInfo>();
-      int c0=b.FieldNumber;do {System.Collections.Generic.List<dranotra.HuntingInfo> d1=d;ProtoBuf.SubItemToken c2=ProtoBuf.ProtoReader.StartSubItem(b);dranotra.HuntingInfo i=Read(null,b);ProtoBuf.ProtoReader.EndSubItem(c2,b);d1.Add(i);} while(b.TryReadFieldHeader(c0));
+      int c0=b.FieldNumber;do {System.Collections.Generic.List<dranotra.HuntingInfo> d1=d;ProtoBuf.SubItemToken c2=ProtoBuf.ProtoReader.StartSubItem(b);dranotra.HuntingInfo i=Read((dranotra.HuntingInfo)null,b);ProtoBuf.ProtoReader.EndSubItem(c2,b);d1.Add(i);} while(b.TryReadFieldHeader(c0));
       continue;}
       if(c==5){
       if(a==null){dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET c2=new dranotra.ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET();ProtoBuf.ProtoReader.NoteObject(c2,b);a=c2;}
@@ -260,7 +260,7 @@ public sealed partial class PASerializer : TypeModel
       if(a==null){dranotra.ARCACLIENT_QUEST_LIST_ACK_PACKET c2=new dranotra.ARCACLIENT_QUEST_LIST_ACK_PACKET();ProtoBuf.ProtoReader.NoteObject(c2,b);a=c2;}
       // A missing quests list leaves the quest entries in a list the message never sees.
       System.Collections.Generic.List<dranotra.Quest> d=a.quests;if(d==null)d=new System.Collections.Generic.List<dranotra.Quest>();
-      int c0=b.FieldNumber;do {System.Collections.Generic.List<dranotra.Quest> d1=d;ProtoBuf.SubItemToken c2=ProtoBuf.ProtoReader.StartSubItem(b);dranotra.Quest e=Read(null,b);ProtoBuf.ProtoReader.EndSubItem(c2,b);d1.Add(e);} while(b.TryReadFieldHeader(c0));
+      int c0=b.FieldNumber;do {System.Collections.Generic.List<dranotra.Quest> d1=d;ProtoBuf.SubItemToken c2=ProtoBuf.ProtoReader.StartSubItem(b);dranotra.Quest e=Read((dranotra.Quest)null,b);ProtoBuf.ProtoReader.EndSubItem(c2,b);d1.Add(e);} while(b.TryReadFieldHeader(c0));
       continue;}
       if(a==null){dranotra.ARCACLIENT_QUEST_LIST_ACK_PACKET c2=new dranotra.ARCACLIENT_QUEST_LIST_ACK_PACKET();ProtoBuf.ProtoReader.NoteObject(c2,b);a=c2;}
       b.AppendExtensionData(a);

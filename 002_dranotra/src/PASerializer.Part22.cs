@@ -384,10 +384,10 @@ public sealed partial class PASerializer : TypeModel
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         switch (monsterType)
         {
-            case dranotra.InstanceBossStageMonster.eBossStageMonsterType.eBOSS_STAGE_MONSTER_TYPE_REGULARS:
-            case dranotra.InstanceBossStageMonster.eBossStageMonsterType.eBOSS_STAGE_MONSTER_TYPE_MINI_BOSS:
-            case dranotra.InstanceBossStageMonster.eBossStageMonsterType.eBOSS_STAGE_MONSTER_TYPE_MAIN_BOSS:
-            case dranotra.InstanceBossStageMonster.eBossStageMonsterType.eBOSS_STAGE_MONSTER_TYPE_TAMING_BOSS:
+            case dranotra.InstanceBossStageMonster.eBossStageMonsterType.NORMAL_MONSTER:
+            case dranotra.InstanceBossStageMonster.eBossStageMonsterType.BOSS_MONSTER:
+            case dranotra.InstanceBossStageMonster.eBossStageMonsterType.SEMI_BOSS_MONSTER:
+            case dranotra.InstanceBossStageMonster.eBossStageMonsterType.SPECIAL_MONSTER:
                 // Written as a plain int32 varint; the values 0 to 3 each take one byte.
                 ProtoWriter.WriteInt32((int)monsterType, writer);
                 break;
@@ -448,16 +448,16 @@ public sealed partial class PASerializer : TypeModel
                     switch (raw)
                     {
                         case 0:
-                            monsterType = dranotra.InstanceBossStageMonster.eBossStageMonsterType.eBOSS_STAGE_MONSTER_TYPE_REGULARS;
+                            monsterType = dranotra.InstanceBossStageMonster.eBossStageMonsterType.NORMAL_MONSTER;
                             break;
                         case 1:
-                            monsterType = dranotra.InstanceBossStageMonster.eBossStageMonsterType.eBOSS_STAGE_MONSTER_TYPE_MINI_BOSS;
+                            monsterType = dranotra.InstanceBossStageMonster.eBossStageMonsterType.BOSS_MONSTER;
                             break;
                         case 2:
-                            monsterType = dranotra.InstanceBossStageMonster.eBossStageMonsterType.eBOSS_STAGE_MONSTER_TYPE_MAIN_BOSS;
+                            monsterType = dranotra.InstanceBossStageMonster.eBossStageMonsterType.SEMI_BOSS_MONSTER;
                             break;
                         case 3:
-                            monsterType = dranotra.InstanceBossStageMonster.eBossStageMonsterType.eBOSS_STAGE_MONSTER_TYPE_TAMING_BOSS;
+                            monsterType = dranotra.InstanceBossStageMonster.eBossStageMonsterType.SPECIAL_MONSTER;
                             break;
                         default:
                             reader.ThrowEnumException(typeof(dranotra.InstanceBossStageMonster.eBossStageMonsterType), raw);
@@ -520,10 +520,10 @@ public sealed partial class PASerializer : TypeModel
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         switch (value)
         {
-            case dranotra.InstanceBossStageMonster.eBossStageMonsterType.eBOSS_STAGE_MONSTER_TYPE_REGULARS:
-            case dranotra.InstanceBossStageMonster.eBossStageMonsterType.eBOSS_STAGE_MONSTER_TYPE_MINI_BOSS:
-            case dranotra.InstanceBossStageMonster.eBossStageMonsterType.eBOSS_STAGE_MONSTER_TYPE_MAIN_BOSS:
-            case dranotra.InstanceBossStageMonster.eBossStageMonsterType.eBOSS_STAGE_MONSTER_TYPE_TAMING_BOSS:
+            case dranotra.InstanceBossStageMonster.eBossStageMonsterType.NORMAL_MONSTER:
+            case dranotra.InstanceBossStageMonster.eBossStageMonsterType.BOSS_MONSTER:
+            case dranotra.InstanceBossStageMonster.eBossStageMonsterType.SEMI_BOSS_MONSTER:
+            case dranotra.InstanceBossStageMonster.eBossStageMonsterType.SPECIAL_MONSTER:
                 ProtoWriter.WriteInt32((int)value, writer);
                 break;
             default:
@@ -542,16 +542,16 @@ public sealed partial class PASerializer : TypeModel
         switch (raw)
         {
             case 0:
-                result = dranotra.InstanceBossStageMonster.eBossStageMonsterType.eBOSS_STAGE_MONSTER_TYPE_REGULARS;
+                result = dranotra.InstanceBossStageMonster.eBossStageMonsterType.NORMAL_MONSTER;
                 break;
             case 1:
-                result = dranotra.InstanceBossStageMonster.eBossStageMonsterType.eBOSS_STAGE_MONSTER_TYPE_MINI_BOSS;
+                result = dranotra.InstanceBossStageMonster.eBossStageMonsterType.BOSS_MONSTER;
                 break;
             case 2:
-                result = dranotra.InstanceBossStageMonster.eBossStageMonsterType.eBOSS_STAGE_MONSTER_TYPE_MAIN_BOSS;
+                result = dranotra.InstanceBossStageMonster.eBossStageMonsterType.SEMI_BOSS_MONSTER;
                 break;
             case 3:
-                result = dranotra.InstanceBossStageMonster.eBossStageMonsterType.eBOSS_STAGE_MONSTER_TYPE_TAMING_BOSS;
+                result = dranotra.InstanceBossStageMonster.eBossStageMonsterType.SPECIAL_MONSTER;
                 break;
             default:
                 reader.ThrowEnumException(typeof(dranotra.InstanceBossStageMonster.eBossStageMonsterType), raw);

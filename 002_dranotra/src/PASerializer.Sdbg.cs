@@ -45,31 +45,31 @@ public sealed partial class PASerializer : TypeModel {
 												if (num2 != 135) {
 													source.ThrowEnumException(typeof(dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode), num2);
 												} else {
-													value = dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.RESULT_ERR_INSTANCE_BOSS_STAGE_STATUS_INVALID;
+													value = dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_INVAILD_SKILL_ID;
 												}
 											} else {
-												value = dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.RESULT_ERR_INSTANCE_BOSS_STAGE_PLAY_SKILL_INVALID;
+												value = dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_INVENTORY_IS_FULL;
 											}
 										} else {
-											value = dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.RESULT_ERR_INSTANCE_BOSS_STAGE_PLAY_CHANCE_IS_FULL;
+											value = dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_INVALID_EQUIP_WEAPON;
 										}
 									} else {
-										value = dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.RESULT_ERR_INSTANCE_BOSS_STAGE_PLAY_COST_ENERGY;
+										value = dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_NOT_ENOUGH_BOSS_KEY;
 									}
 								} else {
-									value = dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.RESULT_ERR_INSTANCE_BOSS_STAGE_PLAY_END_TIME_EXPIRED;
+									value = dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_NOT_ENOUGH_ACCOUNT_GRADE;
 								}
 							} else {
-								value = dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.RESULT_ERR_INSTANCE_BOSS_STAGE_HURRY_TIME_START;
+								value = dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_NOT_ENOUGH_CHANCE;
 							}
 						} else {
-							value = dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.RESULT_ERR_INSTANCE_BOSS_STAGE_PLAY_CHANCE_EXPIRED;
+							value = dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_INVALID_BOSS_STAGE_ID;
 						}
 					} else {
-						value = dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.RESULT_OK_PLAY_CHANCE_NOT_EXIST;
+						value = dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL;
 					}
 				} else {
-					value = dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.RESULT_OK;
+					value = dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_SUCCESS;
 				}
 				resultTarget.result = value;
 				break;
@@ -140,8 +140,8 @@ public sealed partial class PASerializer : TypeModel {
 	/// </summary>
 	private static void Write(dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode value, global::ProtoBuf.ProtoWriter dest) {
 		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
-		if (value != dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.RESULT_OK) {
-			if (value == dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.RESULT_OK_PLAY_CHANCE_NOT_EXIST) {
+		if (value != dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_SUCCESS) {
+			if (value == dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL) {
 				global::ProtoBuf.ProtoWriter.WriteInt32(128, dest);
 			} else if ((int)value == 129) {
 				global::ProtoBuf.ProtoWriter.WriteInt32(129, dest);
@@ -176,31 +176,31 @@ public sealed partial class PASerializer : TypeModel {
 		int num;
 		switch (num = source.ReadInt32()) {
 			case 1:
-			result = dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.RESULT_OK;
+			result = dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_SUCCESS;
 			break;
 			case 128:
-			result = dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.RESULT_OK_PLAY_CHANCE_NOT_EXIST;
+			result = dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL;
 			break;
 			case 129:
-			result = dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.RESULT_ERR_INSTANCE_BOSS_STAGE_PLAY_CHANCE_EXPIRED;
+			result = dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_INVALID_BOSS_STAGE_ID;
 			break;
 			case 130:
-			result = dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.RESULT_ERR_INSTANCE_BOSS_STAGE_HURRY_TIME_START;
+			result = dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_NOT_ENOUGH_CHANCE;
 			break;
 			case 131:
-			result = dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.RESULT_ERR_INSTANCE_BOSS_STAGE_PLAY_END_TIME_EXPIRED;
+			result = dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_NOT_ENOUGH_ACCOUNT_GRADE;
 			break;
 			case 132:
-			result = dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.RESULT_ERR_INSTANCE_BOSS_STAGE_PLAY_COST_ENERGY;
+			result = dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_NOT_ENOUGH_BOSS_KEY;
 			break;
 			case 133:
-			result = dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.RESULT_ERR_INSTANCE_BOSS_STAGE_PLAY_CHANCE_IS_FULL;
+			result = dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_INVALID_EQUIP_WEAPON;
 			break;
 			case 134:
-			result = dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.RESULT_ERR_INSTANCE_BOSS_STAGE_PLAY_SKILL_INVALID;
+			result = dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_INVENTORY_IS_FULL;
 			break;
 			case 135:
-			result = dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.RESULT_ERR_INSTANCE_BOSS_STAGE_STATUS_INVALID;
+			result = dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_INVAILD_SKILL_ID;
 			break;
 			default:
 			source.ThrowEnumException(typeof(dranotra.ARCACLIENT_GHOST_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode), num);
@@ -329,14 +329,14 @@ public sealed partial class PASerializer : TypeModel {
 		dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode result = instance.result;
 		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 		dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode eResultCode = result;
-		if (eResultCode != dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode.RESULT_OK) {
-			if (eResultCode == dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode.RESULT_ERR_INSTANCE_BOSS_STAGE_PLAY_PLAYLOAD_INVALID) {
+		if (eResultCode != dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode.FINISH_SUCCESS) {
+			if (eResultCode == dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode.FINISH_FAIL) {
 				global::ProtoBuf.ProtoWriter.WriteInt32(128, dest);
-			} else if (eResultCode == dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode.RESULT_ERR_INSTANCE_BOSS_STAGE_HEART_BEAT_TIME_OUT) {
+			} else if (eResultCode == dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode.FINISH_FAIL_INVALID_INSTNACE_BOSS_STAGE_ID) {
 				global::ProtoBuf.ProtoWriter.WriteInt32(129, dest);
-			} else if (eResultCode == dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode.RESULT_ERR_INSTANCE_BOSS_STAGE_PLAY_CLOSE) {
+			} else if (eResultCode == dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode.FINISH_FAIL_ALREADY_GET_REWARD) {
 				global::ProtoBuf.ProtoWriter.WriteInt32(130, dest);
-			} else if (eResultCode == dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode.RESULT_ERR_INSTANCE_BOSS_STAGE_PLAY_REWARD_INVALID) {
+			} else if (eResultCode == dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode.FINISH_FAIL_WORONG_ACCOUNT_ID) {
 				global::ProtoBuf.ProtoWriter.WriteInt32(131, dest);
 			} else {
 				global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, result);
@@ -410,19 +410,19 @@ public sealed partial class PASerializer : TypeModel {
 								if (num2 != 131) {
 									source.ThrowEnumException(typeof(dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode), num2);
 								} else {
-									value = dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode.RESULT_ERR_INSTANCE_BOSS_STAGE_PLAY_REWARD_INVALID;
+									value = dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode.FINISH_FAIL_WORONG_ACCOUNT_ID;
 								}
 							} else {
-								value = dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode.RESULT_ERR_INSTANCE_BOSS_STAGE_PLAY_CLOSE;
+								value = dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode.FINISH_FAIL_ALREADY_GET_REWARD;
 							}
 						} else {
-							value = dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode.RESULT_ERR_INSTANCE_BOSS_STAGE_HEART_BEAT_TIME_OUT;
+							value = dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode.FINISH_FAIL_INVALID_INSTNACE_BOSS_STAGE_ID;
 						}
 					} else {
-						value = dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode.RESULT_ERR_INSTANCE_BOSS_STAGE_PLAY_PLAYLOAD_INVALID;
+						value = dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode.FINISH_FAIL;
 					}
 				} else {
-					value = dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode.RESULT_OK;
+					value = dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode.FINISH_SUCCESS;
 				}
 				resultTarget.result = value;
 				break;
@@ -503,8 +503,8 @@ public sealed partial class PASerializer : TypeModel {
 	/// </summary>
 	private static void Write(dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode value, global::ProtoBuf.ProtoWriter dest) {
 		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
-		if (value != dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode.RESULT_OK) {
-			if (value == dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode.RESULT_ERR_INSTANCE_BOSS_STAGE_PLAY_PLAYLOAD_INVALID) {
+		if (value != dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode.FINISH_SUCCESS) {
+			if (value == dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode.FINISH_FAIL) {
 				global::ProtoBuf.ProtoWriter.WriteInt32(128, dest);
 			} else if ((int)value == 129) {
 				global::ProtoBuf.ProtoWriter.WriteInt32(129, dest);
@@ -529,19 +529,19 @@ public sealed partial class PASerializer : TypeModel {
 		int num;
 		switch (num = source.ReadInt32()) {
 			case 1:
-			result = dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode.RESULT_OK;
+			result = dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode.FINISH_SUCCESS;
 			break;
 			case 128:
-			result = dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode.RESULT_ERR_INSTANCE_BOSS_STAGE_PLAY_PLAYLOAD_INVALID;
+			result = dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode.FINISH_FAIL;
 			break;
 			case 129:
-			result = dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode.RESULT_ERR_INSTANCE_BOSS_STAGE_HEART_BEAT_TIME_OUT;
+			result = dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode.FINISH_FAIL_INVALID_INSTNACE_BOSS_STAGE_ID;
 			break;
 			case 130:
-			result = dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode.RESULT_ERR_INSTANCE_BOSS_STAGE_PLAY_CLOSE;
+			result = dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode.FINISH_FAIL_ALREADY_GET_REWARD;
 			break;
 			case 131:
-			result = dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode.RESULT_ERR_INSTANCE_BOSS_STAGE_PLAY_REWARD_INVALID;
+			result = dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode.FINISH_FAIL_WORONG_ACCOUNT_ID;
 			break;
 			default:
 			source.ThrowEnumException(typeof(dranotra.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode), num);

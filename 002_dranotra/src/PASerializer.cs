@@ -16,13 +16,13 @@ public sealed partial class PASerializer : ProtoBuf.Meta.TypeModel {
 		// enum does not change the wire format. Any other value, such as a cast integer, throws
 		// instead of writing an unknown number.
 		switch(s) {
-		case dranotra.Achievement.eAchievementType.eAchievementType_Login: ProtoBuf.ProtoWriter.WriteInt32((int)0x00, b); break;
-		case dranotra.Achievement.eAchievementType.eAchievementType_GetMonsTime: ProtoBuf.ProtoWriter.WriteInt32((int)0x01, b); break;
-		case dranotra.Achievement.eAchievementType.eAchievementType_GetQuantity: ProtoBuf.ProtoWriter.WriteInt32((int)0x02, b); break;
-		case dranotra.Achievement.eAchievementType.eAchievementType_MonsterAttack: ProtoBuf.ProtoWriter.WriteInt32((int)0x03, b); break;
-		case dranotra.Achievement.eAchievementType.eAchievementType_GrowingAction: ProtoBuf.ProtoWriter.WriteInt32((int)0x04, b); break;
-		case dranotra.Achievement.eAchievementType.eAchievementType_GetPortalQuantity: ProtoBuf.ProtoWriter.WriteInt32((int)0x05, b); break;
-		case dranotra.Achievement.eAchievementType.eAchievementType_LessPortalQuantity: ProtoBuf.ProtoWriter.WriteInt32((int)0x06, b); break;
+		case dranotra.Achievement.eAchievementType.ACHIEVEMENT_TYPE_NOT_DEFINED: ProtoBuf.ProtoWriter.WriteInt32((int)0x00, b); break;
+		case dranotra.Achievement.eAchievementType.ACHIEVEMENT_TYPE_ENCHANT_WEAPON: ProtoBuf.ProtoWriter.WriteInt32((int)0x01, b); break;
+		case dranotra.Achievement.eAchievementType.ACHIEVEMENT_TYPE_GET_TAM_POINT: ProtoBuf.ProtoWriter.WriteInt32((int)0x02, b); break;
+		case dranotra.Achievement.eAchievementType.ACHIEVEMENT_TYPE_WIN_BOSS_WITHOUT_DEATH: ProtoBuf.ProtoWriter.WriteInt32((int)0x03, b); break;
+		case dranotra.Achievement.eAchievementType.ACHIEVEMENT_TYPE_REACH_ACCOUNT_GRADE: ProtoBuf.ProtoWriter.WriteInt32((int)0x04, b); break;
+		case dranotra.Achievement.eAchievementType.ACHIEVEMENT_TYPE_HIGH_SCORE_IN_TAM_GAME: ProtoBuf.ProtoWriter.WriteInt32((int)0x05, b); break;
+		case dranotra.Achievement.eAchievementType.ACHIEVEMENT_TYPE_CLEAR_TOWER_OF_MAGE: ProtoBuf.ProtoWriter.WriteInt32((int)0x06, b); break;
 		default: ProtoBuf.ProtoWriter.ThrowEnumException(b, s); break;
 		}
 	} {
@@ -53,8 +53,8 @@ public sealed partial class PASerializer : ProtoBuf.Meta.TypeModel {
 		dranotra.Achievement.eAchievementDisplayType s = a.display_type;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, b);
 		switch(s) {
-		case dranotra.Achievement.eAchievementDisplayType.eAchievementDisplayType_Daily: ProtoBuf.ProtoWriter.WriteInt32((int)0x01, b); break;
-		case dranotra.Achievement.eAchievementDisplayType.eAchievementDisplayType_Cumulative: ProtoBuf.ProtoWriter.WriteInt32((int)0x02, b); break;
+		case dranotra.Achievement.eAchievementDisplayType.ACHIEVEMENT_DISPLAY_TYPE_SINGLE: ProtoBuf.ProtoWriter.WriteInt32((int)0x01, b); break;
+		case dranotra.Achievement.eAchievementDisplayType.ACHIEVEMENT_DISPLAY_TYPE_DIVISION: ProtoBuf.ProtoWriter.WriteInt32((int)0x02, b); break;
 		default: ProtoBuf.ProtoWriter.ThrowEnumException(b, s); break;
 		}
 	}  ProtoBuf.ProtoWriter.AppendExtensionData(a, b); }
@@ -75,13 +75,13 @@ public sealed partial class PASerializer : ProtoBuf.Meta.TypeModel {
 				// Any number outside 0 to 6 throws, so a peer that sends a type not listed here
 				// makes the whole read fail.
 				switch(x) {
-				case (int)0x00: a.achievement_type = dranotra.Achievement.eAchievementType.eAchievementType_Login; break;
-				case (int)0x01: a.achievement_type = dranotra.Achievement.eAchievementType.eAchievementType_GetMonsTime; break;
-				case (int)0x02: a.achievement_type = dranotra.Achievement.eAchievementType.eAchievementType_GetQuantity; break;
-				case (int)0x03: a.achievement_type = dranotra.Achievement.eAchievementType.eAchievementType_MonsterAttack; break;
-				case (int)0x04: a.achievement_type = dranotra.Achievement.eAchievementType.eAchievementType_GrowingAction; break;
-				case (int)0x05: a.achievement_type = dranotra.Achievement.eAchievementType.eAchievementType_GetPortalQuantity; break;
-				case (int)0x06: a.achievement_type = dranotra.Achievement.eAchievementType.eAchievementType_LessPortalQuantity; break;
+				case (int)0x00: a.achievement_type = dranotra.Achievement.eAchievementType.ACHIEVEMENT_TYPE_NOT_DEFINED; break;
+				case (int)0x01: a.achievement_type = dranotra.Achievement.eAchievementType.ACHIEVEMENT_TYPE_ENCHANT_WEAPON; break;
+				case (int)0x02: a.achievement_type = dranotra.Achievement.eAchievementType.ACHIEVEMENT_TYPE_GET_TAM_POINT; break;
+				case (int)0x03: a.achievement_type = dranotra.Achievement.eAchievementType.ACHIEVEMENT_TYPE_WIN_BOSS_WITHOUT_DEATH; break;
+				case (int)0x04: a.achievement_type = dranotra.Achievement.eAchievementType.ACHIEVEMENT_TYPE_REACH_ACCOUNT_GRADE; break;
+				case (int)0x05: a.achievement_type = dranotra.Achievement.eAchievementType.ACHIEVEMENT_TYPE_HIGH_SCORE_IN_TAM_GAME; break;
+				case (int)0x06: a.achievement_type = dranotra.Achievement.eAchievementType.ACHIEVEMENT_TYPE_CLEAR_TOWER_OF_MAGE; break;
 				default: b.ThrowEnumException(typeof(dranotra.Achievement.eAchievementType), x); break;
 			} }
 			continue;
@@ -117,8 +117,8 @@ public sealed partial class PASerializer : ProtoBuf.Meta.TypeModel {
 				// Display type numbering starts at 1: Daily is 1 and Cumulative is 2. A 0 from the
 				// peer throws rather than falling back to a default.
 				switch(x) {
-				case (int)0x01: a.display_type = dranotra.Achievement.eAchievementDisplayType.eAchievementDisplayType_Daily; break;
-				case (int)0x02: a.display_type = dranotra.Achievement.eAchievementDisplayType.eAchievementDisplayType_Cumulative; break;
+				case (int)0x01: a.display_type = dranotra.Achievement.eAchievementDisplayType.ACHIEVEMENT_DISPLAY_TYPE_SINGLE; break;
+				case (int)0x02: a.display_type = dranotra.Achievement.eAchievementDisplayType.ACHIEVEMENT_DISPLAY_TYPE_DIVISION; break;
 				default: b.ThrowEnumException(typeof(dranotra.Achievement.eAchievementDisplayType), x); break;
 			} }
 			continue;
@@ -141,26 +141,26 @@ public sealed partial class PASerializer : ProtoBuf.Meta.TypeModel {
 	/// </summary>
 	private static void Write(dranotra.Achievement.eAchievementDisplayType a, ProtoBuf.ProtoWriter b) { 
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b); switch(a) {
-		case dranotra.Achievement.eAchievementDisplayType.eAchievementDisplayType_Daily: ProtoBuf.ProtoWriter.WriteInt32((int)0x01, b); break;
-		case dranotra.Achievement.eAchievementDisplayType.eAchievementDisplayType_Cumulative: ProtoBuf.ProtoWriter.WriteInt32((int)0x02, b); break;
+		case dranotra.Achievement.eAchievementDisplayType.ACHIEVEMENT_DISPLAY_TYPE_SINGLE: ProtoBuf.ProtoWriter.WriteInt32((int)0x01, b); break;
+		case dranotra.Achievement.eAchievementDisplayType.ACHIEVEMENT_DISPLAY_TYPE_DIVISION: ProtoBuf.ProtoWriter.WriteInt32((int)0x02, b); break;
 		default: ProtoBuf.ProtoWriter.ThrowEnumException(b, a); break;
 		} }
 	private static dranotra.Achievement.eAchievementDisplayType Read(dranotra.Achievement.eAchievementDisplayType a, ProtoBuf.ProtoReader b) { dranotra.Achievement.eAchievementDisplayType t = default(dranotra.Achievement.eAchievementDisplayType); { int x = b.ReadInt32();
 				switch(x) {
-				case (int)0x01: t = dranotra.Achievement.eAchievementDisplayType.eAchievementDisplayType_Daily; break;
-				case (int)0x02: t = dranotra.Achievement.eAchievementDisplayType.eAchievementDisplayType_Cumulative; break;
+				case (int)0x01: t = dranotra.Achievement.eAchievementDisplayType.ACHIEVEMENT_DISPLAY_TYPE_SINGLE; break;
+				case (int)0x02: t = dranotra.Achievement.eAchievementDisplayType.ACHIEVEMENT_DISPLAY_TYPE_DIVISION; break;
 				default: b.ThrowEnumException(typeof(dranotra.Achievement.eAchievementDisplayType), x); break;
 			} }
 		return t; }
 	private static void Write(dranotra.Achievement.eAchievementType a, ProtoBuf.ProtoWriter b) { 
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b); switch(a) {
-		case dranotra.Achievement.eAchievementType.eAchievementType_Login: ProtoBuf.ProtoWriter.WriteInt32((int)0x00, b); break;
-		case dranotra.Achievement.eAchievementType.eAchievementType_GetMonsTime: ProtoBuf.ProtoWriter.WriteInt32((int)0x01, b); break;
-		case dranotra.Achievement.eAchievementType.eAchievementType_GetQuantity: ProtoBuf.ProtoWriter.WriteInt32((int)0x02, b); break;
-		case dranotra.Achievement.eAchievementType.eAchievementType_MonsterAttack: ProtoBuf.ProtoWriter.WriteInt32((int)0x03, b); break;
-		case dranotra.Achievement.eAchievementType.eAchievementType_GrowingAction: ProtoBuf.ProtoWriter.WriteInt32((int)0x04, b); break;
-		case dranotra.Achievement.eAchievementType.eAchievementType_GetPortalQuantity: ProtoBuf.ProtoWriter.WriteInt32((int)0x05, b); break;
-		case dranotra.Achievement.eAchievementType.eAchievementType_LessPortalQuantity: ProtoBuf.ProtoWriter.WriteInt32((int)0x06, b); break;
+		case dranotra.Achievement.eAchievementType.ACHIEVEMENT_TYPE_NOT_DEFINED: ProtoBuf.ProtoWriter.WriteInt32((int)0x00, b); break;
+		case dranotra.Achievement.eAchievementType.ACHIEVEMENT_TYPE_ENCHANT_WEAPON: ProtoBuf.ProtoWriter.WriteInt32((int)0x01, b); break;
+		case dranotra.Achievement.eAchievementType.ACHIEVEMENT_TYPE_GET_TAM_POINT: ProtoBuf.ProtoWriter.WriteInt32((int)0x02, b); break;
+		case dranotra.Achievement.eAchievementType.ACHIEVEMENT_TYPE_WIN_BOSS_WITHOUT_DEATH: ProtoBuf.ProtoWriter.WriteInt32((int)0x03, b); break;
+		case dranotra.Achievement.eAchievementType.ACHIEVEMENT_TYPE_REACH_ACCOUNT_GRADE: ProtoBuf.ProtoWriter.WriteInt32((int)0x04, b); break;
+		case dranotra.Achievement.eAchievementType.ACHIEVEMENT_TYPE_HIGH_SCORE_IN_TAM_GAME: ProtoBuf.ProtoWriter.WriteInt32((int)0x05, b); break;
+		case dranotra.Achievement.eAchievementType.ACHIEVEMENT_TYPE_CLEAR_TOWER_OF_MAGE: ProtoBuf.ProtoWriter.WriteInt32((int)0x06, b); break;
 		default: ProtoBuf.ProtoWriter.ThrowEnumException(b, a); break;
 		} }
 	/// <summary>
@@ -169,13 +169,13 @@ public sealed partial class PASerializer : ProtoBuf.Meta.TypeModel {
 	/// </summary>
 	private static dranotra.Achievement.eAchievementType Read(dranotra.Achievement.eAchievementType a, ProtoBuf.ProtoReader b) { dranotra.Achievement.eAchievementType t = default(dranotra.Achievement.eAchievementType); { int x = b.ReadInt32();
 				switch(x) {
-				case (int)0x00: t = dranotra.Achievement.eAchievementType.eAchievementType_Login; break;
-				case (int)0x01: t = dranotra.Achievement.eAchievementType.eAchievementType_GetMonsTime; break;
-				case (int)0x02: t = dranotra.Achievement.eAchievementType.eAchievementType_GetQuantity; break;
-				case (int)0x03: t = dranotra.Achievement.eAchievementType.eAchievementType_MonsterAttack; break;
-				case (int)0x04: t = dranotra.Achievement.eAchievementType.eAchievementType_GrowingAction; break;
-				case (int)0x05: t = dranotra.Achievement.eAchievementType.eAchievementType_GetPortalQuantity; break;
-				case (int)0x06: t = dranotra.Achievement.eAchievementType.eAchievementType_LessPortalQuantity; break;
+				case (int)0x00: t = dranotra.Achievement.eAchievementType.ACHIEVEMENT_TYPE_NOT_DEFINED; break;
+				case (int)0x01: t = dranotra.Achievement.eAchievementType.ACHIEVEMENT_TYPE_ENCHANT_WEAPON; break;
+				case (int)0x02: t = dranotra.Achievement.eAchievementType.ACHIEVEMENT_TYPE_GET_TAM_POINT; break;
+				case (int)0x03: t = dranotra.Achievement.eAchievementType.ACHIEVEMENT_TYPE_WIN_BOSS_WITHOUT_DEATH; break;
+				case (int)0x04: t = dranotra.Achievement.eAchievementType.ACHIEVEMENT_TYPE_REACH_ACCOUNT_GRADE; break;
+				case (int)0x05: t = dranotra.Achievement.eAchievementType.ACHIEVEMENT_TYPE_HIGH_SCORE_IN_TAM_GAME; break;
+				case (int)0x06: t = dranotra.Achievement.eAchievementType.ACHIEVEMENT_TYPE_CLEAR_TOWER_OF_MAGE; break;
 				default: b.ThrowEnumException(typeof(dranotra.Achievement.eAchievementType), x); break;
 			} }
 		return t; }
@@ -187,12 +187,12 @@ public sealed partial class PASerializer : ProtoBuf.Meta.TypeModel {
 		dranotra.AchievementReward.eAchievementRewardType s = a.reward_type;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
 		switch(s) {
-		case dranotra.AchievementReward.eAchievementRewardType.eAchievementRewardType_Item: ProtoBuf.ProtoWriter.WriteInt32((int)0x00, b); break;
-		case dranotra.AchievementReward.eAchievementRewardType.eAchievementRewardType_Crystal: ProtoBuf.ProtoWriter.WriteInt32((int)0x01, b); break;
-		case dranotra.AchievementReward.eAchievementRewardType.eAchievementRewardType_Exp: ProtoBuf.ProtoWriter.WriteInt32((int)0x02, b); break;
-		case dranotra.AchievementReward.eAchievementRewardType.eAchievementRewardType_Tampoint: ProtoBuf.ProtoWriter.WriteInt32((int)0x03, b); break;
-		case dranotra.AchievementReward.eAchievementRewardType.eAchievementRewardType_ItemFrag: ProtoBuf.ProtoWriter.WriteInt32((int)0x04, b); break;
-		case dranotra.AchievementReward.eAchievementRewardType.eAchievementRewardType_Coin: ProtoBuf.ProtoWriter.WriteInt32((int)0x05, b); break;
+		case dranotra.AchievementReward.eAchievementRewardType.ACHIEVEMENT_REWARD_TYPE_NONE: ProtoBuf.ProtoWriter.WriteInt32((int)0x00, b); break;
+		case dranotra.AchievementReward.eAchievementRewardType.ACHIEVEMENT_REWARD_TYPE_ARCA_TAM_POINT: ProtoBuf.ProtoWriter.WriteInt32((int)0x01, b); break;
+		case dranotra.AchievementReward.eAchievementRewardType.ACHIEVEMENT_REWARD_TYPE_ARCA_ITEM: ProtoBuf.ProtoWriter.WriteInt32((int)0x02, b); break;
+		case dranotra.AchievementReward.eAchievementRewardType.ACHIEVEMENT_REWARD_TYPE_ARCA_CRYSTAL: ProtoBuf.ProtoWriter.WriteInt32((int)0x03, b); break;
+		case dranotra.AchievementReward.eAchievementRewardType.ACHIEVEMENT_REWARD_TYPE_ARCA_RAID_TICKET: ProtoBuf.ProtoWriter.WriteInt32((int)0x04, b); break;
+		case dranotra.AchievementReward.eAchievementRewardType.ACHIEVEMENT_REWARD_TYPE_ARCA_ITEM_BOX: ProtoBuf.ProtoWriter.WriteInt32((int)0x05, b); break;
 		default: ProtoBuf.ProtoWriter.ThrowEnumException(b, s); break;
 		}
 	} if(a.model_idSpecified) {
@@ -210,12 +210,12 @@ public sealed partial class PASerializer : ProtoBuf.Meta.TypeModel {
 			if(a==null) { ProtoBuf.ProtoReader.NoteObject((a = new dranotra.AchievementReward()), b); }
 			{ int x = b.ReadInt32();
 				switch(x) {
-				case (int)0x00: a.reward_type = dranotra.AchievementReward.eAchievementRewardType.eAchievementRewardType_Item; break;
-				case (int)0x01: a.reward_type = dranotra.AchievementReward.eAchievementRewardType.eAchievementRewardType_Crystal; break;
-				case (int)0x02: a.reward_type = dranotra.AchievementReward.eAchievementRewardType.eAchievementRewardType_Exp; break;
-				case (int)0x03: a.reward_type = dranotra.AchievementReward.eAchievementRewardType.eAchievementRewardType_Tampoint; break;
-				case (int)0x04: a.reward_type = dranotra.AchievementReward.eAchievementRewardType.eAchievementRewardType_ItemFrag; break;
-				case (int)0x05: a.reward_type = dranotra.AchievementReward.eAchievementRewardType.eAchievementRewardType_Coin; break;
+				case (int)0x00: a.reward_type = dranotra.AchievementReward.eAchievementRewardType.ACHIEVEMENT_REWARD_TYPE_NONE; break;
+				case (int)0x01: a.reward_type = dranotra.AchievementReward.eAchievementRewardType.ACHIEVEMENT_REWARD_TYPE_ARCA_TAM_POINT; break;
+				case (int)0x02: a.reward_type = dranotra.AchievementReward.eAchievementRewardType.ACHIEVEMENT_REWARD_TYPE_ARCA_ITEM; break;
+				case (int)0x03: a.reward_type = dranotra.AchievementReward.eAchievementRewardType.ACHIEVEMENT_REWARD_TYPE_ARCA_CRYSTAL; break;
+				case (int)0x04: a.reward_type = dranotra.AchievementReward.eAchievementRewardType.ACHIEVEMENT_REWARD_TYPE_ARCA_RAID_TICKET; break;
+				case (int)0x05: a.reward_type = dranotra.AchievementReward.eAchievementRewardType.ACHIEVEMENT_REWARD_TYPE_ARCA_ITEM_BOX; break;
 				default: b.ThrowEnumException(typeof(dranotra.AchievementReward.eAchievementRewardType), x); break;
 			} }
 			continue;
@@ -243,22 +243,22 @@ public sealed partial class PASerializer : ProtoBuf.Meta.TypeModel {
 		return a; 	}
 	private static void Write(dranotra.AchievementReward.eAchievementRewardType a, ProtoBuf.ProtoWriter b) { 
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b); switch(a) {
-		case dranotra.AchievementReward.eAchievementRewardType.eAchievementRewardType_Item: ProtoBuf.ProtoWriter.WriteInt32((int)0x00, b); break;
-		case dranotra.AchievementReward.eAchievementRewardType.eAchievementRewardType_Crystal: ProtoBuf.ProtoWriter.WriteInt32((int)0x01, b); break;
-		case dranotra.AchievementReward.eAchievementRewardType.eAchievementRewardType_Exp: ProtoBuf.ProtoWriter.WriteInt32((int)0x02, b); break;
-		case dranotra.AchievementReward.eAchievementRewardType.eAchievementRewardType_Tampoint: ProtoBuf.ProtoWriter.WriteInt32((int)0x03, b); break;
-		case dranotra.AchievementReward.eAchievementRewardType.eAchievementRewardType_ItemFrag: ProtoBuf.ProtoWriter.WriteInt32((int)0x04, b); break;
-		case dranotra.AchievementReward.eAchievementRewardType.eAchievementRewardType_Coin: ProtoBuf.ProtoWriter.WriteInt32((int)0x05, b); break;
+		case dranotra.AchievementReward.eAchievementRewardType.ACHIEVEMENT_REWARD_TYPE_NONE: ProtoBuf.ProtoWriter.WriteInt32((int)0x00, b); break;
+		case dranotra.AchievementReward.eAchievementRewardType.ACHIEVEMENT_REWARD_TYPE_ARCA_TAM_POINT: ProtoBuf.ProtoWriter.WriteInt32((int)0x01, b); break;
+		case dranotra.AchievementReward.eAchievementRewardType.ACHIEVEMENT_REWARD_TYPE_ARCA_ITEM: ProtoBuf.ProtoWriter.WriteInt32((int)0x02, b); break;
+		case dranotra.AchievementReward.eAchievementRewardType.ACHIEVEMENT_REWARD_TYPE_ARCA_CRYSTAL: ProtoBuf.ProtoWriter.WriteInt32((int)0x03, b); break;
+		case dranotra.AchievementReward.eAchievementRewardType.ACHIEVEMENT_REWARD_TYPE_ARCA_RAID_TICKET: ProtoBuf.ProtoWriter.WriteInt32((int)0x04, b); break;
+		case dranotra.AchievementReward.eAchievementRewardType.ACHIEVEMENT_REWARD_TYPE_ARCA_ITEM_BOX: ProtoBuf.ProtoWriter.WriteInt32((int)0x05, b); break;
 		default: ProtoBuf.ProtoWriter.ThrowEnumException(b, a); break;
 		} }
 	private static dranotra.AchievementReward.eAchievementRewardType Read(dranotra.AchievementReward.eAchievementRewardType a, ProtoBuf.ProtoReader b) { dranotra.AchievementReward.eAchievementRewardType t = default(dranotra.AchievementReward.eAchievementRewardType); { int x = b.ReadInt32();
 				switch(x) {
-				case (int)0x00: t = dranotra.AchievementReward.eAchievementRewardType.eAchievementRewardType_Item; break;
-				case (int)0x01: t = dranotra.AchievementReward.eAchievementRewardType.eAchievementRewardType_Crystal; break;
-				case (int)0x02: t = dranotra.AchievementReward.eAchievementRewardType.eAchievementRewardType_Exp; break;
-				case (int)0x03: t = dranotra.AchievementReward.eAchievementRewardType.eAchievementRewardType_Tampoint; break;
-				case (int)0x04: t = dranotra.AchievementReward.eAchievementRewardType.eAchievementRewardType_ItemFrag; break;
-				case (int)0x05: t = dranotra.AchievementReward.eAchievementRewardType.eAchievementRewardType_Coin; break;
+				case (int)0x00: t = dranotra.AchievementReward.eAchievementRewardType.ACHIEVEMENT_REWARD_TYPE_NONE; break;
+				case (int)0x01: t = dranotra.AchievementReward.eAchievementRewardType.ACHIEVEMENT_REWARD_TYPE_ARCA_TAM_POINT; break;
+				case (int)0x02: t = dranotra.AchievementReward.eAchievementRewardType.ACHIEVEMENT_REWARD_TYPE_ARCA_ITEM; break;
+				case (int)0x03: t = dranotra.AchievementReward.eAchievementRewardType.ACHIEVEMENT_REWARD_TYPE_ARCA_CRYSTAL; break;
+				case (int)0x04: t = dranotra.AchievementReward.eAchievementRewardType.ACHIEVEMENT_REWARD_TYPE_ARCA_RAID_TICKET; break;
+				case (int)0x05: t = dranotra.AchievementReward.eAchievementRewardType.ACHIEVEMENT_REWARD_TYPE_ARCA_ITEM_BOX; break;
 				default: b.ThrowEnumException(typeof(dranotra.AchievementReward.eAchievementRewardType), x); break;
 			} }
 		return t; }

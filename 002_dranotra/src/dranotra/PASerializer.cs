@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
-namespace dranotra
-{
+using dranotra;
     
     public sealed partial class PASerializer : TypeModel
     {
@@ -77,37 +76,37 @@ namespace dranotra
                                                         }
                                                         else
                                                         {
-                                                            playResult = dranotra.eBossStagePlayResult.ePlayResult_ForceEnd;
+                                                            playResult = dranotra.eBossStagePlayResult.BOSS_STAGE_PLAY_RESULT_LATE_CHECK;
                                                         }
                                                     }
                                                     else
                                                     {
-                                                        playResult = dranotra.eBossStagePlayResult.ePlayResult_Expire;
+                                                        playResult = dranotra.eBossStagePlayResult.BOSS_STAGE_PLAY_RESULT_RETIRE;
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    playResult = dranotra.eBossStagePlayResult.ePlayResult_Dead;
+                                                    playResult = dranotra.eBossStagePlayResult.BOSS_STAGE_PLAY_RESULT_FAIL;
                                                 }
                                             }
                                             else
                                             {
-                                                playResult = dranotra.eBossStagePlayResult.ePlayResult_BarrierBreak;
+                                                playResult = dranotra.eBossStagePlayResult.BOSS_STAGE_PLAY_RESULT_END_TIME_EXPIRED;
                                             }
                                         }
                                         else
                                         {
-                                            playResult = dranotra.eBossStagePlayResult.ePlayResult_PlayEnd;
+                                            playResult = dranotra.eBossStagePlayResult.BOSS_STAGE_PLAY_RESULT_STOP;
                                         }
                                     }
                                     else
                                     {
-                                        playResult = dranotra.eBossStagePlayResult.ePlayResult_Finish;
+                                        playResult = dranotra.eBossStagePlayResult.BOSS_STAGE_PLAY_RESULT_WIN;
                                     }
                                 }
                                 else
                                 {
-                                    playResult = dranotra.eBossStagePlayResult.ePlayResult_Surrender;
+                                    playResult = dranotra.eBossStagePlayResult.BOSS_STAGE_PLAY_RESULT_LOSE;
                                 }
                                 target.play_result = playResult;
                                 // The Specified flag is set only when field 4 is actually present.
@@ -188,7 +187,7 @@ namespace dranotra
                 TypeModel.ThrowUnexpectedSubtype(typeof(dranotra.ARCACLIENT_HUNTING_INFO_ACK_PACKET), obj.GetType());
             }
             uint transactionId = obj.transaction_id;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteUInt32(transactionId, writer);
             List<dranotra.HuntingInfo> huntingInfoList = obj.hunting_info_list;
             // A null list writes nothing, which reads back the same as an empty list. Each element
@@ -207,7 +206,7 @@ namespace dranotra
                 }
             }
             long serverTime = obj.server_time;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt64(serverTime, writer);
             // Extension data collected by Read is written last, after the known fields.
             ProtoWriter.AppendExtensionData(obj, writer);
@@ -310,7 +309,7 @@ namespace dranotra
                 TypeModel.ThrowUnexpectedSubtype(typeof(dranotra.ARCACLIENT_HUNTING_INFO_REQ_PACKET), obj.GetType());
             }
             uint transactionId = obj.transaction_id;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteUInt32(transactionId, writer);
             ProtoWriter.AppendExtensionData(obj, writer);
         }
@@ -366,21 +365,21 @@ namespace dranotra
                 TypeModel.ThrowUnexpectedSubtype(typeof(dranotra.ARCACLIENT_ITEM_FAVORITE_ACK_PACKET), obj.GetType());
             }
             uint transactionId = obj.transaction_id;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteUInt32(transactionId, writer);
             dranotra.ARCACLIENT_ITEM_FAVORITE_ACK_PACKET.eFavoriteResult result = obj.result;
             // The header is written before the switch, so the value that follows always belongs to
             // field 2.
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             switch (result)
             {
-            case dranotra.ARCACLIENT_ITEM_FAVORITE_ACK_PACKET.eFavoriteResult.eFavoriteResult_Success:
+            case dranotra.ARCACLIENT_ITEM_FAVORITE_ACK_PACKET.eFavoriteResult.FAVORITE_SUCCESS:
                 ProtoWriter.WriteInt32(1, writer);
                 break;
-            case dranotra.ARCACLIENT_ITEM_FAVORITE_ACK_PACKET.eFavoriteResult.eFavoriteResult_NotExist:
+            case dranotra.ARCACLIENT_ITEM_FAVORITE_ACK_PACKET.eFavoriteResult.FAVORITE_FAIL:
                 ProtoWriter.WriteInt32(2, writer);
                 break;
-            case dranotra.ARCACLIENT_ITEM_FAVORITE_ACK_PACKET.eFavoriteResult.eFavoriteResult_Change_Fail_Already:
+            case dranotra.ARCACLIENT_ITEM_FAVORITE_ACK_PACKET.eFavoriteResult.FAVORITE_FAIL_ITEM_NOT_FOUND:
                 ProtoWriter.WriteInt32(3, writer);
                 break;
             default:
@@ -467,17 +466,17 @@ namespace dranotra
                                 }
                                 else
                                 {
-                                    result = dranotra.ARCACLIENT_ITEM_FAVORITE_ACK_PACKET.eFavoriteResult.eFavoriteResult_Change_Fail_Already;
+                                    result = dranotra.ARCACLIENT_ITEM_FAVORITE_ACK_PACKET.eFavoriteResult.FAVORITE_FAIL_ITEM_NOT_FOUND;
                                 }
                             }
                             else
                             {
-                                result = dranotra.ARCACLIENT_ITEM_FAVORITE_ACK_PACKET.eFavoriteResult.eFavoriteResult_NotExist;
+                                result = dranotra.ARCACLIENT_ITEM_FAVORITE_ACK_PACKET.eFavoriteResult.FAVORITE_FAIL;
                             }
                         }
                         else
                         {
-                            result = dranotra.ARCACLIENT_ITEM_FAVORITE_ACK_PACKET.eFavoriteResult.eFavoriteResult_Success;
+                            result = dranotra.ARCACLIENT_ITEM_FAVORITE_ACK_PACKET.eFavoriteResult.FAVORITE_SUCCESS;
                         }
                         // This is reached only after one of the three known values has matched,
                         // because the unknown case throws first.
@@ -511,16 +510,16 @@ namespace dranotra
         /// </summary>
         private static void Write(dranotra.ARCACLIENT_ITEM_FAVORITE_ACK_PACKET.eFavoriteResult value, ProtoWriter writer)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             switch (value)
             {
-            case dranotra.ARCACLIENT_ITEM_FAVORITE_ACK_PACKET.eFavoriteResult.eFavoriteResult_Success:
+            case dranotra.ARCACLIENT_ITEM_FAVORITE_ACK_PACKET.eFavoriteResult.FAVORITE_SUCCESS:
                 ProtoWriter.WriteInt32(1, writer);
                 break;
-            case dranotra.ARCACLIENT_ITEM_FAVORITE_ACK_PACKET.eFavoriteResult.eFavoriteResult_NotExist:
+            case dranotra.ARCACLIENT_ITEM_FAVORITE_ACK_PACKET.eFavoriteResult.FAVORITE_FAIL:
                 ProtoWriter.WriteInt32(2, writer);
                 break;
-            case dranotra.ARCACLIENT_ITEM_FAVORITE_ACK_PACKET.eFavoriteResult.eFavoriteResult_Change_Fail_Already:
+            case dranotra.ARCACLIENT_ITEM_FAVORITE_ACK_PACKET.eFavoriteResult.FAVORITE_FAIL_ITEM_NOT_FOUND:
                 ProtoWriter.WriteInt32(3, writer);
                 break;
             default:
@@ -547,17 +546,17 @@ namespace dranotra
                     }
                     else
                     {
-                        result = dranotra.ARCACLIENT_ITEM_FAVORITE_ACK_PACKET.eFavoriteResult.eFavoriteResult_Change_Fail_Already;
+                        result = dranotra.ARCACLIENT_ITEM_FAVORITE_ACK_PACKET.eFavoriteResult.FAVORITE_FAIL_ITEM_NOT_FOUND;
                     }
                 }
                 else
                 {
-                    result = dranotra.ARCACLIENT_ITEM_FAVORITE_ACK_PACKET.eFavoriteResult.eFavoriteResult_NotExist;
+                    result = dranotra.ARCACLIENT_ITEM_FAVORITE_ACK_PACKET.eFavoriteResult.FAVORITE_FAIL;
                 }
             }
             else
             {
-                result = dranotra.ARCACLIENT_ITEM_FAVORITE_ACK_PACKET.eFavoriteResult.eFavoriteResult_Success;
+                result = dranotra.ARCACLIENT_ITEM_FAVORITE_ACK_PACKET.eFavoriteResult.FAVORITE_SUCCESS;
             }
             return result;
         }
@@ -573,13 +572,13 @@ namespace dranotra
                 TypeModel.ThrowUnexpectedSubtype(typeof(dranotra.ARCACLIENT_ITEM_FAVORITE_REQ_PACKET), obj.GetType());
             }
             uint transactionId = obj.transaction_id;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteUInt32(transactionId, writer);
             ulong itemId = obj.item_id;
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteUInt64(itemId, writer);
             bool isFavorite = obj.is_favorite;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(isFavorite, writer);
             ProtoWriter.AppendExtensionData(obj, writer);
         }
@@ -661,21 +660,21 @@ namespace dranotra
                 TypeModel.ThrowUnexpectedSubtype(typeof(dranotra.ARCACLIENT_ITEM_LOCK_ACK_PACKET), obj.GetType());
             }
             uint transactionId = obj.transaction_id;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteUInt32(transactionId, writer);
             dranotra.ARCACLIENT_ITEM_LOCK_ACK_PACKET.eLockResult result = obj.result;
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             switch (result)
             {
-            case dranotra.ARCACLIENT_ITEM_LOCK_ACK_PACKET.eLockResult.eLockResult_Success:
+            case dranotra.ARCACLIENT_ITEM_LOCK_ACK_PACKET.eLockResult.LOCK_SUCCESS:
                 ProtoWriter.WriteInt32(1, writer);
                 break;
-            case dranotra.ARCACLIENT_ITEM_LOCK_ACK_PACKET.eLockResult.eLockResult_NotExist:
+            case dranotra.ARCACLIENT_ITEM_LOCK_ACK_PACKET.eLockResult.LOCK_FAIL:
                 // 128 and 129 are above 127, so each takes two bytes as a varint, while 1 takes
                 // one byte.
                 ProtoWriter.WriteInt32(128, writer);
                 break;
-            case dranotra.ARCACLIENT_ITEM_LOCK_ACK_PACKET.eLockResult.eLockResult_Change_Fail_Already:
+            case dranotra.ARCACLIENT_ITEM_LOCK_ACK_PACKET.eLockResult.LOCK_FAIL_ITEM_NOT_FOUND:
                 ProtoWriter.WriteInt32(129, writer);
                 break;
             default:
@@ -759,17 +758,17 @@ namespace dranotra
                                 }
                                 else
                                 {
-                                    result = dranotra.ARCACLIENT_ITEM_LOCK_ACK_PACKET.eLockResult.eLockResult_Change_Fail_Already;
+                                    result = dranotra.ARCACLIENT_ITEM_LOCK_ACK_PACKET.eLockResult.LOCK_FAIL_ITEM_NOT_FOUND;
                                 }
                             }
                             else
                             {
-                                result = dranotra.ARCACLIENT_ITEM_LOCK_ACK_PACKET.eLockResult.eLockResult_NotExist;
+                                result = dranotra.ARCACLIENT_ITEM_LOCK_ACK_PACKET.eLockResult.LOCK_FAIL;
                             }
                         }
                         else
                         {
-                            result = dranotra.ARCACLIENT_ITEM_LOCK_ACK_PACKET.eLockResult.eLockResult_Success;
+                            result = dranotra.ARCACLIENT_ITEM_LOCK_ACK_PACKET.eLockResult.LOCK_SUCCESS;
                         }
                         // The assignment is skipped whenever the value is unknown, because
                         // ThrowEnumException does not return.
@@ -802,16 +801,16 @@ namespace dranotra
         /// </summary>
         private static void Write(dranotra.ARCACLIENT_ITEM_LOCK_ACK_PACKET.eLockResult value, ProtoWriter writer)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             switch (value)
             {
-            case dranotra.ARCACLIENT_ITEM_LOCK_ACK_PACKET.eLockResult.eLockResult_Success:
+            case dranotra.ARCACLIENT_ITEM_LOCK_ACK_PACKET.eLockResult.LOCK_SUCCESS:
                 ProtoWriter.WriteInt32(1, writer);
                 break;
-            case dranotra.ARCACLIENT_ITEM_LOCK_ACK_PACKET.eLockResult.eLockResult_NotExist:
+            case dranotra.ARCACLIENT_ITEM_LOCK_ACK_PACKET.eLockResult.LOCK_FAIL:
                 ProtoWriter.WriteInt32(128, writer);
                 break;
-            case dranotra.ARCACLIENT_ITEM_LOCK_ACK_PACKET.eLockResult.eLockResult_Change_Fail_Already:
+            case dranotra.ARCACLIENT_ITEM_LOCK_ACK_PACKET.eLockResult.LOCK_FAIL_ITEM_NOT_FOUND:
                 ProtoWriter.WriteInt32(129, writer);
                 break;
             default:
@@ -838,17 +837,17 @@ namespace dranotra
                     }
                     else
                     {
-                        result = dranotra.ARCACLIENT_ITEM_LOCK_ACK_PACKET.eLockResult.eLockResult_Change_Fail_Already;
+                        result = dranotra.ARCACLIENT_ITEM_LOCK_ACK_PACKET.eLockResult.LOCK_FAIL_ITEM_NOT_FOUND;
                     }
                 }
                 else
                 {
-                    result = dranotra.ARCACLIENT_ITEM_LOCK_ACK_PACKET.eLockResult.eLockResult_NotExist;
+                    result = dranotra.ARCACLIENT_ITEM_LOCK_ACK_PACKET.eLockResult.LOCK_FAIL;
                 }
             }
             else
             {
-                result = dranotra.ARCACLIENT_ITEM_LOCK_ACK_PACKET.eLockResult.eLockResult_Success;
+                result = dranotra.ARCACLIENT_ITEM_LOCK_ACK_PACKET.eLockResult.LOCK_SUCCESS;
             }
             return result;
         }
@@ -864,15 +863,14 @@ namespace dranotra
                 TypeModel.ThrowUnexpectedSubtype(typeof(dranotra.ARCACLIENT_ITEM_LOCK_REQ_PACKET), obj.GetType());
             }
             uint transactionId = obj.transaction_id;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteUInt32(transactionId, writer);
             ulong itemId = obj.item_id;
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteUInt64(itemId, writer);
             bool isLock = obj.is_lock;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(isLock, writer);
             ProtoWriter.AppendExtensionData(obj, writer);
         }
     }
-}
