@@ -977,7 +977,7 @@ public class LMHBattleUI_Boss : MonoBehaviour
 
 			// Equipment items are added as new inventory entries, while everything else adjusts
 			// the amount of an existing supply entry.
-			if( item.inventory_type == dranotra.ItemInfo.eInventoryType.INVENTORY_TYPE_EQUIP )
+			if( item.inventory_type == dranotra.ItemInfo.eInventoryType.INVEN_EQUIPMENT )
 			{
 				PAGameDataManager.instance.GetCurrentAccount().AccountInventory.AddItem( item );
 			}
@@ -1016,7 +1016,7 @@ public class LMHBattleUI_Boss : MonoBehaviour
 			Debug.Log( "[Ghost Response Finish Boss Stage] ack_packet.reward.item[" + ttt.ToString() + "] name_id = " + item.name_id.ToString() + ", amount = " + item.amount );
 			ttt++;
 
-			if( item.inventory_type == dranotra.ItemInfo.eInventoryType.INVENTORY_TYPE_EQUIP )
+			if( item.inventory_type == dranotra.ItemInfo.eInventoryType.INVEN_EQUIPMENT )
 			{
 				PAGameDataManager.instance.GetCurrentAccount().AccountInventory.AddItem( item );
 

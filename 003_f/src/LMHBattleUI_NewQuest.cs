@@ -116,7 +116,7 @@ public class LMHBattleUI_NewQuest : MonoBehaviour {
 		if (cellLabel == null)
 			return;
 		
-		if (cellLabel.QuestInfo.reward_type == Quest.eQuestRewardType.REWARD_EQUIP)
+		if (cellLabel.QuestInfo.reward_type == Quest.eQuestRewardType.QUEST_REWARD_TYPE_WEAPON)
 		{
 			// Only equipment rewards are checked against the server's inventory cap, because other
 			// rewards do not take an equipment slot.
@@ -137,7 +137,7 @@ public class LMHBattleUI_NewQuest : MonoBehaviour {
 	
 	private void onFinishQuestComplete(ARCACLIENT_FINISH_QUEST_ACK_PACKET ackPacket)
 	{
-		if (ackPacket.result == ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.RESULT_ARCACLIENT_FINISH_QUEST_OK)
+		if (ackPacket.result == ARCACLIENT_FINISH_QUEST_ACK_PACKET.eResultCode.FINISH_SUCCESS)
 		{
 			// Grade is reset even when the reward is null, as long as the result is OK.
 			LMHBattle.Instance.ResetAccountGrade(ackPacket.account_grade);
@@ -160,7 +160,7 @@ public class LMHBattleUI_NewQuest : MonoBehaviour {
 					
 					// Equipment goes into the inventory as a new item; every other inventory type
 					// is added to an existing supply stack's amount.
-					if (ackPacket.reward.item.inventory_type == ItemInfo.eInventoryType.INVENTORY_EQUIP)
+					if (ackPacket.reward.item.inventory_type == ItemInfo.eInventoryType.INVEN_EQUIPMENT)
 					{
 						//인벤토리에 그리고 얻은 정보 넣기
 						PAGameDataManager.instance.GetCurrentAccount().AccountInventory.AddItem(ackPacket.reward.item);

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using madmin;
 
 
 /// <summary>
@@ -75,7 +74,7 @@ public class LMHBattleUI_Normal : MonoBehaviour , LMHIEventObserver
     {
         // noti 프로토콜 처리
 
-        if (state == LMHEventScheduler.State.Begin)
+        if (state == LMHEventScheduler.State.Start)
         {
             // 이벤트가 시작되었다 할때 처리를 한다.
             // 1. 보스전 시작 처리

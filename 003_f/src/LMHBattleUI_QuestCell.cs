@@ -62,34 +62,34 @@ public class LMHBattleUI_QuestCell : MonoBehaviour
 		// size.
 		switch (m_rewardType)
 		{
-		case Quest.eQuestRewardType.REWARD_EQUIP:
+		case Quest.eQuestRewardType.QUEST_REWARD_TYPE_WEAPON:
 			m_Sprite_Icon.spriteName = "icon_raffleequip";
 			m_Sprite_Icon.width = 70;
 			m_Sprite_Icon.height = 70;
 			break;
-		case Quest.eQuestRewardType.REWARD_CRYSTAL:
+		case Quest.eQuestRewardType.QUEST_REWARD_TYPE_CRYSTAL:
 			m_Sprite_Icon.spriteName = "ui_icon_crystal";
 			m_Sprite_Icon.width = 60;
 			m_Sprite_Icon.height = 60;
 			break;
-		case Quest.eQuestRewardType.REWARD_EXP:
+		case Quest.eQuestRewardType.QUEST_REWARD_TYPE_ACCOUNT_EXP:
 			m_Sprite_Icon.gameObject.SetActive(false);
 			m_Sprite_Icon_UnitySprite.gameObject.SetActive(true);
 			m_Sprite_Icon_UnitySprite.sprite2D = LMHAssetBundleManager.Instance.FindLocalizationSprite("icon_exp");
 			m_Sprite_Icon_UnitySprite.width = 52;
 			m_Sprite_Icon_UnitySprite.height = 52;
 			break;
-		case Quest.eQuestRewardType.REWARD_TICKET:
+		case Quest.eQuestRewardType.QUEST_REWARD_TYPE_RAFFLE_TICKET:
 			m_Sprite_Icon.spriteName = "icon_ticket";
 			m_Sprite_Icon.width = 96;
 			m_Sprite_Icon.height = 75;
 			break;
-		case Quest.eQuestRewardType.REWARD_TAM:
+		case Quest.eQuestRewardType.QUEST_REWARD_TYPE_TAM_POINT:
 			m_Sprite_Icon.spriteName = "ui_icon_tam";
 			m_Sprite_Icon.width = 50;
 			m_Sprite_Icon.height = 50;
 			break;
-		case Quest.eQuestRewardType.REWARD_SCROLL:
+		case Quest.eQuestRewardType.QUEST_REWARD_TYPE_SCROLL:
 			m_Sprite_Icon.spriteName = "misc_6";
 			m_Sprite_Icon.width = 70;
 			m_Sprite_Icon.height = 70;
@@ -111,7 +111,7 @@ public class LMHBattleUI_QuestCell : MonoBehaviour
 		// reached sets it.
 		m_bIsProgressComplete = false;
 		
-		if (quest.status == Quest.eQuestStatus.STATUS_PROGRESS)
+		if (quest.status == Quest.eQuestStatus.QUEST_STATUS_IN_PROGRESS)
 		{
 			m_Label_Counting.text = string.Format("{0}  /  {1}", quest.current_counts, quest.target_counts);
 			

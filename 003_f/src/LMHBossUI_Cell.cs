@@ -1,6 +1,7 @@
-using LMHGameData_Event;
+using static LMHGameData_Event;
 using System.Collections.Generic;
 using UnityEngine;
+using Aspect = f;
 
 /// <summary>
 /// One row of the boss stage list; shows a stage's name, element, trait, reward and entry cost, and
@@ -295,20 +296,20 @@ public class LMHBossUI_Cell : LMUIWrapList_Molecule, LMHIEventObserver
         string strBossStageDifficulty = Aspect.PartitionEditor.OpenAspect(24718);
         switch (m_stageInfo.boss_stage_level)
         {
-            case dranotra.BossStageInfo.eBossStageLevel.normal:
+            case dranotra.BossStageInfo.eBossStageLevel.EASY:
                 {
                     m_Sprite_FrameBg.color = new Color32(255, 255, 255, 255);
                 }
                 break;
 
-            case dranotra.BossStageInfo.eBossStageLevel.intermediate:
+            case dranotra.BossStageInfo.eBossStageLevel.NORMAL:
                 {
                     strBossStageDifficulty = Aspect.PartitionEditor.OpenAspect(24735);
                     m_Sprite_FrameBg.color = new Color32(12, 130, 45, 255);
                 }
                 break;
 
-            case dranotra.BossStageInfo.eBossStageLevel.hard:
+            case dranotra.BossStageInfo.eBossStageLevel.HARD:
                 {
                     strBossStageDifficulty = Aspect.PartitionEditor.OpenAspect(24752);
                     m_Sprite_FrameBg.color = new Color32(221, 14, 13, 255);
@@ -406,14 +407,17 @@ public class LMHBossUI_Cell : LMUIWrapList_Molecule, LMHIEventObserver
         // 보상
         switch (m_stageInfo.main_rewad)
         {
+#if false // eBossStageMainReward has no reward of this meaning
             case dranotra.BossStageInfo.eBossStageMainReward.item:
                 {
                     m_Sprite_RewardIcon.gameObject.SetActive(false);
                 }
                 break;
+#endif
 
             // Gold uses a 50 by 50 icon and the other icon rewards 40 by 40. Item rewards hide the
             // icon; unlisted reward types leave the previous row's icon showing.
+#if false // eBossStageMainReward has no rewards of these meanings
             case dranotra.BossStageInfo.eBossStageMainReward.comf:
                 {
                     m_Sprite_RewardIcon.gameObject.SetActive(true);
@@ -440,8 +444,9 @@ public class LMHBossUI_Cell : LMUIWrapList_Molecule, LMHIEventObserver
                     m_Sprite_RewardIcon.height = 40;
                 }
                 break;
+#endif
 
-            case dranotra.BossStageInfo.eBossStageMainReward.equip:
+            case dranotra.BossStageInfo.eBossStageMainReward.WEAPON:
                 {
                     m_Sprite_RewardIcon.gameObject.SetActive(true);
                     m_Sprite_RewardIcon.spriteName = Aspect.PartitionEditor.OpenAspect(24954);
@@ -450,7 +455,7 @@ public class LMHBossUI_Cell : LMUIWrapList_Molecule, LMHIEventObserver
                 }
                 break;
 
-            case dranotra.BossStageInfo.eBossStageMainReward.gold:
+            case dranotra.BossStageInfo.eBossStageMainReward.CRYSTAL:
                 {
                     m_Sprite_RewardIcon.gameObject.SetActive(true);
                     m_Sprite_RewardIcon.spriteName = Aspect.PartitionEditor.OpenAspect(18755);
@@ -640,13 +645,13 @@ public class LMHBossUI_Cell : LMUIWrapList_Molecule, LMHIEventObserver
     {
         switch (level)
         {
-            case dranotra.BossStageInfo.eBossStageLevel.normal:
+            case dranotra.BossStageInfo.eBossStageLevel.EASY:
                 return dranotra.BossStageEvent.eStageMode.normal;
 
-            case dranotra.BossStageInfo.eBossStageLevel.intermediate:
+            case dranotra.BossStageInfo.eBossStageLevel.NORMAL:
                 return dranotra.BossStageEvent.eStageMode.intermediate;
 
-            case dranotra.BossStageInfo.eBossStageLevel.hard:
+            case dranotra.BossStageInfo.eBossStageLevel.HARD:
                 return dranotra.BossStageEvent.eStageMode.hard;
 
             default:

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using Aspect = f;
 
 /// <summary>
 /// Scrolling list of boss stage rows plus one separate row for the selected stage.

@@ -859,7 +859,7 @@ public class LMHCharacter : MonoBehaviour, ILMHSpriteSort
 
         if (LMHBattle.Instance.IsInBossMode())
         {
-            LMHBattle.Instance.CreateDamageText(this, nDamage, bCritical ? LMHDamageText.eDamageTextType.Critical : LMHDamageText.eDamageTextType.Normal, reflectResist);
+            LMHBattle.Instance.CreateDamageText(this, nDamage, bCritical ? LMHDamageText.eDamageTextType.DamageCritical : LMHDamageText.eDamageTextType.Damage, reflectResist);
         }
         else if (m_IsPlayer)
             {
@@ -1362,7 +1362,7 @@ public class LMHCharacter : MonoBehaviour, ILMHSpriteSort
 
     public LMHBattle.eSpriteType ISS_GetSpriteType()
     {
-        return m_IsPlayer ? LMHBattle.eSpriteType.Player : LMHBattle.eSpriteType.Monster;
+        return m_IsPlayer ? LMHBattle.eSpriteType.Player : LMHBattle.eSpriteType.Enemy;
     }
 
     public bool ISS_IsIn_Bottom(Vector3 vecPos, float fCheckRadius)

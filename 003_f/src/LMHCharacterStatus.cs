@@ -173,7 +173,7 @@ public class LMHCharacterStatus
 				// option. Every other path clears the slot and sets the chance to 0.
 				if (m_ArcaItemInfoWeapon.option_codeSpecified)
 				{
-					if (m_ArcaItemInfoWeapon.option_code == dranotra.ItemInfo.eItemOptionCode.auto_skill)
+					if (m_ArcaItemInfoWeapon.option_code == dranotra.ItemInfo.eItemOptionCode.ITEM_OPTION_CODE_SKILL)
 					{
 						m_Owner.ChangeSkill(3, m_ArcaItemInfoWeapon.option_value);
 						m_fItemSkillProb = m_TableItemData.GetAutoSkillProb(m_ArcaItemInfoWeapon.enchantment_level);

@@ -1,5 +1,4 @@
 using UnityEngine;
-using PATable;
 
 /// <summary>
 /// Base for each game-mode screen. The Prev and Next hooks receive the mode being left or entered

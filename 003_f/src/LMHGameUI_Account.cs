@@ -199,7 +199,7 @@ TAG_LoadLoginScene:
 		{
 			// 꺼진 계정.
 			PAGameDataManager.instance.DeleteCurrentAccount();
-			PAGameDataManager.instance.SaveAccountData();
+			f.StoreHelper.messageAvailable.Save();
 
 			// 나머지 계정이 있으면 다시 계정 리스트로.
 			if ( PAGameDataManager.instance.GetAccountCount() > 0 )
@@ -279,7 +279,7 @@ TAG_LoadLoginScene:
 	{
 		// 해당 계정 데이터 제거(slot + memory)
 		PAGameDataManager.instance.DeleteAccountByIdx( m_nLogoutAccountIdx );
-		PAGameDataManager.instance.SaveAccountData();
+		f.StoreHelper.messageAvailable.Save();
 
 		// After a logout the count can drop below the limit, so the add button is set again either
 		// way.
@@ -350,7 +350,7 @@ TAG_LoadLoginScene:
 
 				selectAccount( PAGameDataManager.instance.GetCurrentAccountIdx() );
 
-				PAGameDataManager.instance.SaveAccountData();
+				f.StoreHelper.messageAvailable.Save();
 			}
 
 			// The card count changed, so the scroll view is reset and clamped to the new bounds.
@@ -366,7 +366,7 @@ TAG_LoadLoginScene:
 		{
 			// 꺼진 계정.
 			PAGameDataManager.instance.DeleteCurrentAccount();
-			PAGameDataManager.instance.SaveAccountData();
+			f.StoreHelper.messageAvailable.Save();
 
 			if ( String.IsNullOrEmpty( strErrorNo ) )
 			{
@@ -391,7 +391,7 @@ TAG_LoadLoginScene:
 			return;
 		}
 
-		PAGameDataManager.instance.SaveAccountData();
+		f.StoreHelper.messageAvailable.Save();
 
 		LMHSceneGame.Instance.AccountChanged();
 	}

@@ -353,7 +353,7 @@ public class LMHGameUI_Blacksmith : LMHGameUI
 
 			if (m_targetItemInfo.inventory_typeSpecified)
 			{
-				if (m_targetItemInfo.inventory_type == ItemInfo.eInventoryType.INV_WEAPON)
+				if (m_targetItemInfo.inventory_type == ItemInfo.eInventoryType.INVEN_EQUIPMENT)
 				{
 					// 공격력 :
 					// 맨손일 때
@@ -369,7 +369,7 @@ public class LMHGameUI_Blacksmith : LMHGameUI
 						m_Label_ItemOption2.gameObject.SetActive(false);
 					}
 				}
-				else if (m_targetItemInfo.inventory_type == ItemInfo.eInventoryType.INV_MISSILE)
+				else if (m_targetItemInfo.inventory_type == ItemInfo.eInventoryType.INVEN_SUPPLY)
 				{
 					m_ItemCell.SetEnable_Options(true);
                     if (10000 == m_targetItemInfo.name_id)
@@ -394,7 +394,7 @@ public class LMHGameUI_Blacksmith : LMHGameUI
 			{
                 // Missile items and item_id 0 never show an experience bar, even when item_exp is
                 // set.
-                if (m_targetItemInfo.inventory_type == ItemInfo.eInventoryType.INV_MISSILE)
+                if (m_targetItemInfo.inventory_type == ItemInfo.eInventoryType.INVEN_SUPPLY)
 				{
 					m_ItemCell.SetEnable_Exp(false);
 				}
@@ -492,7 +492,7 @@ public class LMHGameUI_Blacksmith : LMHGameUI
 			return;
 		}
 
-		if (itemInfo.inventory_type == ItemInfo.eInventoryType.INV_WEAPON)
+		if (itemInfo.inventory_type == ItemInfo.eInventoryType.INVEN_EQUIPMENT)
 		{
             if (itemInfo.item_id == LMHSubSceneGameUI.Instance.m_BossModeReady.EquipedWeaponId)
 			{

@@ -1,5 +1,4 @@
 using UnityEngine;
-using PADataManagement;
 
 /// <summary>
 /// Panel for the current account's heroes. Update redraws the mana and hunting gauges every frame,

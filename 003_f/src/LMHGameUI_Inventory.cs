@@ -101,7 +101,7 @@ public class LMHGameUI_Inventory : LMHGameUI
 
         // The saved sort order is loaded before the list is built, so the first view is already
         // sorted.
-        m_CurrentSortingType = PAUserSettings.Instance.InventorySortingType;
+        m_CurrentSortingType = f.StoreHelper.messageAvailable.InventorySortingType;
         m_InvenUI.Initialize(invenType);
         
   
@@ -555,7 +555,7 @@ public class LMHGameUI_Inventory : LMHGameUI
                     if (m_curCellRealIndex == realIndex)
                         return;
                     
-                    selectedItemInfo = PAGameDataManager.instance.GetCurrentAccount().AccountInventory.GetDranotraItemByItemId(m_InvenUI.ItemInfoList[cell.RealIndex].item_id);
+                    selectedItemInfo = PAGameDataManager.instance.GetCurrentAccount().AccountInventory.GetArcaItemByItemId(m_InvenUI.ItemInfoList[cell.RealIndex].item_id);
                     if (selectedItemInfo == null)
                         return;
 
@@ -579,7 +579,7 @@ public class LMHGameUI_Inventory : LMHGameUI
 
                 case LMHGameUI_NewBlacksmith.eBlacksmithMode.Sell_Selection:
                 {
-                    selectedItemInfo = PAGameDataManager.instance.GetCurrentAccount().AccountInventory.GetDranotraItemByItemId(m_InvenUI.ItemInfoList[cell.RealIndex].item_id);
+                    selectedItemInfo = PAGameDataManager.instance.GetCurrentAccount().AccountInventory.GetArcaItemByItemId(m_InvenUI.ItemInfoList[cell.RealIndex].item_id);
                     if (selectedItemInfo == null)
                         return;
 
@@ -613,7 +613,7 @@ public class LMHGameUI_Inventory : LMHGameUI
             // selection unchanged.
             if (cell != null)
             {
-                if (cell.ItemType == ItemInfo.eInventoryType.Consume)
+                if (cell.ItemType == ItemInfo.eInventoryType.INVEN_SUPPLY)
                     return;
             }
 
@@ -781,7 +781,7 @@ public class LMHGameUI_Inventory : LMHGameUI
 
         ulong itemId = m_InvenUI.GetSelectedItemId(cellIdx);
             
-        ItemInfo itemInfo = PAGameDataManager.instance.GetCurrentAccount().AccountInventory.GetDranotraItemByItemId(itemId);
+        ItemInfo itemInfo = PAGameDataManager.instance.GetCurrentAccount().AccountInventory.GetArcaItemByItemId(itemId);
 
         if (itemInfo == null)
             return;
@@ -819,7 +819,7 @@ public class LMHGameUI_Inventory : LMHGameUI
 
         ulong itemId = m_InvenUI.GetSelectedItemId(m_curCellRealIndex);
 
-        ItemInfo itemInfo = PAGameDataManager.instance.GetCurrentAccount().AccountInventory.GetDranotraItemByItemId(itemId);
+        ItemInfo itemInfo = PAGameDataManager.instance.GetCurrentAccount().AccountInventory.GetArcaItemByItemId(itemId);
 
         if (itemInfo == null)
         {
@@ -833,13 +833,13 @@ public class LMHGameUI_Inventory : LMHGameUI
 
     void onShopSellingItem(ARCACLIENT_SHOP_SELLING_ITEM_ACK_PACKET ackPacket)
     {
-        if (ackPacket.result == eShopTradeResult.PA_164_Success)
+        if (ackPacket.result == eShopTradeResult.TRADE_OK)
         {
 			// The sold item is looked up again by the current cell index when the reply arrives,
 			// so m_curCellRealIndex must not change between the request and this reply.
 			var itemId = m_InvenUI.GetSelectedItemId(m_curCellRealIndex);
 			
-			ItemInfo info = PAGameDataManager.instance.GetCurrentAccount().AccountInventory.GetDranotraItemByItemId(itemId);
+			ItemInfo info = PAGameDataManager.instance.GetCurrentAccount().AccountInventory.GetArcaItemByItemId(itemId);
 
             if (info != null)
             {
@@ -854,10 +854,11 @@ public class LMHGameUI_Inventory : LMHGameUI
             switch(ackPacket.result)
             {
                 
-                case eShopTradeResult.Error_143_ItemNotTradeable:
+                case eShopTradeResult.HAVE_NOTPROPER_ITEM_CANTREPAIR:
                     sellFailResult= PADataManager.Instance.GetText(PADataManager.PADataType.CommonText, "PA_143");
                     break;
                 
+#if false // eShopTradeResult has no results of these meanings
                 case eShopTradeResult.Error_144_InvalidItemCount:
                     sellFailResult= PADataManager.Instance.GetText(PADataManager.PADataType.CommonText, "PA_144");
                     break;
@@ -869,6 +870,7 @@ public class LMHGameUI_Inventory : LMHGameUI
                 case eShopTradeResult.Error_145_DumpInvalidItem:
                     sellFailResult= PADataManager.Instance.GetText(PADataManager.PADataType.CommonText, "PA_145");
                     break;
+#endif
             }
             
             // The failure text and the numeric result code are both passed to the format. A result
@@ -910,7 +912,7 @@ public class LMHGameUI_Inventory : LMHGameUI
 
 	void onShopEnchantItem(ARCACLIENT_SHOP_ENCHANT_ITEM_ACK_PACKET ackPacket)
 	{
-		if (ackPacket.result == ARCACLIENT_SHOP_ENCHANT_ITEM_ACK_PACKET.eResultCode.PA_149_Success)
+		if (ackPacket.result == ARCACLIENT_SHOP_ENCHANT_ITEM_ACK_PACKET.eResultCode.ENCHANT_SUCCESS)
 		{
 			// Materials used in the enchant are written back one by one, and null entries in the
 			// reply are skipped.
@@ -918,7 +920,7 @@ public class LMHGameUI_Inventory : LMHGameUI
 			{
 				if (item != null)
                 {
-					PAGameDataManager.instance.GetCurrentAccount().AccountInventory.ChangeDranotraItemData(item);
+					PAGameDataManager.instance.GetCurrentAccount().AccountInventory.ChangeArcaItemData(item);
                 }
 			}
 			
@@ -942,19 +944,21 @@ public class LMHGameUI_Inventory : LMHGameUI
             
             switch(ackPacket.result)
 			{
-				case ARCACLIENT_SHOP_ENCHANT_ITEM_ACK_PACKET.eResultCode.PA_170_InvalidTargetItemID:
+				case ARCACLIENT_SHOP_ENCHANT_ITEM_ACK_PACKET.eResultCode.ENCHANT_FAIL_TARGET_ITEM_NOT_FOUND:
 				enchantFailResult = PADataManager.Instance.GetText(PADataManager.PADataType.CommonText, "PA_170");
 				break;
 				
+#if false // eResultCode has no result of this meaning
 				case ARCACLIENT_SHOP_ENCHANT_ITEM_ACK_PACKET.eResultCode.PA_171_InvalidMaterialItemID:
 				enchantFailResult = PADataManager.Instance.GetText(PADataManager.PADataType.CommonText, "PA_171");
 				break;
+#endif
 				
-				case ARCACLIENT_SHOP_ENCHANT_ITEM_ACK_PACKET.eResultCode.PA_172_LackOfCost:
+				case ARCACLIENT_SHOP_ENCHANT_ITEM_ACK_PACKET.eResultCode.ENCHANT_FAIL_NOT_ENOUGH_MONEY:
 				enchantFailResult = PADataManager.Instance.GetText(PADataManager.PADataType.CommonText, "PA_172");
 				break;
 				
-				case ARCACLIENT_SHOP_ENCHANT_ITEM_ACK_PACKET.eResultCode.PA_173_LackOfMaterial:
+				case ARCACLIENT_SHOP_ENCHANT_ITEM_ACK_PACKET.eResultCode.ENCHANT_FAIL_NO_MATERIAL_ITEMS:
 				enchantFailResult = PADataManager.Instance.GetText(PADataManager.PADataType.CommonText, "PA_173");
 				break;
 			}
@@ -981,7 +985,7 @@ public class LMHGameUI_Inventory : LMHGameUI
         m_CurrentSortingType = type;
         // The sort choice is saved before the refresh, so the next time the screen opens it uses
         // the same order.
-        PAUserSettings.Instance.SetInventorySortingType(m_CurrentSortingType);
+        f.StoreHelper.messageAvailable.SetInventorySortingType(m_CurrentSortingType);
         RefreshInventorySorting();
     }
 #endregion

@@ -326,7 +326,7 @@ public class LMHGameUI_Login : LMHGameUI
 		}
 		else
 		{
-			OnLoginComplete((int)dranotra.ARCACLIENT_LOGIN_ACK_PACKET.eResult.eResult_Fail_Login1, string.Empty, string.Empty);
+			OnLoginComplete((int)dranotra.ARCACLIENT_LOGIN_ACK_PACKET.eResult.RP_ERROR_LOGIN_ID_NOT_EXIST, string.Empty, string.Empty);
 		}
 	}
 
@@ -340,7 +340,7 @@ public class LMHGameUI_Login : LMHGameUI
 		}
 		else
 		{
-			OnLoginComplete((int)dranotra.ARCACLIENT_LOGIN_ACK_PACKET.eResult.eResult_Fail_Login1, string.Empty, string.Empty);
+			OnLoginComplete((int)dranotra.ARCACLIENT_LOGIN_ACK_PACKET.eResult.RP_ERROR_LOGIN_ID_NOT_EXIST, string.Empty, string.Empty);
 		}		
 	}
 
@@ -352,7 +352,7 @@ public class LMHGameUI_Login : LMHGameUI
 	public void OnLoginComplete(int nResultCode, string strCaptchaKey, string strErrorNo)
 	{
 		dranotra.ARCACLIENT_LOGIN_ACK_PACKET.eResult result = (dranotra.ARCACLIENT_LOGIN_ACK_PACKET.eResult)nResultCode;
-		if( result == dranotra.ARCACLIENT_LOGIN_ACK_PACKET.eResult.eResult_Success )
+		if( result == dranotra.ARCACLIENT_LOGIN_ACK_PACKET.eResult.RP_OK )
 		{
 			DoRegisterGCM();
 		}
@@ -372,54 +372,56 @@ public class LMHGameUI_Login : LMHGameUI
 			{
 				switch(result)
 				{
-					case dranotra.ARCACLIENT_LOGIN_ACK_PACKET.eResult.eResult_Fail_Login1:
+					case dranotra.ARCACLIENT_LOGIN_ACK_PACKET.eResult.RP_ERROR_LOGIN_ID_NOT_EXIST:
 					{
 						strMessageKey = "LoginBoxDesc1";
 					}
 					break;
-					case dranotra.ARCACLIENT_LOGIN_ACK_PACKET.eResult.eResult_Fail_Login2:
+					case dranotra.ARCACLIENT_LOGIN_ACK_PACKET.eResult.RP_ERROR:
 					{
 						strMessageKey = "LobbyLogInMore1";
 					}
 					break;
-					case dranotra.ARCACLIENT_LOGIN_ACK_PACKET.eResult.eResult_Fail_Login3:
+					case dranotra.ARCACLIENT_LOGIN_ACK_PACKET.eResult.RP_ERROR_INVALID_PW_FORMAT:
 					{
 						strMessageKey = "LoginBoxDesc2";
 					}
 					break;
-					case dranotra.ARCACLIENT_LOGIN_ACK_PACKET.eResult.eResult_Fail_Login4:
+					case dranotra.ARCACLIENT_LOGIN_ACK_PACKET.eResult.RP_ERROR_WRONG_PW:
 					{
 						strMessageKey = "LoginBoxDesc3";
 					}
 					break;
-					case dranotra.ARCACLIENT_LOGIN_ACK_PACKET.eResult.eResult_Fail_Login5:
+					case dranotra.ARCACLIENT_LOGIN_ACK_PACKET.eResult.RP_ERROR_INVALID_CHATCHA_TEXT:
 					{
 						strMessageKey = "LoginBoxDesc4";
 					}
 					break;
 					// Too many failed attempts is the only result that turns on the captcha, using
 					// the key from this reply.
-					case dranotra.ARCACLIENT_LOGIN_ACK_PACKET.eResult.eResult_Fail_ManyAttack:
+					case dranotra.ARCACLIENT_LOGIN_ACK_PACKET.eResult.RP_ERROR_CHATCHA_REQUIRED:
 					{
 						strMessageKey = "LoginBoxDesc5";
 						SetCaptchaRequired(strCaptchaKey);
 					}
 					break;
-					case dranotra.ARCACLIENT_LOGIN_ACK_PACKET.eResult.eResult_Fail_Blocked:
+					case dranotra.ARCACLIENT_LOGIN_ACK_PACKET.eResult.RP_ERROR_RESTRICTED_ACCOUNT:
 					{
 						strMessageKey = "AccountBlocked";
 					}
 					break;
-					case dranotra.ARCACLIENT_LOGIN_ACK_PACKET.eResult.eResult_Fail_ServerError:
+					case dranotra.ARCACLIENT_LOGIN_ACK_PACKET.eResult.RP_ERROR_UNKNOWN:
 					{
 						strMessageKey = "MarketNeedUpdateDesc";
 					}
 					break;
+#if false // eResult has no result of this meaning
 					case dranotra.ARCACLIENT_LOGIN_ACK_PACKET.eResult.eResult_Fail_UpdateRequired:
 					{
 						strMessageKey = "MarketNeedUpdateDesc";
 					}
 					break;
+#endif
 					// Any result not listed, including eResult_Fail_Login2, shows the generic
 					// "LobbyLogInMore1" text.
 					default:

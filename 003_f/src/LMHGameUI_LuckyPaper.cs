@@ -378,7 +378,7 @@ public class LMHGameUI_LuckyPaper : LMHGameUI, LMHIEventObserver
 	private void OnRaffleRewardBook(ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET ackPacket)
 	{
 		Debug.Log("OnRaffleRewardBook result : " + ackPacket.result);
-		if(ackPacket.result == ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.SUCCESS )
+		if(ackPacket.result == ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.REQ_SUCCESS )
 		{
 			if (ackPacket.raffle_ticket != null)
 			{
@@ -420,18 +420,20 @@ public class LMHGameUI_LuckyPaper : LMHGameUI, LMHIEventObserver
 			string msg = string.Empty;
 			switch(ackPacket.result)
 			{
-			case ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.FAIL_UNABLE_REPLAY :
+			case ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.REQ_FAIL_ALREADY_REWARDED :
 				msg = PADataManager.Instance.GetText(PADataManager.PADataType.CommonText, "STR_042");					
 				break;
-			case ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.FAIL_NEED_LESS_TICKET :
+			case ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.REQ_FAIL_HAVE_NO_REWARD :
 				msg = PADataManager.Instance.GetText(PADataManager.PADataType.CommonText, "STR_041");					
 				break;
+#if false // eResultCode has no results of these meanings
 			case ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.FAIL_NEED_BANNED :
 				msg = PADataManager.Instance.GetText(PADataManager.PADataType.CommonText, "MSG_034");					
 				break;
 			case ARCACLIENT_RAFFLE_TICKET_REWARD_ACK_PACKET.eResultCode.FAIL_NEED_EXPIRE :
 				msg = PADataManager.Instance.GetText(PADataManager.PADataType.CommonText, "MSG_035");					
 				break;
+#endif
 			}
 			// Result codes outside the four handled cases leave msg empty; the numeric code is
 			// still logged.

@@ -66,7 +66,7 @@ public class LMHGameUI_NewSkillBook : LMHGameUI
     /// Starts as crystals and is changed only by the popup callbacks below. It is kept between
     /// popups and between visits to the screen, because initialize does not reset it.
     /// </summary>
-    private ARCACLIENT_LEARN_SKILL_REQ_PACKET.eCurrencyType m_currencyType = ARCACLIENT_LEARN_SKILL_REQ_PACKET.eCurrencyType.CC;
+    private ARCACLIENT_LEARN_SKILL_REQ_PACKET.eCurrencyType m_currencyType = ARCACLIENT_LEARN_SKILL_REQ_PACKET.eCurrencyType.CURRENCY_TYPE_CRYSTAL;
     public ARCACLIENT_LEARN_SKILL_REQ_PACKET.eCurrencyType CurrencyType { get { return m_currencyType; } }
 
     #region SystemLMHUI
@@ -777,12 +777,12 @@ public class LMHGameUI_NewSkillBook : LMHGameUI
     // PopUp Callback.
     public void UseCurrency_Crystal()
     {
-        m_currencyType = ARCACLIENT_LEARN_SKILL_REQ_PACKET.eCurrencyType.CC;
+        m_currencyType = ARCACLIENT_LEARN_SKILL_REQ_PACKET.eCurrencyType.CURRENCY_TYPE_CRYSTAL;
     }
 
     public void UseCurrency_Book()
     {
-        m_currencyType = ARCACLIENT_LEARN_SKILL_REQ_PACKET.eCurrencyType.BOOK;
+        m_currencyType = ARCACLIENT_LEARN_SKILL_REQ_PACKET.eCurrencyType.CURRENCY_TYPE_SKILL_BOOK;
     }
 
 	private void enchantSkill()
@@ -826,7 +826,7 @@ public class LMHGameUI_NewSkillBook : LMHGameUI
 	private void onSkillEnchantCompleted(ARCACLIENT_LEARN_SKILL_ACK_PACKET ackPacket)
 	{
 		Debug.Log ("onSkillEnchantCompleted, result=" + ackPacket.result.ToString ());
-		if (ackPacket.result == ARCACLIENT_LEARN_SKILL_ACK_PACKET.eResultCode.OK) {
+		if (ackPacket.result == ARCACLIENT_LEARN_SKILL_ACK_PACKET.eResultCode.LEARN_SUCCESS) {
 			if (ackPacket.used_item != null) {
 				Debug.Log ("used_item name_id=" + ackPacket.used_item.name_id + ",amount=" + ackPacket.used_item.amount);
 				// Only a used item with name_id 20000 updates the inventory here. Other used items
@@ -850,25 +850,25 @@ public class LMHGameUI_NewSkillBook : LMHGameUI
 		else {
 			string message = string.Empty;
 			switch (ackPacket.result) {
-			case ARCACLIENT_LEARN_SKILL_ACK_PACKET.eResultCode.LIMIT_LEVEL:
+			case ARCACLIENT_LEARN_SKILL_ACK_PACKET.eResultCode.LEARN_FAIL_NOT_ENOUGH_ACCOUNT_GRADE:
 				message = PADataManager.Instance.GetText (PADataManager.PADataType.CommonText, "ErrorCode_LimitLevel");
 				break;
-			case ARCACLIENT_LEARN_SKILL_ACK_PACKET.eResultCode.END_SKILL:
+			case ARCACLIENT_LEARN_SKILL_ACK_PACKET.eResultCode.LEARN_FAIL_ALREADY_LEARNED:
 				message = PADataManager.Instance.GetText (PADataManager.PADataType.CommonText, "ErrorCode_EndOfSkill");
 				break;
-			case ARCACLIENT_LEARN_SKILL_ACK_PACKET.eResultCode.NO_CONDITION:
+			case ARCACLIENT_LEARN_SKILL_ACK_PACKET.eResultCode.LEARN_FAIL_NEED_PREV_SKILL:
 				message =
 					PADataManager.Instance.GetText (PADataManager.PADataType.CommonText,
 					                                "ErrorCode_NotSatisfiedCondition");
 				break;
-			case ARCACLIENT_LEARN_SKILL_ACK_PACKET.eResultCode.NOT_ENOUGH_CRYSTAL:
+			case ARCACLIENT_LEARN_SKILL_ACK_PACKET.eResultCode.LEARN_FAIL_NOT_ENOUGH_MONEY when m_currencyType == ARCACLIENT_LEARN_SKILL_REQ_PACKET.eCurrencyType.CURRENCY_TYPE_CRYSTAL:
 				message = PADataManager.Instance.GetText (PADataManager.PADataType.CommonText, "ErrorCode_LackCrystal");
 				break;
-			case ARCACLIENT_LEARN_SKILL_ACK_PACKET.eResultCode.NOT_ENOUGH_ITEM:
+			case ARCACLIENT_LEARN_SKILL_ACK_PACKET.eResultCode.LEARN_FAIL_NOT_ENOUGH_MONEY:
 				message =
 					PADataManager.Instance.GetText (PADataManager.PADataType.CommonText, "ErrorCode_LackConsumeItem");
 				break;
-			case ARCACLIENT_LEARN_SKILL_ACK_PACKET.eResultCode.LEARN_FAILED:
+			case ARCACLIENT_LEARN_SKILL_ACK_PACKET.eResultCode.LEARN_FAIL:
 				message = PADataManager.Instance.GetText (PADataManager.PADataType.CommonText, "ErrorCode_LearnSkillFailed");
 				break;
 			}

@@ -38,7 +38,7 @@ public class LMHGameUI_SkillBook : LMHGameUI
     /// This is the currency sent with a learn request. It defaults to Crystal and is set by
     /// UseCurrency_Crystal and UseCurrency_Book.
     /// </summary>
-    private dranotra.ARCACLIENT_LEARN_SKILL_REQ_PACKET.eCurrencyType m_currencyType = dranotra.ARCACLIENT_LEARN_SKILL_REQ_PACKET.eCurrencyType.Crystal;
+    private dranotra.ARCACLIENT_LEARN_SKILL_REQ_PACKET.eCurrencyType m_currencyType = dranotra.ARCACLIENT_LEARN_SKILL_REQ_PACKET.eCurrencyType.CURRENCY_TYPE_CRYSTAL;
     #region Member var
     //선택 상태.
     private uint m_selected_skillId = 0;
@@ -266,12 +266,12 @@ public class LMHGameUI_SkillBook : LMHGameUI
 
     public void UseCurrency_Crystal()
     {
-        m_currencyType = dranotra.ARCACLIENT_LEARN_SKILL_REQ_PACKET.eCurrencyType.Crystal;
+        m_currencyType = dranotra.ARCACLIENT_LEARN_SKILL_REQ_PACKET.eCurrencyType.CURRENCY_TYPE_CRYSTAL;
     }
 
     public void UseCurrency_Book()
     {
-        m_currencyType = dranotra.ARCACLIENT_LEARN_SKILL_REQ_PACKET.eCurrencyType.Item;
+        m_currencyType = dranotra.ARCACLIENT_LEARN_SKILL_REQ_PACKET.eCurrencyType.CURRENCY_TYPE_SKILL_BOOK;
     }
 
     //table 및 server data에서 스킬 산개 정보들 쌓는 곳
@@ -732,7 +732,7 @@ public class LMHGameUI_SkillBook : LMHGameUI
     {
         Debug.Log("Enchant result = " + ackPacket.result);
 
-        if(ackPacket.result == ARCACLIENT_LEARN_SKILL_ACK_PACKET.eResultCode.RESULT_OK)
+        if(ackPacket.result == ARCACLIENT_LEARN_SKILL_ACK_PACKET.eResultCode.LEARN_SUCCESS)
         {
             // Only the used item with name_id 20000 updates the inventory. Other used items are
             // logged only.
@@ -765,41 +765,43 @@ public class LMHGameUI_SkillBook : LMHGameUI
             // code in parentheses.
             switch (ackPacket.result)
             {
-                case ARCACLIENT_LEARN_SKILL_ACK_PACKET.eResultCode.RESULT_ERROR_NEED_CRYSTAL:
+                case ARCACLIENT_LEARN_SKILL_ACK_PACKET.eResultCode.LEARN_FAIL_NOT_ENOUGH_MONEY when m_currencyType == dranotra.ARCACLIENT_LEARN_SKILL_REQ_PACKET.eCurrencyType.CURRENCY_TYPE_CRYSTAL:
                     {
                         str = PADataManager.Instance.GetText(
                             PADataManager.PADataType.CommonText, "E_ERR_SKILL_NEED_CRYSTAL");
                     }
                     break;
-                case ARCACLIENT_LEARN_SKILL_ACK_PACKET.eResultCode.RESULT_ERROR_NEED_EVOLVE_SKILL:
+                case ARCACLIENT_LEARN_SKILL_ACK_PACKET.eResultCode.LEARN_FAIL_NEED_PREV_SKILL:
                     {
                         str = PADataManager.Instance.GetText(
                             PADataManager.PADataType.CommonText, "E_ERR_SKILL_NEED_EVOLVE");
                     }
                     break;
 
-                case ARCACLIENT_LEARN_SKILL_ACK_PACKET.eResultCode.RESULT_ERROR_NEED_ITEM:
+                case ARCACLIENT_LEARN_SKILL_ACK_PACKET.eResultCode.LEARN_FAIL_NOT_ENOUGH_MONEY:
                     {
                         str = PADataManager.Instance.GetText(
                             PADataManager.PADataType.CommonText, "E_ERR_SKILL_NEED_ITEM");
                     }
                     break;
 
-                case ARCACLIENT_LEARN_SKILL_ACK_PACKET.eResultCode.RESULT_ERROR_NEED_MAIN_STORY_CLEAR:
+                case ARCACLIENT_LEARN_SKILL_ACK_PACKET.eResultCode.LEARN_FAIL_NOT_ENOUGH_ACCOUNT_GRADE:
                     {
                         str = PADataManager.Instance.GetText(
                             PADataManager.PADataType.CommonText, "E_ERR_SKILL_NEED_CLEAR_MAIN_STORY");
                     }
                     break;
 
+#if false // eResultCode has no result of this meaning
                 case ARCACLIENT_LEARN_SKILL_ACK_PACKET.eResultCode.RESULT_ERROR_NEED_MONAD:
                     {
                         str = PADataManager.Instance.GetText(
                             PADataManager.PADataType.CommonText, "E_ERR_SKILL_NEED_MONAD");
                     }
                     break;
+#endif
 
-                case ARCACLIENT_LEARN_SKILL_ACK_PACKET.eResultCode.RESULT_ERROR_UNKNOWN:
+                case ARCACLIENT_LEARN_SKILL_ACK_PACKET.eResultCode.LEARN_FAIL:
                     {
                         str = PADataManager.Instance.GetText(
                             PADataManager.PADataType.CommonText, "E_ERR_SKILL_REASON_UNKNOWN");

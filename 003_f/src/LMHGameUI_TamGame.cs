@@ -106,7 +106,7 @@ public class LMHGameUI_TamGame : LMHGameUI
         m_GO_Tip.SetActive(false);
 
         m_AudioSource = GetComponent<AudioSource>();
-        m_AudioSource.volume = PAGameDataManager.instance.m_StoreHelper.messageAvailable.Fx_Vol;
+        m_AudioSource.volume = f.StoreHelper.messageAvailable.Fx_Vol;
         m_AudioSource.clip = m_AudioClip_TamAmb;
         m_AudioSource.loop = true;
         m_AudioSource.Play();
@@ -930,7 +930,7 @@ public class LMHGameUI_TamGame : LMHGameUI
 
         // On failure the raw result code is shown and the screen goes back to Ready, leaving
         // m_ackPacket at its previous value.
-        if (ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.ARCA_OK != ackPacket.result)
+        if (ARCACLIENT_PLAY_TAM_GAME_ACK_PACKET.eResultCode.PLAY_SUCCESS != ackPacket.result)
         {
             PAGlobalUI.Instance.m_Messagebox.AddLogMessage(ackPacket.result.ToString());
             changeState(eState.Ready);

@@ -219,7 +219,7 @@ public class LMHInvenUI : MonoBehaviour
 		}
 		// This count is reset on every call; otherwise repeated refreshes would keep adding to it.
 		m_totalCellDataCount = 0;
-		if (m_curInvenType == LMHGameUI_Inventory.eInventoryType.Everything)
+		if (m_curInvenType == LMHGameUI_Inventory.eInventoryType.All)
 		{
 			ItemInfo supplyItemInfo = getSupplyItemInfo(eSupplyItemType.EncScroll);
 			if (supplyItemInfo != null)
@@ -724,7 +724,7 @@ public class LMHInvenUI : MonoBehaviour
 	private void updateItem(LMHInvenUI_Molecule mol, int index, int realIdx)
 	{
 		int num = 0;
-		if (m_curInvenType == LMHGameUI_Inventory.eInventoryType.Everything)
+		if (m_curInvenType == LMHGameUI_Inventory.eInventoryType.All)
 		{
 			num = m_totalCellDataCount - m_weaponCount;
 		}
@@ -734,7 +734,7 @@ public class LMHInvenUI : MonoBehaviour
 		}
 		mol.RealIndex = realIdx;
 		ItemInfo itemInfo = null;
-		if (m_curInvenType == LMHGameUI_Inventory.eInventoryType.Everything)
+		if (m_curInvenType == LMHGameUI_Inventory.eInventoryType.All)
 		{
 			int num2 = 0;
 			// Row 0 puts the supply scrolls in the first cells. The remaining cells read

@@ -26,7 +26,7 @@ public class LMHInvenUI_Cell : MonoBehaviour
 
 	private dranotra.ItemInfo	m_itemInfo	= null;
 	private ulong					m_itemId	= 0;
-	private dranotra.ItemInfo.eInventoryType					m_itemType	= dranotra.ItemInfo.eInventoryType.ITEM;
+	private dranotra.ItemInfo.eInventoryType					m_itemType	= dranotra.ItemInfo.eInventoryType.INVEN_EQUIPMENT;
 	private int						m_realIndex	= -1;
 
 	public int RealIndex
@@ -66,7 +66,7 @@ public class LMHInvenUI_Cell : MonoBehaviour
 		if( itemInfo.inventory_typeSpecified)
 			m_itemType = itemInfo.inventory_type;
 		else
-			m_itemType = dranotra.ItemInfo.eInventoryType.ITEM;
+			m_itemType = dranotra.ItemInfo.eInventoryType.INVEN_EQUIPMENT;
 
 
 		if ( m_Sprite_Equiped != null)
@@ -108,7 +108,7 @@ public class LMHInvenUI_Cell : MonoBehaviour
 
 		if( itemInfo.inventory_typeSpecified )
         {
-            if (itemInfo.inventory_type == dranotra.ItemInfo.eInventoryType.ITEM)
+            if (itemInfo.inventory_type == dranotra.ItemInfo.eInventoryType.INVEN_EQUIPMENT)
             {
                 if( m_Label_ItemCount != null )
                     m_Label_ItemCount.gameObject.SetActive( false );
@@ -136,7 +136,7 @@ public class LMHInvenUI_Cell : MonoBehaviour
                 {
                     if( itemInfo.option_codeSpecified )
                     {
-                        if( itemInfo.option_code == dranotra.ItemInfo.eItemOptionCode.MAGIC )
+                        if( itemInfo.option_code == dranotra.ItemInfo.eItemOptionCode.ITEM_OPTION_CODE_SKILL )
                             m_Sprite_Magic.gameObject.SetActive(true);
                         else
                             m_Sprite_Magic.gameObject.SetActive(false);
@@ -178,7 +178,7 @@ public class LMHInvenUI_Cell : MonoBehaviour
                     }
 				}//if( m_Sprite_Property != null )
             }
-            else if(itemInfo.inventory_type == dranotra.ItemInfo.eInventoryType.MATERIAL)
+            else if(itemInfo.inventory_type == dranotra.ItemInfo.eInventoryType.INVEN_SUPPLY)
             {					
                 if( m_Label_ItemCount != null )
                 {
@@ -226,7 +226,7 @@ public class LMHInvenUI_Cell : MonoBehaviour
 
 			if( itemInfo.option_codeSpecified )
 			{
-				if( itemInfo.option_code == dranotra.ItemInfo.eItemOptionCode.MAGIC )
+				if( itemInfo.option_code == dranotra.ItemInfo.eItemOptionCode.ITEM_OPTION_CODE_SKILL )
 					m_Label_ItemName.color = new Color32(142, 51, 251, 255);
 				else
 					m_Label_ItemName.color = new Color32(255, 255, 255, 255);
@@ -308,7 +308,7 @@ public class LMHInvenUI_Cell : MonoBehaviour
 			// the skill table.
 			if( itemInfo.option_codeSpecified )
 			{
-				if( itemInfo.option_code == dranotra.ItemInfo.eItemOptionCode.MAGIC )
+				if( itemInfo.option_code == dranotra.ItemInfo.eItemOptionCode.ITEM_OPTION_CODE_SKILL )
 				{
 					if( itemInfo.option_valueSpecified )
 					{

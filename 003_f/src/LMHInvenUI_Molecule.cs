@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using PATable;
 
 /// <summary>
 /// One row of item cells. Its cells are the direct children of this object that carry an

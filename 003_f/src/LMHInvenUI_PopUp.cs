@@ -66,21 +66,21 @@ public class LMHInvenUI_PopUp : MonoBehaviour
 				{
 					foreach( dranotra.ItemUpdateInfo updateInfo in updateList )
 					{
-						if( dranotra.ItemUpdateInfo.eItemInfoType.CHANGE_AMOUNT == updateInfo.type )
+						if( dranotra.ItemUpdateInfo.eItemInfoType.ITEM_EXP == updateInfo.type )
 						{
 							tempString = string.Format("{0} {1}가 [FF0000]{2}[-]만큼 증가", 
 							                           tempString, PADataManager.Instance.GetText( PADataManager.PADataType.CommonText, "EnchantEXP" ), 
 							                           updateInfo.change_amount );
 						}
-						else if( dranotra.ItemUpdateInfo.eItemInfoType.CHANGE_ENCHANT_EXP == updateInfo.type )
+						else if( dranotra.ItemUpdateInfo.eItemInfoType.ITEM_EXP == updateInfo.type )
 						{
 							continue;
 						}
-						else if( dranotra.ItemUpdateInfo.eItemInfoType.ENCHANT_INCREMENT == updateInfo.type )
+						else if( dranotra.ItemUpdateInfo.eItemInfoType.ENCHANTMENT_LEVEL == updateInfo.type )
 						{
 							continue;
 						}
-						else if( dranotra.ItemUpdateInfo.eItemInfoType.LV_UP == updateInfo.type )
+						else if( dranotra.ItemUpdateInfo.eItemInfoType.ITEM_OPTION_VALUE == updateInfo.type )
 						{
 							// For LV_UP, change_amount carries a skill id, and the shown level
 							// comes from that skill's table row. The previous level is taken as

@@ -1,5 +1,4 @@
 using UnityEngine;
-using PATable;
 
 public class LMHInvenUI_ToolTip : MonoBehaviour 
 {
@@ -118,7 +117,7 @@ public class LMHInvenUI_ToolTip : MonoBehaviour
 			// 옵션 코드
 			if( true == itemInfo.option_codeSpecified )
 			{
-				if( itemInfo.option_code == dranotra.ItemInfo.eItemOptionCode.GRAFT )
+				if( itemInfo.option_code == dranotra.ItemInfo.eItemOptionCode.ITEM_OPTION_CODE_SKILL )
 				{
 					// 옵션 값
 					if( true == itemInfo.option_valueSpecified )

@@ -152,7 +152,7 @@ public class LMHQuestUI_Cell : MonoBehaviour {
 
         if (m_questInfo != null) {
             switch (m_questInfo.status) {
-                case Quest.eQuestStatus.COMPLETE_REWARD:
+                case Quest.eQuestStatus.QUEST_STATUS_REWARDED:
                     m_Label_QuestDescription.color = new Color32(253, 243, 213, 120);
                     break;
                 default:
@@ -177,7 +177,7 @@ public class LMHQuestUI_Cell : MonoBehaviour {
 
         if (m_questInfo != null) {
             switch (m_questInfo.status) {
-                case Quest.eQuestStatus.COMPLETE_REWARD:
+                case Quest.eQuestStatus.QUEST_STATUS_REWARDED:
                     m_Label_Reward.color = new Color32(253, 243, 213, 120);
                     break;
                 default:
@@ -195,6 +195,7 @@ public class LMHQuestUI_Cell : MonoBehaviour {
         string strContent = string.Empty;
 
         switch (m_achievementInfo.achievement_type) {
+#if false // eAchievementType has no types of these meanings
             case Achievement.eAchievementType.TOUCH_COUNTS: {
                     strContent = string.Format("{0} {1}",
                         PADataManager.Instance.GetText(PADataManager.PADataType.AchievementText, "ACHI_TOUCH_1"),
@@ -225,6 +226,7 @@ public class LMHQuestUI_Cell : MonoBehaviour {
                         PADataManager.Instance.GetText(PADataManager.PADataType.AchievementText, "ACHI_DESC_2"));
                 }
                 break;
+#endif
         }
         m_Label_Reward.text = strContent;
     }
@@ -237,6 +239,7 @@ public class LMHQuestUI_Cell : MonoBehaviour {
         m_Sprite_Icon.gameObject.SetActive(true);
 
         switch (type) {
+#if false // eQuestType has no types of these meanings
             case Quest.eQuestType.NORMAL_QUEST: {
                     m_Sprite_Icon.spriteName = "UIicon_quest02_13";
                 }
@@ -249,10 +252,12 @@ public class LMHQuestUI_Cell : MonoBehaviour {
                     m_Sprite_Icon.spriteName = "UIicon_quest02_03";
                 }
                 break;
-            case Quest.eQuestType.KILLOFMONSTER_QUEST: {
+#endif
+            case Quest.eQuestType.QUEST_TYPE_CLEAR_BOSS_STAGE: {
                     m_Sprite_Icon.spriteName = "UIicon_quest02_06";
                 }
                 break;
+#if false // eQuestType has no types of these meanings
             case Quest.eQuestType.KILLOFPVP_QUEST: {
                     m_Sprite_Icon.spriteName = "UIicon_quest02_08";
                 }
@@ -269,6 +274,7 @@ public class LMHQuestUI_Cell : MonoBehaviour {
                     m_Sprite_Icon.spriteName = "UIicon_quest02_11";
                 }
                 break;
+#endif
             default: {
                     m_Sprite_Icon.gameObject.SetActive(false); // hide
                 }
@@ -283,6 +289,7 @@ public class LMHQuestUI_Cell : MonoBehaviour {
         m_Sprite_Icon.gameObject.SetActive(true);
 
         switch (type) {
+#if false // eAchievementType has no types of these meanings
             case Achievement.eAchievementType.ROLL_COUNTS: {
                     m_Sprite_Icon.spriteName = "UIicon_achievement02_07";
                 }
@@ -303,6 +310,7 @@ public class LMHQuestUI_Cell : MonoBehaviour {
                     m_Sprite_Icon.spriteName = "UIicon_achievement02_05";
                 }
                 break;
+#endif
             default: {
                     m_Sprite_Icon.gameObject.SetActive(false); // hide
                 }
@@ -326,7 +334,7 @@ public class LMHQuestUI_Cell : MonoBehaviour {
 
         // Other statuses leave both markers as the previous use of the cell set them.
         switch (m_questInfo.status) {
-            case Quest.eQuestStatus.PROGRSS:
+            case Quest.eQuestStatus.QUEST_STATUS_IN_PROGRESS:
                 // Counts at or over target show the completion marker even while the server still
                 // reports PROGRSS.
                 if (m_questInfo.current_counts >= m_questInfo.target_counts) {
@@ -338,7 +346,7 @@ public class LMHQuestUI_Cell : MonoBehaviour {
                 }
                 m_GO_RewardComplete.SetActive(false);
                 break;
-            case Quest.eQuestStatus.COMPLETE_REWARD:
+            case Quest.eQuestStatus.QUEST_STATUS_REWARDED:
                 m_GO_ProgressComplete.SetActive(false);
                 m_GO_RewardComplete.SetActive(true);
                 break;
@@ -346,7 +354,7 @@ public class LMHQuestUI_Cell : MonoBehaviour {
 
         if(m_questInfo != null) {
             switch (m_questInfo.status) {
-                case Quest.eQuestStatus.COMPLETE_REWARD:
+                case Quest.eQuestStatus.QUEST_STATUS_REWARDED:
                     m_Label_Counting.color = new Color32(253, 243, 213, 120);
                     break;
                 default:

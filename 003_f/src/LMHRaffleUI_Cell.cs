@@ -47,7 +47,7 @@ public class LMHRaffleUI_Cell : MonoBehaviour {
         // Initialize remain visible.
         switch (ticket.status)
         {
-            case dranotra.RaffleTicket.eRaffleTicketStatus.RAFFLE_TICKET_CURRENT:
+            case dranotra.RaffleTicket.eRaffleTicketStatus.RAFFLE_TICKET_STATUS_ISSUED:
                 m_GO_Current.SetActive(true);
                 // A current ticket shows its id text in m_Label_Id; the other states show
                 // m_Label_Time instead.
@@ -59,7 +59,7 @@ public class LMHRaffleUI_Cell : MonoBehaviour {
                     PADataManager.Instance.GetText(PADataManager.PADataType.CommonText, "Text_Raffle_3_1"), m_round, m_ticketId);
 
                 break;
-            case dranotra.RaffleTicket.eRaffleTicketStatus.RAFFLE_TICKET_READY_TO_RECEIVED:
+            case dranotra.RaffleTicket.eRaffleTicketStatus.RAFFLE_TICKET_STATUS_DRAW_COMPLETE:
                 m_GO_Current.SetActive(false);
                 m_Label_Time.gameObject.SetActive(true);
                 m_GO_Ready.SetActive(true);
@@ -69,7 +69,7 @@ public class LMHRaffleUI_Cell : MonoBehaviour {
                     PADataManager.Instance.GetText(PADataManager.PADataType.CommonText, "Text_Raffle_3_2"), m_round, m_ticketId);
                                
                 break;
-            case dranotra.RaffleTicket.eRaffleTicketStatus.RAFFLE_TICKET_RECEIVED:
+            case dranotra.RaffleTicket.eRaffleTicketStatus.RAFFLE_TICKET_STATUS_RECEIVED_PRIZE:
                 m_GO_Current.SetActive(false);
                 m_Label_Time.gameObject.SetActive(true);
                 m_GO_Ready.SetActive(false);

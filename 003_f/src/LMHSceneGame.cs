@@ -138,7 +138,7 @@ public class LMHSceneGame : PAScene
 		{
 			PAGameDataManager.instance.DeleteCurrentAccount();
 
-			PALocalData.Instance.Save();
+			f.StoreHelper.messageAvailable.Save();
 
 			if (string.IsNullOrEmpty(strErrorNo))
 			{
@@ -303,10 +303,10 @@ public class LMHSceneGame : PAScene
 	{
 		// tutorial
 		if (newGameMode == eGameMode.Battle_Normal 
-		 	&& PALocalData.Instance.Tutorial_Finished == false)
+		 	&& f.StoreHelper.messageAvailable.Tutorial_Finished == false)
 		{
 			newGameMode = eGameMode.Tutorial;
-			PALocalData.Instance.OnTutorialStart();
+			f.StoreHelper.messageAvailable.OnTutorialStart();
 		}
 
 		m_NextGameMode = newGameMode;

@@ -29,7 +29,7 @@ public class LMHSkillUI_Molecule : MonoBehaviour
 
 	//-------------------------------------------------------------------------
 	// Public Function :
-	public void Initialize(LMHGameData_Skill.cSkillGroup skillGroup, eMoleculeState molState)
+	public void Initialize(LMHGameData_Skill.cSkillGroup skillGroup, eMoleculeState molState = eMoleculeState.Normal)
     {
 		// The equipped mark always starts hidden; callers show it again through
 		// SetVisible_Equipped after Initialize.

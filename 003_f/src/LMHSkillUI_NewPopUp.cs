@@ -103,7 +103,7 @@ public class LMHSkillUI_NewPopUp : MonoBehaviour
 		m_Label_RequiredCrystal.text = skillGroup.m_arcaSkillInfo.crystal.ToString();
 		m_Label_RequiredBook.text = skillGroup.m_arcaSkillInfo.training_book.ToString();
 
-		if(m_Owner.CurrencyType == dranotra.ARCACLIENT_LEARN_SKILL_REQ_PACKET.eCurrencyType.CRYSTAL)
+		if(m_Owner.CurrencyType == dranotra.ARCACLIENT_LEARN_SKILL_REQ_PACKET.eCurrencyType.CURRENCY_TYPE_CRYSTAL)
 		{
 			if(canUseCrystal())
 			{
@@ -116,7 +116,7 @@ public class LMHSkillUI_NewPopUp : MonoBehaviour
 				m_Button_Enchant.enabled = false;
 			}
 		}
-		else if(m_Owner.CurrencyType == dranotra.ARCACLIENT_LEARN_SKILL_REQ_PACKET.eCurrencyType.TRAINING_BOOK)
+		else if(m_Owner.CurrencyType == dranotra.ARCACLIENT_LEARN_SKILL_REQ_PACKET.eCurrencyType.CURRENCY_TYPE_SKILL_BOOK)
 		{
 			if(canUseBook())
 			{

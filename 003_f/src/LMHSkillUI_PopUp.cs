@@ -102,7 +102,7 @@ public class LMHSkillUI_PopUp : MonoBehaviour
 		m_Label_RequiredCrystal.text = skillGroup.m_arcaSkillInfo.crystal.ToString();
 		m_Label_RequiredBook.text = skillGroup.m_arcaSkillInfo.training_book.ToString();
 		
-		if(m_Owner.CurrencyType == dranotra.ARCACLIENT_LEARN_SKILL_REQ_PACKET.eCurrencyType.CRYSTAL)
+		if(m_Owner.CurrencyType == dranotra.ARCACLIENT_LEARN_SKILL_REQ_PACKET.eCurrencyType.CURRENCY_TYPE_CRYSTAL)
 		{
 			if(canUseCrystal())
 			{
@@ -115,7 +115,7 @@ public class LMHSkillUI_PopUp : MonoBehaviour
 				m_Button_Enchant.enabled = false;
 			}
 		}
-		else if(m_Owner.CurrencyType == dranotra.ARCACLIENT_LEARN_SKILL_REQ_PACKET.eCurrencyType.TRAINING_BOOK)
+		else if(m_Owner.CurrencyType == dranotra.ARCACLIENT_LEARN_SKILL_REQ_PACKET.eCurrencyType.CURRENCY_TYPE_SKILL_BOOK)
 		{
 			if(canUseBook())
 			{

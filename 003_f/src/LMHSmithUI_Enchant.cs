@@ -369,7 +369,7 @@ public class LMHSmithUI_Enchant : LMHSmithUI_Base
     /// </summary>
     void onShopEnchantItem(ARCACLIENT_SHOP_ENCHANT_ITEM_ACK_PACKET ackPacket)
     {
-        if(ackPacket.result == ARCACLIENT_SHOP_ENCHANT_ITEM_ACK_PACKET.eResultCode.SUCCESS)
+        if(ackPacket.result == ARCACLIENT_SHOP_ENCHANT_ITEM_ACK_PACKET.eResultCode.ENCHANT_SUCCESS)
         {
             // 인벤토리 정보 갱신
             foreach (dranotra.ItemInfo itemInfo in ackPacket.use_item_info_list)
@@ -412,18 +412,20 @@ public class LMHSmithUI_Enchant : LMHSmithUI_Base
             string errorReasonOption = string.Empty;
             switch (ackPacket.result)
             {
-                case ARCACLIENT_SHOP_ENCHANT_ITEM_ACK_PACKET.eResultCode.INVALID_TARGET:
+                case ARCACLIENT_SHOP_ENCHANT_ITEM_ACK_PACKET.eResultCode.ENCHANT_FAIL_TARGET_ITEM_NOT_FOUND:
                     errorReasonOption = PADataManager.Instance.GetText(PADataManager.PADataType.CommonText, "str_1891");
                     break;
-                case ARCACLIENT_SHOP_ENCHANT_ITEM_ACK_PACKET.eResultCode.INVALID_MATERIAL_COUNT:
+                case ARCACLIENT_SHOP_ENCHANT_ITEM_ACK_PACKET.eResultCode.ENCHANT_FAIL_NO_MATERIAL_ITEMS:
                     errorReasonOption = PADataManager.Instance.GetText(PADataManager.PADataType.CommonText, "str_1914");
                     break;
+#if false // eResultCode has no results of these meanings
                 case ARCACLIENT_SHOP_ENCHANT_ITEM_ACK_PACKET.eResultCode.INVALID_MATERIAL_ITEM:
                     errorReasonOption = PADataManager.Instance.GetText(PADataManager.PADataType.CommonText, "str_1943");
                     break;
                 case ARCACLIENT_SHOP_ENCHANT_ITEM_ACK_PACKET.eResultCode.WEAPON_IS_EQUIPPED:
                     errorReasonOption = PADataManager.Instance.GetText(PADataManager.PADataType.CommonText, "str_1978");
                     break;
+#endif
             }
             errorReasonOption = string.Format("str_1999", errorReasonOption, (Int32)ackPacket.result);
 
@@ -440,15 +442,15 @@ public class LMHSmithUI_Enchant : LMHSmithUI_Base
     {
         switch (packet.result)
         {
-            case ARCACLIENT_ITEM_LOCK_ACK_PACKET.eLockResult.LOCK_SUCCESS:
+            case ARCACLIENT_ITEM_LOCK_ACK_PACKET.eLockResult.LOCK_FAIL when !m_targetItemInfo.is_lock:
                 Debug.LogError("Lock Lock Failed");
 
                 break;
-            case ARCACLIENT_ITEM_LOCK_ACK_PACKET.eLockResult.UNLOCK_SUCCESS:
+            case ARCACLIENT_ITEM_LOCK_ACK_PACKET.eLockResult.LOCK_FAIL:
                 Debug.LogError("Lock UnLock Failed");
                 break;
 
-            case ARCACLIENT_ITEM_LOCK_ACK_PACKET.eLockResult.SUCCESS:
+            case ARCACLIENT_ITEM_LOCK_ACK_PACKET.eLockResult.LOCK_SUCCESS:
                 m_ItemCell.SetEnable_LockMenu(true);
                 if (packet.target_item_info != null)
                 {
@@ -493,7 +495,7 @@ public class LMHSmithUI_Enchant : LMHSmithUI_Base
             //고유옵션
             if (m_targetItemInfo.inventory_typeSpecified)
             {
-                if (m_targetItemInfo.inventory_type == ItemInfo.eInventoryType.WEAPON)
+                if (m_targetItemInfo.inventory_type == ItemInfo.eInventoryType.INVEN_EQUIPMENT)
                 {
                     if(m_targetItemInfo.item_id == 0)
                     {
@@ -507,7 +509,7 @@ public class LMHSmithUI_Enchant : LMHSmithUI_Base
                         m_Label_ItemOption2.gameObject.SetActive(false);
                     }
                 }
-                else if (m_targetItemInfo.inventory_type == ItemInfo.eInventoryType.MATERIAL)
+                else if (m_targetItemInfo.inventory_type == ItemInfo.eInventoryType.INVEN_SUPPLY)
                 {
                     m_ItemCell.SetEnable_Options(true);
                     if (m_targetItemInfo.name_id == 10000)
@@ -530,7 +532,7 @@ public class LMHSmithUI_Enchant : LMHSmithUI_Base
             if (m_targetItemInfo.item_expSpecified)
             {
                 // Materials never show experience, even when the item carries an experience value.
-                if (m_targetItemInfo.inventory_type == ItemInfo.eInventoryType.MATERIAL)
+                if (m_targetItemInfo.inventory_type == ItemInfo.eInventoryType.INVEN_SUPPLY)
                     m_ItemCell.SetEnable_Exp(false);
                 else
                 {
@@ -762,7 +764,7 @@ public class LMHSmithUI_Enchant : LMHSmithUI_Base
         //장착 가능여부
         if (itemInfo.inventory_typeSpecified)
         {
-            if (itemInfo.inventory_type == ItemInfo.eInventoryType.WEAPON)
+            if (itemInfo.inventory_type == ItemInfo.eInventoryType.INVEN_EQUIPMENT)
             {
                 //장착중인지
                 if (itemInfo.item_id == LMHSubSceneGameUI.Instance.m_BossModeReady.EquipedWeaponId)

@@ -40,19 +40,21 @@ public class LMHSmithUI_EnchantResult : LMHGameUI_Popup
                     {
                         // Only upgrade and skill changes are listed; slot count and experience
                         // changes are skipped.
-                        if (data.type == ItemUpdateInfo.eItemInfoType.UPGRADE)
+                        if (data.type == ItemUpdateInfo.eItemInfoType.ENCHANTMENT_LEVEL)
                         {
                             updateInfo = string.Format("{0}\n\n{1}{2}", updateInfo, PADataManager.Instance.GetText(PADataManager.PADataType.CommonText, "str_2567"), data.change_amount);
                         }
+#if false // eItemInfoType has no type of this meaning
                         else if (data.type == ItemUpdateInfo.eItemInfoType.SLOTCOUNT)
                         {
                             continue;
                         }
-                        else if (data.type == ItemUpdateInfo.eItemInfoType.EXP)
+#endif
+                        else if (data.type == ItemUpdateInfo.eItemInfoType.ITEM_EXP)
                         {
                             continue;
                         }
-                        else if (data.type == ItemUpdateInfo.eItemInfoType.PADND_SKILL)
+                        else if (data.type == ItemUpdateInfo.eItemInfoType.ITEM_OPTION_VALUE)
                         {
                             // change_amount holds a skill table key, not a level. The level is
                             // read from the table and shown as the level one below it changing to

@@ -361,7 +361,7 @@ public class LMHSmithUI_Sell : LMHSmithUI_Base
 
     void onShopSellingItem(dranotra.ARCACLIENT_SHOP_SELLING_ITEM_ACK_PACKET ackPacket)
     {
-        if (ackPacket.result == dranotra.eShopTradeResult.SUCCESS)
+        if (ackPacket.result == dranotra.eShopTradeResult.TRADE_OK)
         {
             ulong soldItemId = m_matItemList[m_sellingCount].item_id;
 
@@ -395,16 +395,18 @@ public class LMHSmithUI_Sell : LMHSmithUI_Base
             string errMsg = string.Empty;
             switch (ackPacket.result)
             {
+#if false // eShopTradeResult has no results of these meanings
                 case dranotra.eShopTradeResult.TRADE_FAIL_INVALID_ITEM_AMOUNT:
                     errMsg = PADataManager.Instance.GetText(PADataManager.PADataType.CommonText, "category_fail_item");
                     break;
                 case dranotra.eShopTradeResult.TRADE_FAIL_NOT_ENOUGH_TWEAK:
                     errMsg = PADataManager.Instance.GetText(PADataManager.PADataType.CommonText, "category_fail_damaged");
                     break;
-                case dranotra.eShopTradeResult.TRADE_FAIL_NOT_ENOUGH_BALANCE:
+#endif
+                case dranotra.eShopTradeResult.NOT_ENOUGH_CRYSTALS:
                     errMsg = PADataManager.Instance.GetText(PADataManager.PADataType.CommonText, "category_fail_crystal");
                     break;
-                case dranotra.eShopTradeResult.TRADE_FAIL_CAN_NOT_SELL_ITEM_ERROR:
+                case dranotra.eShopTradeResult.HAVE_NOTPROPER_ITEM_CANTREPAIR:
                     errMsg = PADataManager.Instance.GetText(PADataManager.PADataType.CommonText, "category_fail_magicnot_sale");
                     break;
             }

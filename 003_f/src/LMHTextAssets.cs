@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Security.Policy;
 
 /// <summary>
 /// Holds the text assets assigned in the inspector, one per text category.

@@ -20,6 +20,15 @@ public class PADataManager : MonoBehaviour {
         AchievementText,
     }
 
+    /// <summary>
+    /// Common text entries that are looked up by number; the value is the entry's numeric key.
+    /// </summary>
+    public enum CommonTextFileIndex
+    {
+        Text_ItemInventory_Full,
+        CantSelect_UnableCharacter,
+    }
+
 	private static PADataManager m_instance	= null;
 	/// <summary>
 	/// Stays null until the text bundle has loaded and parsed, so callers must check for null while
@@ -56,15 +65,15 @@ public class PADataManager : MonoBehaviour {
 
     void initExternalTexts()
     {
-        RALTENORAssetBundleManager.Instance.RequestLoadAssetBundle("RALTENORConstTextBundle", onLocalizationTextLoaded, 0);
+        LMHAssetBundleManager.Instance.RequestLoadAssetBundle("RALTENORConstTextBundle", onLocalizationTextLoaded, 0);
     }
-    void onLocalizationTextLoaded(bool bSuccess, RALTENORAssetBundleData loadedAssetBundle, string strFileName, int nUserKey)
+    void onLocalizationTextLoaded(bool bSuccess, LMHAssetBundleData loadedAssetBundle, string strFileName, int nUserKey)
     {
         // On failure, or when the component is missing, Instance is never set.
         if (bSuccess == false)
             return;
 
-        RALTENORTextAssets textAssets = (loadedAssetBundle.m_AssetBundle.mainAsset as GameObject).GetComponent<RALTENORTextAssets>();
+        LMHTextAssets textAssets = (loadedAssetBundle.m_AssetBundle.mainAsset as GameObject).GetComponent<LMHTextAssets>();
 
         if (textAssets != null)
         {
@@ -180,6 +189,15 @@ public class PADataManager : MonoBehaviour {
     }
 
     /// <summary>
+    /// Text by its numeric key: the tables' keys are strings, so the number is looked up as its
+    /// decimal text ("29" for 29), like the numeric keys the string form is given.
+    /// </summary>
+    public string GetText(PADataType dType, uint nKey)
+    {
+        return GetText(dType, nKey.ToString());
+    }
+
+    /// <summary>
     /// Splitting on '&lt;' and then '&gt;' turns "&lt;P1&gt;" into tokens, and each matching token
     /// is replaced. The brackets are dropped from every token, matched or not. A null template
     /// gives an empty string.
@@ -231,7 +249,7 @@ public class PADataManager : MonoBehaviour {
     /// </summary>
     private string getTextFromSkillTable(UInt32 skillId, string strParam)
     {
-        RALTENORDataTable_Skill.RALTENORSkillData skillData = RALTENORDataTableManager.Instance.SkillTable.GetSkillData(skillId);
+        LMHDataTable_Skill.LMHSkillData skillData = LMHDataTableManager.Instance.SkillTable.GetSkillData(skillId);
 
         if (skillData == null)
             return strParam;

@@ -143,7 +143,7 @@ public class PAGCM : MonoBehaviour
 		// registration is attempted anyway.
 		accountData.SetGcmRegistered(false, string.Empty);
 		
-		if(ackPacket != null && ackPacket.result == dranotra.ARCACLIENT_UNREGISTER_DEVICE_ACK_PACKET.eResult.ARCACLIENT_UNREGISTER_DEVICE_ACK_PACKET_SUCCESS)
+		if(ackPacket != null && ackPacket.result == dranotra.ARCACLIENT_UNREGISTER_DEVICE_ACK_PACKET.eResult.RP_OK)
 		{
 			Debug.Log("GCM Unregister AccountIdx " + m_nGCMRegisteredAccountIdx.ToString() + " Success");
 		}
@@ -159,7 +159,7 @@ public class PAGCM : MonoBehaviour
 	{
 		PAGameData_Account accountData			= PAGameDataManager.instance.GetAccountByIdx(m_nGCMRegisteredAccountIdx);
 
-		if (ackPacket != null && ackPacket.result == dranotra.ARCACLIENT_REGISTER_DEVICE_ACK_PACKET.eResult.ARCACLIENT_REGISTER_DEVICE_ACK_PACKET_SUCCESS)
+		if (ackPacket != null && ackPacket.result == dranotra.ARCACLIENT_REGISTER_DEVICE_ACK_PACKET.eResult.RP_OK)
 		{
 			accountData.SetGcmRegistered(true, m_strDeviceToken);
 			

@@ -242,7 +242,7 @@ public class PAGameDataManager{
 	public void SetHuntingInfos(List<dranotra.HuntingInfo> listHuntingInfo, bool bSetDisplayHuntingPoint)
 	{
 		m_CurrentAccount.SetHuntingInfos(listHuntingInfo, bSetDisplayHuntingPoint);
-		LMHUIGachaUnit.instance.RefreshAll();
+		f.StoreHelper.messageAvailable.RefreshAll();
 	}
 
 	/// <summary>

@@ -145,7 +145,7 @@ public class PAGameData_Account
 			newCharacter.InitCharacter(arcaCharacter);
 			m_listCharacters.Add(newCharacter);
 
-			LMHUIGachaUnit.instance.UnlockAspect(arcaCharacter);
+			f.StoreHelper.messageAvailable.UnlockAspect(arcaCharacter);
 		}
 
 		if (m_listCharacters.Count == 0)
@@ -420,7 +420,7 @@ public class PAGameData_Account
 	/// </summary>
 	void onLearnSkillComplete(dranotra.ARCACLIENT_LEARN_SKILL_ACK_PACKET ackPacket)
 	{
-		if (ackPacket.result == dranotra.ARCACLIENT_LEARN_SKILL_ACK_PACKET.eResultCode.SUCESS)
+		if (ackPacket.result == dranotra.ARCACLIENT_LEARN_SKILL_ACK_PACKET.eResultCode.LEARN_SUCCESS)
 		{
 			m_AccountSkill.ChangeSkillInfo(ackPacket.skill_info);
 		}

@@ -72,9 +72,9 @@ public class PAGameData_Character
 		// The tour character uses fixed profile values and is never treated as expired.
 		newTourCharacter.world_id = 9999;
 		newTourCharacter.name = PADataManager.Instance.GetText(PADataManager.PADataType.CommonText, "jaktam");
-		newTourCharacter.game_class = dranotra.ArcaCharacter.Class.Paladin;
+		newTourCharacter.game_class = dranotra.ArcaCharacter.Class.KNIGHT;
 		newTourCharacter.level = 10;
-		newTourCharacter.gender = dranotra.ArcaCharacter.Gender.M;
+		newTourCharacter.gender = dranotra.ArcaCharacter.Gender.MALE;
 		this.InitCharacter(newTourCharacter);
 		this.IsTourCharacter = true;
 	}

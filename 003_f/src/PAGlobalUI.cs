@@ -104,7 +104,7 @@ public class PAGlobalUI : MonoBehaviour
         // loaded, and Update uses that null as the "not yet wired" flag.
         Instance = this;
         // StoreHelper
-        StoreHelper.Instance.initializeStore();
+        f.StoreHelper.messageAvailable.initializeStore();
 
         LMNetworkManager.instance.m_ConnectionChangedDelegate = OnNetworkConnectionChanged;
     }
@@ -113,8 +113,8 @@ public class PAGlobalUI : MonoBehaviour
     {
         if (PAPersistent.Instance != null)
         {
-            StoreHelper.Instance.flushStore();
-            StoreHelper.Instance.uninitializeStore();
+            f.StoreHelper.messageAvailable.Save();
+            f.StoreHelper.messageAvailable.RefreshAll();
         }
     }
 
@@ -122,8 +122,8 @@ public class PAGlobalUI : MonoBehaviour
     {
         if (bPause == true)
         {
-            StoreHelper.Instance.flushStore();
-            StoreHelper.Instance.uninitializeStore();
+            f.StoreHelper.messageAvailable.Save();
+            f.StoreHelper.messageAvailable.RefreshAll();
 
             // Recorded in UTC so the resume check measures real elapsed time; a pause of more than
             // 60 seconds outside Login, with at least one account, triggers AccountChanged.

@@ -1,4 +1,5 @@
 using UnityEngine;
+using f;
 
 /// <summary>
 /// 프로그램 전체에서 통신 담당을 하는, PANetwork는 main Singleton이라고 생각할 수 있지.
@@ -689,7 +690,7 @@ public class PANetwork : LMNetworkReceiver
 			LMNetworkManager.instance.DisconnectAndNotify(0);
 			PAGameDataManager.instance.DeleteCurrentAccount();
 
-            PAAccountStorage.Instance.Save();
+            StoreHelper.messageAvailable.Save();
 			
 			if ( string.IsNullOrEmpty( strErrorNo ) )
 			{
@@ -718,6 +719,6 @@ public class PANetwork : LMNetworkReceiver
 
 	public void DoFinishLoginCheck( int nResultCode, string strErrNo )
 	{
-		m_Network_Login.DoFinishLoginCheck(nResultCode, strErrNo);
+		m_Network_Login.processLoginResult(nResultCode, strErrNo);
 	}
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using com.ootii.Messages;
 
 /// <summary>
 /// Base for network handlers that receive packets and a disconnect notice.

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using arca = PA.Packet.ARCA;
-using PA.Packet;
+using arca = dranotra;
+using dranotra;
 
 /// <summary>
 /// @items server messages
@@ -227,7 +227,7 @@ public class PANetwork_2_BossStage : PANetworkSub
 
         m_SendPacket_ARCACLIENT_FINISH_BOSS_STAGE_REQ_PACKET.request_reward = m_RequestBossStageReward;
          
-        m_SendPacket_ARCACLIENT_FINISH_BOSS_STAGE_REQ_PACKET.play_result = ( bIsWin == true ) ? arca.eBossStagePlayResult.COMPLETE : arca.eBossStagePlayResult.FAIL;
+        m_SendPacket_ARCACLIENT_FINISH_BOSS_STAGE_REQ_PACKET.play_result = ( bIsWin == true ) ? arca.eBossStagePlayResult.BOSS_STAGE_PLAY_RESULT_WIN : arca.eBossStagePlayResult.BOSS_STAGE_PLAY_RESULT_LOSE;
 
         PANetwork.Instance.SendPacket( LMPacket.Factory( (int)PAProtocols.ARCACLIENT_FINISH_BOSS_STAGE_REQ, m_SendPacket_ARCACLIENT_FINISH_BOSS_STAGE_REQ_PACKET ) );
     }
@@ -302,7 +302,7 @@ public class PANetwork_2_BossStage : PANetworkSub
 
         m_SendPacket_ARCACLIENT_GHOST_FINISH_BOSS_STAGE_REQ_PACKET.request_reward = m_RequestBossStageReward;
          
-        m_SendPacket_ARCACLIENT_GHOST_FINISH_BOSS_STAGE_REQ_PACKET.play_result = ( bIsWin == true ) ? arca.eBossStagePlayResult.COMPLETE : arca.eBossStagePlayResult.FAIL;
+        m_SendPacket_ARCACLIENT_GHOST_FINISH_BOSS_STAGE_REQ_PACKET.play_result = ( bIsWin == true ) ? arca.eBossStagePlayResult.BOSS_STAGE_PLAY_RESULT_WIN : arca.eBossStagePlayResult.BOSS_STAGE_PLAY_RESULT_LOSE;
 
         PANetwork.Instance.SendPacket( LMPacket.Factory( (int)PAProtocols.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_REQ, m_SendPacket_ARCACLIENT_GHOST_FINISH_BOSS_STAGE_REQ_PACKET ) );
     }

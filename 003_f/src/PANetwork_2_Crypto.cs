@@ -1,8 +1,8 @@
 using System;
 using System.IO;
 using UnityEngine;
-using arca = PA.Packet.ARCA;
-using PA.Packet;
+using arca = dranotra;
+using dranotra;
 
 using System.Security.Cryptography;
 
@@ -123,7 +123,7 @@ public class PANetwork_2_Crypto : PANetworkSub
 
 		Debug.Log( "[RecvSynAesAck] - " + m_RecvPacket_ARCACLIENT_SYN_AES_ACK_PACKET.result.ToString() );
 		
-		if( m_RecvPacket_ARCACLIENT_SYN_AES_ACK_PACKET.result != arca.ARCACLIENT_SYN_AES_ACK_PACKET.eResultCode.ARCA_RESULT_SUCCESS )
+		if( m_RecvPacket_ARCACLIENT_SYN_AES_ACK_PACKET.result != arca.ARCACLIENT_SYN_AES_ACK_PACKET.eResultCode.SYN_SUCCESS )
 		{
 			PANetwork.Instance.NetworkError( m_RecvPacket_ARCACLIENT_SYN_AES_ACK_PACKET.result.ToString() );
 			

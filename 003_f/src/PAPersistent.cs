@@ -7,6 +7,7 @@ public class PAPersistent : MonoBehaviour
 	public static PAPersistent Instance = null;
 	
 	public bool m_SingleVersionForTest = false;
+	public bool m_ServerModeAll = true;
 	
 	public Font m_Font;
 			

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using dranotra;
 using UCUpdater;
+using f;
 
 public class PASceneUpdate : PAScene
 {
@@ -19,7 +20,7 @@ public class PASceneUpdate : PAScene
 
     public PABanner m_PABanner;
 
-    public RALTENORMessageBox m_MessagBox;
+    public LMHMessageBox m_MessagBox;
 
     public UILabel m_UILabel_UpdateProcessing;
     int m_nProgressBarMaxWidth = 532;

@@ -6,10 +6,10 @@ namespace f
     /// <summary>
     /// 서버 로그 아웃에 대한 로직을 처리한다.
     /// </summary>
-    public class BuilderQueue : PANetworkSub
+    public class PANetwork_Logout : PANetworkSub
     {
         #region #public Delegates
-        public delegate void ProjectToken();
+        public delegate void OnLogoutDelegate();
         #endregion  // #public Delegates
 
         #region #private Members
@@ -17,13 +17,13 @@ namespace f
         private dranotra.ARCACLIENT_LOGOUT_ACK_PACKET m_LogoutAckPacket;
 
         // 로그아웃 완료 콜백
-        ProjectToken m_OnLogout = null;
+        OnLogoutDelegate m_OnLogout = null;
         #endregion  // #private Members
 
         /// <summary>
         /// 생성자.
         /// </summary>
-        public BuilderQueue() : base()
+        public PANetwork_Logout() : base()
         {
         }
 
@@ -53,7 +53,7 @@ namespace f
         /// </summary>
         /// <param name="strSession">로그아웃할 계정의 유니크 세션</param>
         /// <param name="cbSuccess">요청 성공시 호출할 콜백, 요청 성공 여부는 서버의 응답으로 처리한다.</param>
-        public void OpenAspect(string strSession, ProjectToken cbSuccess)
+        public void DoRequestLogout(string strSession, OnLogoutDelegate cbSuccess)
         {
             m_OnLogout = cbSuccess;
             m_LogoutReqPacket = new dranotra.ARCACLIENT_LOGOUT_REQ_PACKET();
@@ -72,7 +72,7 @@ namespace f
             m_LogoutAckPacket = packet.Data as dranotra.ARCACLIENT_LOGOUT_ACK_PACKET;
 
             Debug.Log("ARCACLIENT_LOGOUT_ACK result : " + m_LogoutAckPacket.result.ToString());
-            if (m_LogoutAckPacket.result != dranotra.ARCACLIENT_LOGOUT_ACK_PACKET.eResult.OK)
+            if (m_LogoutAckPacket.result != dranotra.ARCACLIENT_LOGOUT_ACK_PACKET.eResult.RP_OK)
             {
                 Debug.Log("ARCACLIENT_LOGOUT_ACK error no : " + m_LogoutAckPacket.error_no);
                 Debug.Log("ARCACLIENT_LOGOUT_ACK error text : " + m_LogoutAckPacket.error_text);

@@ -8,14 +8,14 @@ namespace f
     /// <summary>
     /// 서버 로그인에 대한 로직을 처리한다.
     /// </summary>
-    public class ServerDesigner :PANetworkSub
+    public class PANetwork_Login :PANetworkSub
     {
         #region Delegates
-        public delegate void OutlineInfo();
-        public delegate void TreeNodeEditor(int resultCode, string strErrorNo);
+        public delegate void OnLoginForOnlyGameConfigDelegate();
+        public delegate void OnLoginCheckDelegate(int resultCode, string strErrorNo);
 
         // 로그인 결과 콜백 함수
-        public delegate void ConfigTree(int resultCode, string strCapchaKey, string strErrorNo);
+        public delegate void OnLoginDelegate(int resultCode, string strCapchaKey, string strErrorNo);
         #endregion
 
         #region #Enum
@@ -47,13 +47,13 @@ namespace f
         ActivatorToken m_RequestStep = ActivatorToken.messageAvailable;
 
         // 서버 연결 성공시 콜백
-        OutlineInfo m_OnConnected = null;
+        OnLoginForOnlyGameConfigDelegate m_OnConnected = null;
 
         // 로그인 확인 결과 콜백
-        TreeNodeEditor  m_OnLoginCheckResult = null;
+        OnLoginCheckDelegate  m_OnLoginCheckResult = null;
 
         // 로그인 결과 콜백
-        ConfigTree m_OnLoginResult = null;
+        OnLoginDelegate m_OnLoginResult = null;
 
         // QQ Login Queue에서 진행한 경우.
         bool m_IsLoginQueue = false;
@@ -74,7 +74,7 @@ namespace f
         /// <summary>
         /// 생성자.
         /// </summary>
-        public ServerDesigner() :base()
+        public PANetwork_Login() :base()
         {
         }
 
@@ -115,7 +115,7 @@ namespace f
         /// <summary>
         /// 서버 연결 후 다음 단계를 진행한다.
         /// </summary>
-        public void OpenAspect()
+        public void OnReadyToLogin()
         {
             switch (m_RequestStep)
             {
@@ -172,7 +172,7 @@ namespace f
         /// 마지막 계정의 서버에 연결을 요청한다.
         /// </summary>
         /// <param name="cbSuccess">연결 성공시 호출할 콜백</param>
-        public void OpenAspect(OutlineInfo cbSuccess)
+        public void DoRequestLoginForOnlyGameConfig(OnLoginForOnlyGameConfigDelegate cbSuccess)
         {
             PAGlobalUI.Instance.ShowNetworkIndicator(RetryConnect);
 
@@ -208,7 +208,7 @@ namespace f
         /// <param name="strUserName">로그인할 계정의 이름</param>
         /// <param name="strPassword">로그인할 계정의 비밀번호</param>
         /// <param name="cbResult">로그인 결과를 받을 콜백</param>
-        public void OpenAspect(string strUserName, string strPassword, ConfigTree cbResult)
+        public void DoRequestLogin(string strUserName, string strPassword, OnLoginDelegate cbResult)
         {
             SaveToolbar(strUserName, strPassword, null, null, cbResult);
         }
@@ -217,7 +217,7 @@ namespace f
         /// </summary>
         /// <param name="qqLoginResult">JSON으로 인코딩된 QQ 로그인 결과</param>
         /// <param name="cbResult">로그인 결과를 받을 콜백</param>
-        public void OpenAspect(string qqLoginResult, ConfigTree cbResult)
+        public void DoRequestLoginToken(string qqLoginResult, OnLoginDelegate cbResult)
         {
             ClearAssistant(qqLoginResult, cbResult);
         }
@@ -230,7 +230,7 @@ namespace f
         /// <param name="strCaptchaKey">캡차 키</param>
         /// <param name="strCaptchaText">캡차 입력 값</param>
         /// <param name="cbResult">로그인 결과를 받을 콜백</param>
-        public void ClearAssistant(string strUserName, string strPassword, string strCaptchaKey, string strCaptchaText, ConfigTree cbResult)
+        public void DoRequestLoginCaptcha(string strUserName, string strPassword, string strCaptchaKey, string strCaptchaText, OnLoginDelegate cbResult)
         {
             SaveToolbar(strUserName, strPassword, strCaptchaKey, strCaptchaText, cbResult);
         }
@@ -258,7 +258,7 @@ namespace f
         /// <param name="strCaptchaKey">캡차 키</param>
         /// <param name="strCaptchaText">캡차 입력 값</param>
         /// <param name="cbResult">로그인 결과를 받을 콜백</param>
-        public void SaveToolbar(string strUserName, string strPassword, string strCaptchaKey, string strCaptchaText, ConfigTree cbResult)
+        public void SaveToolbar(string strUserName, string strPassword, string strCaptchaKey, string strCaptchaText, OnLoginDelegate cbResult)
         {
             m_IsTokenLogin = false;
             PAGlobalUI.Instance.ShowNetworkIndicator(RetryLoginConnect);
@@ -309,7 +309,7 @@ namespace f
         /// </summary>
         /// <param name="qqLoginResult">JSON으로 인코딩된 QQ 로그인 결과</param>
         /// <param name="cbResult">로그인 결과를 받을 콜백</param>
-        public void ClearAssistant(string qqLoginResult, ConfigTree cbResult)
+        public void ClearAssistant(string qqLoginResult, OnLoginDelegate cbResult)
         {
             m_IsTokenLogin = true;
             PAGlobalUI.Instance.ShowNetworkIndicator(RetryLoginConnect);
@@ -420,7 +420,7 @@ namespace f
                 }
             }
 
-            if (m_LoginAckPacket.result == dranotra.ARCACLIENT_LOGIN_ACK_PACKET.eResult.OK)
+            if (m_LoginAckPacket.result == dranotra.ARCACLIENT_LOGIN_ACK_PACKET.eResult.RP_OK)
             {
                 PAGameDataManager.instance.RecvLoginAck(m_LoginAckPacket, m_ServerType);
                 StoreHelper.messageAvailable.SaveToolbar();
@@ -453,11 +453,11 @@ namespace f
 
             PAGlobalUI.Instance.HideNetworkIndicator();
 
-            m_IsLoggedIn = (result == ARCACLIENT_LOGIN_ACK_PACKET.eResult.OK);
+            m_IsLoggedIn = (result == ARCACLIENT_LOGIN_ACK_PACKET.eResult.RP_OK);
 
             if (m_OnLoginResult != null)
             {
-                ConfigTree callback = m_OnLoginResult;
+                OnLoginDelegate callback = m_OnLoginResult;
                 m_OnLoginResult = null;
                 callback((int)result, CapchaKey, strErrorNo);
             }
@@ -468,7 +468,7 @@ namespace f
         /// </summary>
         /// <param name="accountIndex">로그인할 계정의 번호</param>
         /// <param name="cbResult">로그인 확인 결과를 받을 콜백</param>
-        public void OpenAspect(int accountIndex, TreeNodeEditor cbResult)
+        public void DoRequestLoginCheck(int accountIndex, OnLoginCheckDelegate cbResult)
         {
             PAGlobalUI.Instance.ShowNetworkIndicator(RetryLoginCheckConnect);
 
@@ -491,7 +491,7 @@ namespace f
 
             if( PAGameDataManager.instance.GetCurrentAccount() == null)
             {
-                OpenAspect(-1, string.Empty);
+                processLoginResult(-1, string.Empty);
                 return;
             }
 
@@ -517,7 +517,7 @@ namespace f
         /// <summary>
         /// QQ Login Queue에서 마스터 서버에 로그인한다.
         /// </summary>
-        public void OpenAspect(TreeNodeEditor cbResult)
+        public void DoRequestLoginCheck(OnLoginCheckDelegate cbResult)
         {
             m_OnLoginCheckResult = cbResult;
             m_IsLoginQueue = true;
@@ -565,7 +565,7 @@ namespace f
                 return;
             }
 
-            if (m_LoginCheckAckPacket.result == dranotra.ARCACLIENT_LOGIN_CHECK_ACK_PACKET.eResult.OK)
+            if (m_LoginCheckAckPacket.result == dranotra.ARCACLIENT_LOGIN_CHECK_ACK_PACKET.eResult.RP_OK)
             {
                 Debug.Log(PartitionEditor.OpenAspect(40954) + m_LoginCheckAckPacket.account_info.user_id.ToString());
                 PAGameDataManager.instance.RecvLoginCheckAck(m_LoginCheckAckPacket);
@@ -608,7 +608,7 @@ namespace f
                 }
             }
 
-            OpenAspect((int)m_LoginCheckAckPacket.result, m_LoginCheckAckPacket.error_no);
+            processLoginResult((int)m_LoginCheckAckPacket.result, m_LoginCheckAckPacket.error_no);
         }
 
         /// <summary>
@@ -616,7 +616,7 @@ namespace f
         /// </summary>
         /// <param name="resultCode"></param>
         /// <param name="strErrorNo"></param>
-        public void OpenAspect(int resultCode, string strErrorNo)
+        public void processLoginResult(int resultCode, string strErrorNo)
         {
             m_LoginReqPacket = null;
             m_LoginTokenReqPacket = null;
@@ -632,7 +632,7 @@ namespace f
             m_IsLoggedIn = (resultCode == 0);
             if (m_OnLoginCheckResult != null)
             {
-                TreeNodeEditor callback = m_OnLoginCheckResult;
+                OnLoginCheckDelegate callback = m_OnLoginCheckResult;
                 m_OnLoginCheckResult = null;
                 callback(resultCode, strErrorNo);
             }
@@ -669,7 +669,7 @@ namespace f
                 return;
             }
 
-            if (m_LoginRefreshAckPacket.result == dranotra.ARCACLIENT_LOGIN_REFRESH_ACK_PACKET.eResult.OK)
+            if (m_LoginRefreshAckPacket.result == dranotra.ARCACLIENT_LOGIN_REFRESH_ACK_PACKET.eResult.RP_OK)
             {
                 PAGameDataManager.instance.RecvLoginRefreshAck(m_LoginRefreshAckPacket);
                 StoreHelper.messageAvailable.SaveToolbar();
@@ -686,7 +686,7 @@ namespace f
                     Debug.Log("ARCACLIENT_LOGIN_REFRESH_ACK error text : " + m_LoginRefreshAckPacket.error_text.ToString());
                 }
             }
-            OpenAspect((int)m_LoginRefreshAckPacket.result, m_LoginRefreshAckPacket.error_no);
+            processLoginResult((int)m_LoginRefreshAckPacket.result, m_LoginRefreshAckPacket.error_no);
         }
     }
 }

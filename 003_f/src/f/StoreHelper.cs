@@ -48,7 +48,7 @@ namespace f
             IsInitialized = false;
         }
 
-        public void lo()
+        public void initializeStore()
         {
             InitDeviceKey();
 
@@ -125,7 +125,7 @@ namespace f
         {
         }
 
-        public void FindOutline()
+        public void Save()
         {
             SaveToFile();
 
@@ -159,18 +159,18 @@ namespace f
             ApplyNotificationSetting();
         }
 
-        public void ExtractDirectory()
+        public void OnTutorialStart()
         {
             Tutorial_Finished = true;
         }
 
-        public void lp(string url)
+        public void SetKey(string url)
         {
             DoNotShowBanner_URL = url;
             DoNotShowBanner_LastTime = DateTime.Now;
         }
 
-        public bool lq(string url)
+        public bool HasKey(string url)
         {
             Debug.Log(PartitionEditor.OpenAspect(1569) + DoNotShowBanner_URL);
             Debug.Log(PartitionEditor.OpenAspect(1662) + url);
@@ -193,7 +193,7 @@ namespace f
             return false;
         }
 
-        public void OpenAspect(LMHGameUI_Inventory.SortingType sortingType)
+        public void SetInventorySortingType(LMHGameUI_Inventory.SortingType sortingType)
         {
             InventorySortingType = sortingType;
         }
@@ -237,7 +237,7 @@ namespace f
             return works;
         }
 
-        public static byte[] SaveToolbar(byte[] data, byte[] key)
+        public static byte[] Decrypt(byte[] data, byte[] key)
         {
             byte[] works = null;
             try
@@ -372,24 +372,24 @@ namespace f
             int readcount = fs.Read(filebyte, 0, (int)fs.Length);
             fs.Close();
 
-            byte[] works = SaveToolbar(filebyte, deviceKey);
+            byte[] works = Decrypt(filebyte, deviceKey);
 
             char[] checkType = fileSignature;
             if (works != null)
             {
-                works = SaveToolbar(works, this.GetFixedKey());
+                works = Decrypt(works, this.GetFixedKey());
             }
             else
             {
                 Debug.Log(PartitionEditor.OpenAspect(2406));
-                works = SaveToolbar(filebyte, this.GetFixedKey());
+                works = Decrypt(filebyte, this.GetFixedKey());
                 checkType = legacySignature;
             }
 
             if (works == null)
             {
                 PAGameDataManager.instance.MakeSureHaveCurrentAccount();
-                FindOutline();
+                Save();
                 return;
             }
 
@@ -402,7 +402,7 @@ namespace f
                 br.Close();
                 ms.Close();
                 PAGameDataManager.instance.MakeSureHaveCurrentAccount();
-                FindOutline();
+                Save();
                 return;
             }
 
@@ -418,12 +418,12 @@ namespace f
             br.Close();
             ms.Close();
 
-            works = SaveToolbar(data, pwd);
+            works = Decrypt(data, pwd);
 
             if (works == null)
             {
                 PAGameDataManager.instance.MakeSureHaveCurrentAccount();
-                FindOutline();
+                Save();
                 return;
             }
 
@@ -455,7 +455,7 @@ namespace f
             return cs;
         }
 
-        public void OpenAspect(dranotra.ArcaCharacter character)
+        public void UnlockAspect(dranotra.ArcaCharacter character)
         {
             ComponentStream cs = GetOrAddCharacterSession(character.arca_character_id);
 
@@ -527,7 +527,7 @@ namespace f
             }
         }
 
-        public void OrderDockingPane()
+        public void RefreshAll()
         {
             long longestManaRechargeTime = PAGameDataManager.instance.GetLongestManaRechargeTime();
             if (longestManaRechargeTime <= 0)

@@ -4,7 +4,7 @@ using UnityEngine;
 /// Projectile that flies toward the target each frame, arcs its sprite height between the owner's
 /// and target's body heights, and reports completion on arrival.
 /// </summary>
-public class RALTENOREffect_Missile : RALTENOREffect, ILMHSpriteSort
+public class LMHEffect_Missile : LMHEffect, ILMHSpriteSort
 {
 	public SpriteRenderer m_SpriteRenderer;
 	public AudioClip m_AudioClip_FireArrow;
@@ -103,7 +103,7 @@ public class RALTENOREffect_Missile : RALTENOREffect, ILMHSpriteSort
 		float height = m_fStartZ + ( 1 - distance / m_fStartDist ) * ( m_fEndZ - m_fStartZ );
 		
 			
-		float fPerspectiveY = vecPosition.y * RALTENORBattle.m_fMapAspectRatio;
+		float fPerspectiveY = vecPosition.y * LMHBattle.m_fMapAspectRatio;
 			
 		// The root stays in map space; the child sprite is shifted so it draws at the
 		// aspect-scaled y plus the arc height.
@@ -151,7 +151,7 @@ public class RALTENOREffect_Missile : RALTENOREffect, ILMHSpriteSort
 			
 			// 화살 방향 꺾이게...
 			m_SpriteRenderer.transform.localEulerAngles = 
-				new Vector3(0, 0, Mathf.Atan2(directionNormal.y * RALTENORBattle.m_fMapAspectRatio, directionNormal.x)*180/Mathf.PI);
+				new Vector3(0, 0, Mathf.Atan2(directionNormal.y * LMHBattle.m_fMapAspectRatio, directionNormal.x)*180/Mathf.PI);
 			
 			if( true == bCollided )
 			{
@@ -193,9 +193,9 @@ public class RALTENOREffect_Missile : RALTENOREffect, ILMHSpriteSort
 		return vThisPos.y.CompareTo( vComparePos.y );
 	}
 	
-	public RALTENORBattle.eSpriteType ISS_GetSpriteType()
+	public LMHBattle.eSpriteType ISS_GetSpriteType()
 	{
-		return RALTENORBattle.eSpriteType.Effect;
+		return LMHBattle.eSpriteType.Effect;
 	}
 	
 	public bool ISS_IsIn_Bottom( Vector3 vecPos, float fCheckRadius )

@@ -6,7 +6,7 @@ using UnityEngine;
 /// Thunderstorm area effect: lightning strikes at random points inside the skill radius, each plays
 /// its frame sequence once, and the ground mark fades in and out.
 /// </summary>
-public class RALTENOREffect_Custom_ThunderStorm : RALTENOREffect
+public class LMHEffect_Custom_ThunderStorm : LMHEffect
 {
     /// <summary>
     /// SpriteRenderer Thunder
@@ -92,11 +92,11 @@ public class RALTENOREffect_Custom_ThunderStorm : RALTENOREffect
 
         //Position
         Vector3 position = m_TargetCharacter.GetPosition();
-        position.y *= RALTENORBattle.m_fMapAspectRatio;
+        position.y *= LMHBattle.m_fMapAspectRatio;
         this.transform.localPosition = position;
 
         //Get Sprite List ( Thunder )
-        m_SpriteList_Thunder = makeSpriteList(c_FilePath + "RALTENOREffect_Custom_ThunderStorm/thunder2");
+        m_SpriteList_Thunder = makeSpriteList("RALTENOREffect_Custom_ThunderStorm/thunder2");
 
         //SortingOrder
         m_SpriteRenderer_Thunder.sortingOrder = 32765;
@@ -111,7 +111,7 @@ public class RALTENOREffect_Custom_ThunderStorm : RALTENOREffect
 
             Vector3 Radius = UnityEngine.Random.insideUnitCircle;
             Vector3 vecPos = Radius;
-            vecPos.y *= RALTENORBattle.m_fMapAspectRatio;
+            vecPos.y *= LMHBattle.m_fMapAspectRatio;
             vecPos *= getSkillRadiusPixel();
 
             cThunderObj thunderObj = new cThunderObj();
@@ -151,7 +151,7 @@ public class RALTENOREffect_Custom_ThunderStorm : RALTENOREffect
         float fRadius = getSkillRadiusPixel() * 2f;
         Vector3 vecScale = Vector3.one;
         vecScale.x = fRadius / m_SpriteRenderer_Ground.sprite.rect.width;
-        vecScale.y = vecScale.x * RALTENORBattle.m_fMapAspectRatio;
+        vecScale.y = vecScale.x * LMHBattle.m_fMapAspectRatio;
         m_SpriteRenderer_Ground.transform.localScale = vecScale;
 
         //Bool

@@ -5,7 +5,7 @@ using UnityEngine;
 /// Hellfire area effect: two fire layers and a ground mark fade in and out over the play time, the
 /// front layer flickers, and the screen shakes.
 /// </summary>
-public class RALTENOREffect_Custom_Hellfire : RALTENOREffect
+public class LMHEffect_Custom_Hellfire : LMHEffect
 {
     /// <summary>
     /// SpriteRenderer Fire 1 - Background
@@ -82,7 +82,7 @@ public class RALTENOREffect_Custom_Hellfire : RALTENOREffect
 
         //Position
         Vector3 position = m_TargetCharacter.GetPosition();
-        position.y *= RALTENORBattle.m_fMapAspectRatio;
+        position.y *= LMHBattle.m_fMapAspectRatio;
         this.transform.localPosition = position;
 
         //Sprite
@@ -102,7 +102,7 @@ public class RALTENOREffect_Custom_Hellfire : RALTENOREffect
         float fRadius = getSkillRadiusPixel() * 2f;
         Vector3 vecScale = Vector3.one;
         vecScale.x = fRadius / m_SpriteRenderer_Ground.sprite.rect.width;
-        vecScale.y = vecScale.x * RALTENORBattle.m_fMapAspectRatio;
+        vecScale.y = vecScale.x * LMHBattle.m_fMapAspectRatio;
         m_SpriteRenderer_Ground.transform.localScale = vecScale;
 
         //Bool
@@ -142,7 +142,7 @@ public class RALTENOREffect_Custom_Hellfire : RALTENOREffect
 
                 // The battle root's parent is moved by up to 14 px. The return to its original
                 // position is not handled in this file.
-                TweenPosition t = TweenPosition.Begin(RALTENORBattle.Instance.m_GO_Battle.transform.parent.gameObject, 0.05f, vecBackGroundMoveBasePosition);
+                TweenPosition t = TweenPosition.Begin(LMHBattle.Instance.m_GO_Battle.transform.parent.gameObject, 0.05f, vecBackGroundMoveBasePosition);
             }
 
             //Hit

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-public class RALTENORAssetBundleData
+public class LMHAssetBundleData
 {
     public string m_strFilename;
     public AssetBundle m_AssetBundle;
@@ -9,7 +9,7 @@ public class RALTENORAssetBundleData
 
     public Dictionary<string, Sprite> m_dictSprites = new Dictionary<string, Sprite>();
 
-    public RALTENORAssetBundleData()
+    public LMHAssetBundleData()
     {
         m_strFilename = string.Empty;
         m_AssetBundle = null;

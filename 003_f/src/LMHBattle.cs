@@ -5,7 +5,7 @@ using UnityEngine;
 using dranotra;
 using f;
 
-public class RALTENORBattle : MonoBehaviour {
+public class LMHBattle : MonoBehaviour {
 	public enum eBattleMode {
 		None,
 		NormalBattle,
@@ -45,11 +45,11 @@ public class RALTENORBattle : MonoBehaviour {
 		public string           m_PrefName_RALTENOREffect_Custom_VampiricTouch;
 		public string           m_PrefName_RALTENOREffect_Custom_Hellfire;
 		
-		public RALTENORDamageText    m_GO_DamageText;
-		public RALTENORGetItem       m_GO_GetItem;
+		public LMHDamageText    m_GO_DamageText;
+		public LMHGetItem       m_GO_GetItem;
 	}
 	
-	public static RALTENORBattle     Instance;
+	public static LMHBattle     Instance;
 	
 	private eBattleMode         m_BattleMode;
 	private bool                m_bChangingBattleMode;
@@ -69,24 +69,24 @@ public class RALTENORBattle : MonoBehaviour {
 	
 	public GameObject           m_GO_Players;
 	public GameObject           m_GO_Enemies;
-	private List<RALTENORCharacter>  m_PlayerList = new List<RALTENORCharacter>();
-	public List<RALTENORCharacter>   EnemyCharacters {
+	private List<LMHCharacter>  m_PlayerList = new List<LMHCharacter>();
+	public List<LMHCharacter>   EnemyCharacters {
 		get { return this.m_EnemyList; }
 	}
-	private List<RALTENORCharacter>  m_EnemyList = new List<RALTENORCharacter>();
+	private List<LMHCharacter>  m_EnemyList = new List<LMHCharacter>();
 	public int                  m_EnemyCountOfNormalMode;
 	public List<cNormalModeMonster>     m_listNormalModemonster;
 	
 	private List<ILMHSpriteSort>    m_SortList = new List<ILMHSpriteSort>();
 	public List<ILMHSpriteSort>     SpriteSortList { get { return this.m_SortList; } }
 	
-	public RALTENORCharacter         CurrentPlayerCharacter { get; set; }
+	public LMHCharacter         CurrentPlayerCharacter { get; set; }
 	private float               m_fCharacterChangingTime = -1.0f;
 	private Vector3             m_vecCharacterChangingStartPosition = Vector3.zero;
 	
 	public cInGameUI            m_InGameUI;
 	
-	private RALTENORAssetBundleData  m_AssetBundleData_EffectSprite;
+	private LMHAssetBundleData  m_AssetBundleData_EffectSprite;
 	private GameObject          m_Pref_RALTENOREffect_Missile;
 	private GameObject          m_Pref_RALTENOREffect_Burst;
 	private GameObject          m_Pref_RALTENOREffect_Buff;
@@ -96,8 +96,8 @@ public class RALTENORBattle : MonoBehaviour {
 	private GameObject          m_Pref_RALTENOREffect_Custom_VampiricTouch;
 	private GameObject          m_Pref_RALTENOREffect_Custom_Hellfire;
 	
-	public RALTENORBattleUI_Normal   m_BattleUI_Normal;
-	public RALTENORBattleUI_Boss     m_BattleUI_Boss;
+	public LMHBattleUI_Normal   m_BattleUI_Normal;
+	public LMHBattleUI_Boss     m_BattleUI_Boss;
 	
 	public UIPanel              m_UIPanel_LevelUP;
 	public GameObject           m_GO_LevelUP;
@@ -111,8 +111,8 @@ public class RALTENORBattle : MonoBehaviour {
 	public TweenAlpha           m_TweenAlpha_ToastMessage;
 	public UILabel              m_UILabel_ToastMessage;
 	
-	public RALTENOREmitter           m_Emitter;
-	public RALTENOREmitter2          m_Emitter2;
+	public LMHEmitter           m_Emitter;
+	public LMHEmitter2          m_Emitter2;
 	public AudioClip            m_AudioClip_Firework;
 	public AudioClip            m_AudioClip_TamDrop;
 	
@@ -120,14 +120,14 @@ public class RALTENORBattle : MonoBehaviour {
 	public UILabel              m_UILabel_Debug;
 	public UIInput              m_UIInput_Debug;
 	
-	private RALTENORMap              m_Map;
+	private LMHMap              m_Map;
 	
 	private eTouchState         m_TouchState;
 	private Vector3             m_vecCurrentTouchPos = Vector3.zero;
-	private RALTENORCharacter        m_selectedCharacter;
+	private LMHCharacter        m_selectedCharacter;
 	
 	private int                 m_nNumLoadingUnits = 0;
-	private Dictionary< uint,RALTENORCharacter > m_dictBossGroupMainCharacter = new Dictionary<uint, RALTENORCharacter>();
+	private Dictionary< uint,LMHCharacter > m_dictBossGroupMainCharacter = new Dictionary<uint, LMHCharacter>();
 	
 	private int                 m_nNormalMode_NumCreatingEnemies = 0;
 	
@@ -139,7 +139,7 @@ public class RALTENORBattle : MonoBehaviour {
 	}
 	
 	public void BattleStart() {
-		Vector3 vecChangedScale = new Vector3( 1.0f,RALTENORBattle.m_fMapAspectRatio,1.0f );
+		Vector3 vecChangedScale = new Vector3( 1.0f,LMHBattle.m_fMapAspectRatio,1.0f );
 		
 		this.m_InGameUI.m_GO_MoveTargetMark.GetComponentInChildren<SpriteRenderer>().transform.localScale = vecChangedScale;
 		this.m_InGameUI.m_GO_LastAttackTargetMark.transform.localScale = vecChangedScale;
@@ -165,10 +165,10 @@ public class RALTENORBattle : MonoBehaviour {
 		this.m_Panel_Debug.gameObject.SetActive( false );
 		
 		// 캐릭터 초기화
-		RALTENORAssetBundleManager.Instance.RequestLoadAssetBundle( PartitionEditor.OpenAspect( 13059),onPlayerPrefLoadAssetBundleComplete,0);
+		LMHAssetBundleManager.Instance.RequestLoadAssetBundle( PartitionEditor.OpenAspect( 13059),onPlayerPrefLoadAssetBundleComplete,0);
 	}
 	
-	void onPlayerPrefLoadAssetBundleComplete( bool bSuccess,RALTENORAssetBundleData loadedAssetBundle,string strFileName,int nUserKey ) {
+	void onPlayerPrefLoadAssetBundleComplete( bool bSuccess,LMHAssetBundleData loadedAssetBundle,string strFileName,int nUserKey ) {
 		// Always creates three player slots; unused slots are hidden later according to the
 		// account's character count.
 		for( int i = 0; i < 3; i++ ) {
@@ -191,7 +191,7 @@ public class RALTENORBattle : MonoBehaviour {
 					}
 			}
 			
-			RALTENORCharacter character = goPlayer.GetComponent<RALTENORCharacter>();
+			LMHCharacter character = goPlayer.GetComponent<LMHCharacter>();
 			
 			this.m_PlayerList.Add( character );
 			this.m_SortList.Add( character );
@@ -203,25 +203,25 @@ public class RALTENORBattle : MonoBehaviour {
 				character.m_ShowDebug = true;
 			}
 			
-			RALTENORController playerController = new RALTENORController_PlayerNormalMode();
+			LMHController playerController = new LMHController_PlayerNormalMode();
 			playerController.Initialize( character );
 			
 			character.SetController( playerController );
 		}
 		
 		// 이펙트 스프라이트 로드
-		RALTENORAssetBundleManager.Instance.RequestLoadAssetBundle( PartitionEditor.OpenAspect( 13111),onEffectSpriteLoadAssetBundleComplete,1);
+		LMHAssetBundleManager.Instance.RequestLoadAssetBundle( PartitionEditor.OpenAspect( 13111),onEffectSpriteLoadAssetBundleComplete,1);
 		// 이펙트 펜프리팹 로드
-		RALTENORAssetBundleManager.Instance.RequestLoadAssetBundle( this.m_InGameUI.m_PrefName_RALTENOREffect_Missile,this.onEffectPrefLoadAssetBundleComplete,1 );
-		RALTENORAssetBundleManager.Instance.RequestLoadAssetBundle( this.m_InGameUI.m_PrefName_RALTENOREffect_Burst,this.onEffectPrefLoadAssetBundleComplete,1 );
-		RALTENORAssetBundleManager.Instance.RequestLoadAssetBundle( this.m_InGameUI.m_PrefName_RALTENOREffect_Buff,this.onEffectPrefLoadAssetBundleComplete,1 );
-		RALTENORAssetBundleManager.Instance.RequestLoadAssetBundle( this.m_InGameUI.m_PrefName_RALTENOREffect_Custom_Blizzard,this.onEffectPrefLoadAssetBundleComplete,1 );
-		RALTENORAssetBundleManager.Instance.RequestLoadAssetBundle( this.m_InGameUI.m_PrefName_RALTENOREffect_Custom_Earthquake,this.onEffectPrefLoadAssetBundleComplete,1 );
-		RALTENORAssetBundleManager.Instance.RequestLoadAssetBundle( this.m_InGameUI.m_PrefName_RALTENOREffect_Custom_ThunderStorm,this.onEffectPrefLoadAssetBundleComplete,1 );
-		RALTENORAssetBundleManager.Instance.RequestLoadAssetBundle( this.m_InGameUI.m_PrefName_RALTENOREffect_Custom_VampiricTouch,this.onEffectPrefLoadAssetBundleComplete,1 );
-		RALTENORAssetBundleManager.Instance.RequestLoadAssetBundle( this.m_InGameUI.m_PrefName_RALTENOREffect_Custom_Hellfire,this.onEffectPrefLoadAssetBundleComplete,1 );
+		LMHAssetBundleManager.Instance.RequestLoadAssetBundle( this.m_InGameUI.m_PrefName_RALTENOREffect_Missile,this.onEffectPrefLoadAssetBundleComplete,1 );
+		LMHAssetBundleManager.Instance.RequestLoadAssetBundle( this.m_InGameUI.m_PrefName_RALTENOREffect_Burst,this.onEffectPrefLoadAssetBundleComplete,1 );
+		LMHAssetBundleManager.Instance.RequestLoadAssetBundle( this.m_InGameUI.m_PrefName_RALTENOREffect_Buff,this.onEffectPrefLoadAssetBundleComplete,1 );
+		LMHAssetBundleManager.Instance.RequestLoadAssetBundle( this.m_InGameUI.m_PrefName_RALTENOREffect_Custom_Blizzard,this.onEffectPrefLoadAssetBundleComplete,1 );
+		LMHAssetBundleManager.Instance.RequestLoadAssetBundle( this.m_InGameUI.m_PrefName_RALTENOREffect_Custom_Earthquake,this.onEffectPrefLoadAssetBundleComplete,1 );
+		LMHAssetBundleManager.Instance.RequestLoadAssetBundle( this.m_InGameUI.m_PrefName_RALTENOREffect_Custom_ThunderStorm,this.onEffectPrefLoadAssetBundleComplete,1 );
+		LMHAssetBundleManager.Instance.RequestLoadAssetBundle( this.m_InGameUI.m_PrefName_RALTENOREffect_Custom_VampiricTouch,this.onEffectPrefLoadAssetBundleComplete,1 );
+		LMHAssetBundleManager.Instance.RequestLoadAssetBundle( this.m_InGameUI.m_PrefName_RALTENOREffect_Custom_Hellfire,this.onEffectPrefLoadAssetBundleComplete,1 );
 	}
-	void onEffectSpriteLoadAssetBundleComplete( bool bSuccess,RALTENORAssetBundleData loadedAssetBundle,string strFileName,int nUserKey ) {
+	void onEffectSpriteLoadAssetBundleComplete( bool bSuccess,LMHAssetBundleData loadedAssetBundle,string strFileName,int nUserKey ) {
 		this.m_AssetBundleData_EffectSprite = loadedAssetBundle;
 		
 		// These lookups throw if the sprite bundle lacks the named sprites.
@@ -232,7 +232,7 @@ public class RALTENORBattle : MonoBehaviour {
 		return this.m_AssetBundleData_EffectSprite.m_dictSprites;
 	}
 	
-	void onEffectPrefLoadAssetBundleComplete( bool bSuccess,RALTENORAssetBundleData loadedAssetBundle,string strFileName,int nUserKey ) {
+	void onEffectPrefLoadAssetBundleComplete( bool bSuccess,LMHAssetBundleData loadedAssetBundle,string strFileName,int nUserKey ) {
 		// A failed effect load stops here; if it is the Hellfire load, battle start is never
 		// reported complete.
 		if( !bSuccess ) {
@@ -259,14 +259,14 @@ public class RALTENORBattle : MonoBehaviour {
 			
 			// The Hellfire prefab is treated as the last of the effect loads to finish and signals
 			// the end of battle start; this depends on the loader completing requests in order.
-			RALTENORSceneGame.Instance.OnBattleStartCompleted();
+			LMHSceneGame.Instance.OnBattleStartCompleted();
 		}
 	}
 	
 	void DestroyAllResources() {
-		RALTENORDataTableManager.Instance.DestroyDataTables();
+		LMHDataTableManager.Instance.DestroyDataTables();
 		
-		RALTENORBattle.Instance = null;
+		LMHBattle.Instance = null;
 	}
 	
 	public void destroyMap() {
@@ -276,17 +276,17 @@ public class RALTENORBattle : MonoBehaviour {
 		}
 		// Background objects are removed from the sort list before the map is destroyed, so
 		// sorting never touches destroyed objects.
-		foreach( RALTENORBgObject bg in this.m_GO_Bg.GetComponentsInChildren<RALTENORBgObject>() ) {
+		foreach( LMHBgObject bg in this.m_GO_Bg.GetComponentsInChildren<LMHBgObject>() ) {
 			this.m_SortList.Remove( bg );
 		}
 		Destroy( this.m_Map.gameObject );
 		
 		// The bundle is deleted by the file name remembered when the map loaded; the name is
 		// cleared so a second call finds nothing to delete.
-		RALTENORAssetBundleManager.Instance.DeleteAssetBundle( this.m_strMapFileName );
+		LMHAssetBundleManager.Instance.DeleteAssetBundle( this.m_strMapFileName );
 		this.m_strMapFileName = string.Empty;
 	}
-	public void DestroyCharacter( RALTENORCharacter characterToDestroy ) {
+	public void DestroyCharacter( LMHCharacter characterToDestroy ) {
 		// The file name is read before the character's resources are destroyed, because the bundle
 		// release needs it afterwards.
 		string strRemoveingFileName = characterToDestroy.PrefFileName;
@@ -296,49 +296,49 @@ public class RALTENORBattle : MonoBehaviour {
 		this.m_SortList.Remove( characterToDestroy );
 		characterToDestroy.DestroyAllResources();
 		GameObject.Destroy( characterToDestroy.gameObject );
-		RALTENORAssetBundleManager.Instance.DeleteAssetBundle( strRemoveingFileName );
+		LMHAssetBundleManager.Instance.DeleteAssetBundle( strRemoveingFileName );
 	}
 	public void DestroyAllEnemies() {
-		// RALTENORBattle에서 갖고있는 캐릭터
-		RALTENORCharacter[] toDelete = this.m_EnemyList.ToArray();
-		foreach( RALTENORCharacter characterToDelete in toDelete ) {
+		// LMHBattle에서 갖고있는 캐릭터
+		LMHCharacter[] toDelete = this.m_EnemyList.ToArray();
+		foreach( LMHCharacter characterToDelete in toDelete ) {
 			this.DestroyCharacter( characterToDelete );
 		}
 		this.m_EnemyList.Clear();
 	}
 	
 	private void destroyAllDamageTexts() {
-		foreach( RALTENORDamageText dmgText in RALTENORDamageText.FindObjectsOfType<RALTENORDamageText>() ) {
+		foreach( LMHDamageText dmgText in LMHDamageText.FindObjectsOfType<LMHDamageText>() ) {
 			GameObject.Destroy( dmgText.gameObject );
 		}
 		
-		foreach( RALTENORGetItem getItem in RALTENORGetItem.FindObjectsOfType<RALTENORGetItem>() ) {
+		foreach( LMHGetItem getItem in LMHGetItem.FindObjectsOfType<LMHGetItem>() ) {
 			GameObject.Destroy( getItem.gameObject );
 		}
 	}
 	
-	public void ChangeGameMode( RALTENORSceneGame.eGameMode newGameMode ) {
+	public void ChangeGameMode( LMHSceneGame.eGameMode newGameMode ) {
 		switch( newGameMode ) {
-			case RALTENORSceneGame.eGameMode.None:
-			case RALTENORSceneGame.eGameMode.Login:
-			case RALTENORSceneGame.eGameMode.Option:
-			case RALTENORSceneGame.eGameMode.Tutorial:
-			case RALTENORSceneGame.eGameMode.Account:
-			case RALTENORSceneGame.eGameMode.TamGame:
-			case RALTENORSceneGame.eGameMode.LuckyPaper:
-			case RALTENORSceneGame.eGameMode.BossModeReady:
-			case RALTENORSceneGame.eGameMode.SkillBook:
-			case RALTENORSceneGame.eGameMode.Blacksmith:
-			case RALTENORSceneGame.eGameMode.NewBlacksmith:
-			case RALTENORSceneGame.eGameMode.NewSkillBook: {
+			case LMHSceneGame.eGameMode.None:
+			case LMHSceneGame.eGameMode.Login:
+			case LMHSceneGame.eGameMode.Option:
+			case LMHSceneGame.eGameMode.Tutorial:
+			case LMHSceneGame.eGameMode.Account:
+			case LMHSceneGame.eGameMode.TamGame:
+			case LMHSceneGame.eGameMode.LuckyPaper:
+			case LMHSceneGame.eGameMode.BossModeReady:
+			case LMHSceneGame.eGameMode.SkillBook:
+			case LMHSceneGame.eGameMode.Blacksmith:
+			case LMHSceneGame.eGameMode.NewBlacksmith:
+			case LMHSceneGame.eGameMode.NewSkillBook: {
 					this.changeBattleMode( eBattleMode.None );
 					break;
 				}
-			case RALTENORSceneGame.eGameMode.Battle_Normal: {
+			case LMHSceneGame.eGameMode.Battle_Normal: {
 					this.changeBattleMode( eBattleMode.NormalBattle );
 					break;
 				}
-			case RALTENORSceneGame.eGameMode.Battle_Boss: {
+			case LMHSceneGame.eGameMode.Battle_Boss: {
 					this.changeBattleMode( eBattleMode.BossBattle );
 					break;
 				}
@@ -454,12 +454,12 @@ public class RALTENORBattle : MonoBehaviour {
 			}
 		}
 		
-		foreach( RALTENORCharacter enemy in this.m_EnemyList ) {
+		foreach( LMHCharacter enemy in this.m_EnemyList ) {
 			enemy.gameObject.SetActive( true );
 		}
 		
 		this.m_bChangingBattleMode = false;
-		RALTENORSceneGame.Instance.OnCompleteBattleChangeGameMode();
+		LMHSceneGame.Instance.OnCompleteBattleChangeGameMode();
 	}
 	
 	private void ResetUI_BossBattle() {
@@ -510,7 +510,7 @@ public class RALTENORBattle : MonoBehaviour {
 		this.destroyAllDamageTexts();
 		
 		for( int i = 0; i < 3; i++ ) {
-			RALTENORCharacter character = this.m_PlayerList[i];
+			LMHCharacter character = this.m_PlayerList[i];
 			character.ResetCharacter();
 			switch( i ) {
 				case 0: {
@@ -527,8 +527,8 @@ public class RALTENORBattle : MonoBehaviour {
 					}
 			}
 			
-			if( !(character.GetController() is RALTENORController_PlayerNormalMode) ) {
-				RALTENORController playerController = new RALTENORController_PlayerNormalMode();
+			if( !(character.GetController() is LMHController_PlayerNormalMode) ) {
+				LMHController playerController = new LMHController_PlayerNormalMode();
 				playerController.Initialize( character );
 				
 				character.SetController( playerController );
@@ -550,14 +550,14 @@ public class RALTENORBattle : MonoBehaviour {
 		this.destroyAllDamageTexts();
 		
 		for( int i = 0; i < 3; i++ ) {
-			RALTENORCharacter character = this.m_PlayerList[i];
+			LMHCharacter character = this.m_PlayerList[i];
 			character.ResetCharacter();
 			// In boss mode only the last selected character gets the manual boss controller; the
 			// others keep their current controller and stay hidden.
 			if( i == PAGameDataManager.instance.GetCurrentAccount().GetLastSelectedCharacterIdx() ) {
 				character.transform.localPosition = Vector3.zero;
 				
-				RALTENORController playerController = new RALTENORController_PlayerBossMode_Manual();
+				LMHController playerController = new LMHController_PlayerBossMode_Manual();
 				playerController.Initialize( character );
 				
 				character.SetController( playerController );
@@ -573,18 +573,18 @@ public class RALTENORBattle : MonoBehaviour {
 	
 	private void createMap( uint uiMapNumber ) {
 		string strMapPrefName = string.Format( PartitionEditor.OpenAspect( 13317),uiMapNumber );
-		RALTENORAssetBundleManager.Instance.RequestLoadAssetBundle( strMapPrefName,this.onMapLoadAssetBundleComplete,0 );
+		LMHAssetBundleManager.Instance.RequestLoadAssetBundle( strMapPrefName,this.onMapLoadAssetBundleComplete,0 );
 	}
 	
-	void onMapLoadAssetBundleComplete( bool bSuccess,RALTENORAssetBundleData loadedAssetBundle,string strFileName,int nArg ) {
+	void onMapLoadAssetBundleComplete( bool bSuccess,LMHAssetBundleData loadedAssetBundle,string strFileName,int nArg ) {
 		GameObject goMap = Instantiate( loadedAssetBundle.m_AssetBundle.mainAsset ) as GameObject;
 		goMap.transform.parent = this.m_GO_Bg.transform;
 		goMap.transform.localScale = Vector3.one;
 		goMap.transform.localPosition = Vector3.zero;
-		foreach( RALTENORBgObject bg in this.m_GO_Bg.GetComponentsInChildren<RALTENORBgObject>() ) {
+		foreach( LMHBgObject bg in this.m_GO_Bg.GetComponentsInChildren<LMHBgObject>() ) {
 			this.m_SortList.Add( bg );
 		}
-		this.m_Map = goMap.GetComponent<RALTENORMap>();
+		this.m_Map = goMap.GetComponent<LMHMap>();
 		this.m_strMapFileName = strFileName;
 		
 		this.m_BattleCamera.backgroundColor = this.m_Map.m_ColorSky;
@@ -595,7 +595,7 @@ public class RALTENORBattle : MonoBehaviour {
 			InstanceBossStage bossStage = PANetwork.Instance.GetBossStageNetwork().GetInstanceBossStage();
 			this.m_Map.ShuffleMapZone( (int)bossStage.devied_x,(int)bossStage.devied_y );
 			
-			RALTENORCharacter tmpBossModePlayer = this.m_PlayerList[ PAGameDataManager.instance.GetCurrentAccount().GetLastSelectedCharacterIdx() ];
+			LMHCharacter tmpBossModePlayer = this.m_PlayerList[ PAGameDataManager.instance.GetCurrentAccount().GetLastSelectedCharacterIdx() ];
 			// The boss player spawns at the centre of map zone 1 after the zones are shuffled with
 			// the stage's division counts.
 			tmpBossModePlayer.SetSpawnArea( this.m_Map.GetZoneRect( 1 ) );
@@ -613,7 +613,7 @@ public class RALTENORBattle : MonoBehaviour {
 		for( int i = 0; i < PANetwork.Instance.GetBossStageNetwork().GetInstanceBossStage().monster.Count; i++ ) {
 			InstanceBossStageMonster monster = PANetwork.Instance.GetBossStageNetwork().GetInstanceBossStage().monster[ i ];
 			
-			RALTENORDataTable_Enemy.RALTENOREnemyData enemyData = RALTENORDataTableManager.Instance.EnemyTable.GetEnemyData( monster.monster_id );
+			LMHDataTable_Enemy.LMHEnemyData enemyData = LMHDataTableManager.Instance.EnemyTable.GetEnemyData( monster.monster_id );
 			if( enemyData != null ) {
 				string strPrefName = enemyData.m_PREFNAME;
 				Debug.Log( string.Format( PartitionEditor.OpenAspect( 13350), i,monster.monster_id,enemyData.m_NAME,strPrefName,monster.hunting_point,monster.zone ) );
@@ -623,7 +623,7 @@ public class RALTENORBattle : MonoBehaviour {
 					Debug.Log( PartitionEditor.OpenAspect( 13694) + monster.item_in_loot.item_amount.ToString() );
 				}
 				
-				RALTENORAssetBundleManager.Instance.RequestLoadAssetBundle( strPrefName,this.onBossModeUnitLoadAssetBundleComplete,i );
+				LMHAssetBundleManager.Instance.RequestLoadAssetBundle( strPrefName,this.onBossModeUnitLoadAssetBundleComplete,i );
 				// Counts requests rather than characters; the matching decrement happens once per
 				// callback, whatever the monster count.
 				this.m_nNumLoadingUnits++;
@@ -632,7 +632,7 @@ public class RALTENORBattle : MonoBehaviour {
 			}
 		}
 	}
-	void onBossModeUnitLoadAssetBundleComplete( bool bSuccess,RALTENORAssetBundleData loadedAssetBundle,string strFileName,int nMonsterIdx ) {
+	void onBossModeUnitLoadAssetBundleComplete( bool bSuccess,LMHAssetBundleData loadedAssetBundle,string strFileName,int nMonsterIdx ) {
 		if( bSuccess ) {
 			InstanceBossStage bossStage = PANetwork.Instance.GetBossStageNetwork().GetInstanceBossStage();
 			InstanceBossStageMonster monster = bossStage.monster[ nMonsterIdx ];
@@ -649,12 +649,12 @@ public class RALTENORBattle : MonoBehaviour {
 			// the extra count-1 references keep it alive until the last copy is destroyed; for
 			// count 4 this adds 3.
 			if( monster.count > 1 ) {
-				RALTENORAssetBundleManager.Instance.AddAssetBundleRefCount( strFileName,(int)(monster.count-1) );
+				LMHAssetBundleManager.Instance.AddAssetBundleRefCount( strFileName,(int)(monster.count-1) );
 			}
 			
 			for( int i = 0; i < monster.count; i++ ) {
 				GameObject goEnemy = Instantiate( loadedAssetBundle.m_AssetBundle.mainAsset ) as GameObject;
-				RALTENORCharacter enemy = goEnemy.GetComponent<RALTENORCharacter>();
+				LMHCharacter enemy = goEnemy.GetComponent<LMHCharacter>();
 				enemy.InitializeEnemy( monster.monster_id,loadedAssetBundle );
 				
 				enemy.CharacterStatus.BossGroup = monster.boss_group_id;
@@ -689,7 +689,7 @@ public class RALTENORBattle : MonoBehaviour {
 				this.m_EnemyList.Add( enemy );
 				this.m_SortList.Add( enemy );
 				
-				if( monster.monster_type == InstanceBossStageMonster.eBossStageMonsterType.ED_BOSSSTAGEMONSTERTYPE_BOSS ) {
+				if( monster.monster_type == InstanceBossStageMonster.eBossStageMonsterType.BOSS_MONSTER ) {
 					Debug.Log( PartitionEditor.OpenAspect( 13869) + monster.monster_id.ToString() );
 					enemy.SetBoss( true );
 					this.m_BattleUI_Boss.SetBossMonster( enemy );
@@ -697,7 +697,7 @@ public class RALTENORBattle : MonoBehaviour {
 					enemy.SetBoss( false );
 				}
 				
-				if( monster.monster_type == InstanceBossStageMonster.eBossStageMonsterType.ED_BOSSSTAGEMONSTERTYPE_SEMIBOSS ) {
+				if( monster.monster_type == InstanceBossStageMonster.eBossStageMonsterType.SEMI_BOSS_MONSTER ) {
 					Debug.Log( PartitionEditor.OpenAspect( 13904) + monster.monster_id.ToString() );
 					enemy.SetSemiBoss( true );
 				}else {
@@ -728,7 +728,7 @@ public class RALTENORBattle : MonoBehaviour {
 					enemy.Pocket_ItemAmount = 0;
 				}
 				
-				RALTENORController enemyController = new RALTENORController_Enemy();
+				LMHController enemyController = new LMHController_Enemy();
 				enemyController.Initialize( enemy );
 				
 				enemy.SetController( enemyController );
@@ -755,7 +755,7 @@ public class RALTENORBattle : MonoBehaviour {
 			this.m_dictBossGroupMainCharacter.Clear();
 			this.ResetUI_BossBattle();
 			this.m_bChangingBattleMode = false;
-			RALTENORSceneGame.Instance.OnCompleteBattleChangeGameMode();
+			LMHSceneGame.Instance.OnCompleteBattleChangeGameMode();
 		}
 	}
 	private void createNormalModeEnemy( int nCount ) {
@@ -768,11 +768,11 @@ public class RALTENORBattle : MonoBehaviour {
 			// example 5 enemies over IDs {a,b} gives a,b,a,b,a.
 			uint uiNextEnemyID = (uint)normalModeMonster.m_MonsterIDs[ i % normalModeMonster.m_MonsterIDs.Count ];
 			
-			RALTENORDataTable_Enemy.RALTENOREnemyData enemyData = RALTENORDataTableManager.Instance.EnemyTable.GetEnemyData( uiNextEnemyID );
+			LMHDataTable_Enemy.LMHEnemyData enemyData = LMHDataTableManager.Instance.EnemyTable.GetEnemyData( uiNextEnemyID );
 			if( enemyData != null ) {
 				string strPrefName = enemyData.m_PREFNAME;
 				
-				RALTENORAssetBundleManager.Instance.RequestLoadAssetBundle( strPrefName,this.onNormalModeUnitLoadAssetBundleComplete,(int)uiNextEnemyID );
+				LMHAssetBundleManager.Instance.RequestLoadAssetBundle( strPrefName,this.onNormalModeUnitLoadAssetBundleComplete,(int)uiNextEnemyID );
 			}else {
 				Debug.LogError( PartitionEditor.OpenAspect( 14038) + uiNextEnemyID.ToString() );
 				nWrongIDs++;
@@ -782,10 +782,10 @@ public class RALTENORBattle : MonoBehaviour {
 		// every ID is wrong the count ends at zero and the UI is never reset by the callback.
 		this.m_nNormalMode_NumCreatingEnemies -= nWrongIDs;
 	}
-	void onNormalModeUnitLoadAssetBundleComplete( bool bSuccess,RALTENORAssetBundleData loadedAssetBundle,string strFileName,int nEnemyID ) {
+	void onNormalModeUnitLoadAssetBundleComplete( bool bSuccess,LMHAssetBundleData loadedAssetBundle,string strFileName,int nEnemyID ) {
 		if( bSuccess ) {
 			GameObject goEnemy = Instantiate( loadedAssetBundle.m_AssetBundle.mainAsset ) as GameObject;
-			RALTENORCharacter enemy = goEnemy.GetComponent<RALTENORCharacter>();
+			LMHCharacter enemy = goEnemy.GetComponent<LMHCharacter>();
 			
 			enemy.SetSpawnArea( this.m_Rect_Map );
 			
@@ -797,7 +797,7 @@ public class RALTENORBattle : MonoBehaviour {
 			this.m_SortList.Add( enemy );
 			enemy.InitializeEnemy( (uint)nEnemyID,loadedAssetBundle );
 			
-			RALTENORController enemyController = new RALTENORController_Enemy();
+			LMHController enemyController = new LMHController_Enemy();
 			enemyController.Initialize( enemy );
 			
 			enemy.SetController( enemyController );
@@ -841,7 +841,7 @@ public class RALTENORBattle : MonoBehaviour {
 	public bool IsInBossMode() {
 		return this.m_BattleMode == eBattleMode.BossBattle;
 	}
-	public RALTENORCharacter GetBossModePlayer() {
+	public LMHCharacter GetBossModePlayer() {
 		return this.m_PlayerList[ PAGameDataManager.instance.GetCurrentAccount().GetLastSelectedCharacterIdx() ];
 	}
 	
@@ -976,11 +976,11 @@ public class RALTENORBattle : MonoBehaviour {
 			}
 			// Character positions are in map space where y is stretched; the screen shows y scaled
 			// by the aspect ratio (0.6), so a character at y 100 appears at 60.
-			vecTarget.y *= RALTENORBattle.m_fMapAspectRatio;
+			vecTarget.y *= LMHBattle.m_fMapAspectRatio;
 			this.m_GO_Battle.transform.localPosition = vecTarget;
 		}else {
 			Vector3 vecTarget = -this.CurrentPlayerCharacter.transform.localPosition;
-			vecTarget.y *= RALTENORBattle.m_fMapAspectRatio;
+			vecTarget.y *= LMHBattle.m_fMapAspectRatio;
 			this.m_GO_Battle.transform.localPosition = vecTarget;
 		}
 		
@@ -991,7 +991,7 @@ public class RALTENORBattle : MonoBehaviour {
 			Vector3 vecTransformedTouchPos = this.m_GO_Battle.transform.InverseTransformPoint( this.m_vecCurrentTouchPos );
 			// Converts a touch back from screen space to map space, the inverse of the scaling
 			// above; a screen y of 60 becomes a map y of 100.
-			vecTransformedTouchPos.y /= RALTENORBattle.m_fMapAspectRatio;
+			vecTransformedTouchPos.y /= LMHBattle.m_fMapAspectRatio;
 			this.CurrentPlayerCharacter.CommandTouch( this.m_TouchState,vecTransformedTouchPos );
 			if( this.m_TouchState == eTouchState.Down ) {
 				this.m_TouchState = eTouchState.Pressing;
@@ -1031,7 +1031,7 @@ public class RALTENORBattle : MonoBehaviour {
 		if( !this.m_InGameUI.m_GO_MoveTargetMark.activeSelf ) {
 			this.m_InGameUI.m_GO_MoveTargetMark.SetActive( true );
 		}
-		vecPos.y *= RALTENORBattle.m_fMapAspectRatio;
+		vecPos.y *= LMHBattle.m_fMapAspectRatio;
 		this.m_InGameUI.m_GO_MoveTargetMark.transform.localPosition = vecPos;
 	}
 	public void HideMoveTargetMark() {
@@ -1042,14 +1042,14 @@ public class RALTENORBattle : MonoBehaviour {
 		if( !this.m_InGameUI.m_GO_Cursor.activeSelf ) {
 			this.m_InGameUI.m_GO_Cursor.SetActive( true );
 		}
-		vecPos.y *= RALTENORBattle.m_fMapAspectRatio;
+		vecPos.y *= LMHBattle.m_fMapAspectRatio;
 		this.m_InGameUI.m_GO_Cursor.transform.localPosition = vecPos;
 	}
 	public void HideCursor() {
 		this.m_InGameUI.m_GO_Cursor.SetActive( false );
 	}
 	
-	public void ShowSelectTargetMark( RALTENORCharacter selectedTarget ) {
+	public void ShowSelectTargetMark( LMHCharacter selectedTarget ) {
 		if( this.m_bChangingBattleMode ) {
 			return;
 		}
@@ -1070,7 +1070,7 @@ public class RALTENORBattle : MonoBehaviour {
 		}
 	}
 	
-	public void ShowAttackTargetMark( RALTENORCharacter attackTarget ) {
+	public void ShowAttackTargetMark( LMHCharacter attackTarget ) {
 		if( this.m_bChangingBattleMode ) {
 			return;
 		}
@@ -1094,7 +1094,7 @@ public class RALTENORBattle : MonoBehaviour {
 		}
 	}
 	
-	public void ShowLastAttackTargetMark( RALTENORCharacter lastSelectedTarget ) {
+	public void ShowLastAttackTargetMark( LMHCharacter lastSelectedTarget ) {
 		if( this.m_bChangingBattleMode ) {
 			return;
 		}
@@ -1111,8 +1111,8 @@ public class RALTENORBattle : MonoBehaviour {
 		}
 	}
 	
-	public RALTENORCharacter FindEnemyChracterAt( Vector3 vecPos ) {
-		RALTENORCharacter foundEnemy = null;
+	public LMHCharacter FindEnemyChracterAt( Vector3 vecPos ) {
+		LMHCharacter foundEnemy = null;
 		float fFoundDistSq = 0;
 		// Walks from the top-drawn sprite down, but the nearest body centre wins among overlapping
 		// enemies, not the top one.
@@ -1120,12 +1120,12 @@ public class RALTENORBattle : MonoBehaviour {
 			if( this.m_SortList[i].ISS_GetSpriteType() != eSpriteType.Enemy ) {
 				continue;
 			}
-			if( this.m_SortList[i].ISS_IsIn_Body( vecPos,RALTENORBattle.m_OneMeter ) ) {
+			if( this.m_SortList[i].ISS_IsIn_Body( vecPos,LMHBattle.m_OneMeter ) ) {
 				if( foundEnemy == null ) {
-					foundEnemy = this.m_SortList[i] as RALTENORCharacter;
+					foundEnemy = this.m_SortList[i] as LMHCharacter;
 					fFoundDistSq = ( foundEnemy.GetPosition() - vecPos ).sqrMagnitude;
 				}else {
-					RALTENORCharacter tempEnemy = this.m_SortList[i] as RALTENORCharacter;
+					LMHCharacter tempEnemy = this.m_SortList[i] as LMHCharacter;
 					float fTempDistSq = ( tempEnemy.GetPosition() - vecPos ).sqrMagnitude;
 					
 					if( fTempDistSq < fFoundDistSq ) {
@@ -1139,13 +1139,13 @@ public class RALTENORBattle : MonoBehaviour {
 		return foundEnemy;
 	}
 	
-	private RALTENORBgObject findBgObjectAt( Vector3 vecPos,float fCheckRadius ) {
+	private LMHBgObject findBgObjectAt( Vector3 vecPos,float fCheckRadius ) {
 		for( int i = this.m_SortList.Count - 1; i >= 0; i-- ) {
 			if( this.m_SortList[i].ISS_GetSpriteType() != eSpriteType.BgObject ) {
 				continue;
 			}
 			if( this.m_SortList[i].ISS_IsIn_Bottom( vecPos,fCheckRadius ) ) {
-				return this.m_SortList[i] as RALTENORBgObject;
+				return this.m_SortList[i] as LMHBgObject;
 			}
 		}
 		
@@ -1179,13 +1179,13 @@ public class RALTENORBattle : MonoBehaviour {
 		}
 		// The map size is in screen units, so the vertical bound is divided by the aspect ratio to
 		// get map-space y; a map height of 600 allows y from -500 to 500.
-		if( vecPos.y - fCheckRadius < -this.m_Map.m_MapSize.y / RALTENORBattle.m_fMapAspectRatio / 2.0f ) {
+		if( vecPos.y - fCheckRadius < -this.m_Map.m_MapSize.y / LMHBattle.m_fMapAspectRatio / 2.0f ) {
 			// 아래쪽이 벗어남
-			vecPos.y = -this.m_Map.m_MapSize.y / RALTENORBattle.m_fMapAspectRatio/ 2.0f + fCheckRadius;
+			vecPos.y = -this.m_Map.m_MapSize.y / LMHBattle.m_fMapAspectRatio/ 2.0f + fCheckRadius;
 		}
-		if( vecPos.y + fCheckRadius > this.m_Map.m_MapSize.y / RALTENORBattle.m_fMapAspectRatio / 2.0f ) {
+		if( vecPos.y + fCheckRadius > this.m_Map.m_MapSize.y / LMHBattle.m_fMapAspectRatio / 2.0f ) {
 			// 위쪽이 벗어남
-			vecPos.y = this.m_Map.m_MapSize.y / RALTENORBattle.m_fMapAspectRatio / 2.0f - fCheckRadius;
+			vecPos.y = this.m_Map.m_MapSize.y / LMHBattle.m_fMapAspectRatio / 2.0f - fCheckRadius;
 		}
 	}
 	
@@ -1212,14 +1212,14 @@ public class RALTENORBattle : MonoBehaviour {
 		}
 	}
 	
-	public RALTENORCharacter FindNearOppositeChracter( RALTENORCharacter myCharacter,int nSight ) {
-		RALTENORCharacter nearOpposit = null;
+	public LMHCharacter FindNearOppositeChracter( LMHCharacter myCharacter,int nSight = 0 ) {
+		LMHCharacter nearOpposit = null;
 		float fDistanceNearestOpposit = 0.0f;
 		float fDistance = 0.0f;
 		foreach( ILMHSpriteSort spriteSort in this.m_SortList ) {
-			if( spriteSort is RALTENORCharacter ) {
+			if( spriteSort is LMHCharacter ) {
 				// #region 캐릭터 찾기
-				RALTENORCharacter findCharacter = spriteSort as RALTENORCharacter;
+				LMHCharacter findCharacter = spriteSort as LMHCharacter;
 				if( findCharacter.IsInHide() ) {
 					// 은신 중인 유닛
 					continue;
@@ -1233,7 +1233,7 @@ public class RALTENORBattle : MonoBehaviour {
 					if( myCharacter.m_IsPlayer ) {
 						// 상대를 찾는건 적군은 자유로우나 직공은 적군을 추격하는 아군의 표적을 공격하지 않도록 제외시켜야함
 						
-						foreach( RALTENORCharacter character in this.m_PlayerList ) {
+						foreach( LMHCharacter character in this.m_PlayerList ) {
 							if( character != myCharacter ) {
 								if( character.TargetCharacter == findCharacter ) {
 									bIsAlreadySearchedChar = true;
@@ -1260,7 +1260,7 @@ public class RALTENORBattle : MonoBehaviour {
 		if( nearOpposit != null && nSight > 0 ) {
 			// 유닛을 시야로 구분하는 경우
 			fDistance = Mathf.Sqrt( fDistanceNearestOpposit );
-			if( fDistance <= nSight * RALTENORBattle.m_OneMeter ) {
+			if( fDistance <= nSight * LMHBattle.m_OneMeter ) {
 				// 시야 거리 안에 찾은 경우
 				return nearOpposit;
 			}else {
@@ -1271,25 +1271,25 @@ public class RALTENORBattle : MonoBehaviour {
 		}
 	}
 	
-	public RALTENORCharacter FindFriendlyAttackedMonster( RALTENORCharacter myCharacter ) {
+	public LMHCharacter FindFriendlyAttackedMonster( LMHCharacter myCharacter ) {
 		// Only characters with enemy table data, that is enemies, can join attacks by friendly AI
 		// or boss group.
 		if( myCharacter.CharacterStatus.EnemyData == null ) {
 			return null;
 		}
 		
-		RALTENORCharacter nearAttackTarget = null;
+		LMHCharacter nearAttackTarget = null;
 		float fDistanceNearestTarget = 0.0f;
 		float fDistance = 0.0f;
 		
 		// #region TYPE_FRIENDLY
-		RALTENORDataTable_Enemy.RALTENOREnemyAI enemyAIFriendly = myCharacter.CharacterStatus.EnemyData.FindAI( RALTENORDataDefine.eAI.Friendly );
+		LMHDataTable_Enemy.LMHEnemyAI enemyAIFriendly = myCharacter.CharacterStatus.EnemyData.FindAI( LMHDataDefine.eAI.Friendly );
 		if( enemyAIFriendly != null ) {
 			string strPrefName = myCharacter.CharacterStatus.EnemyData.m_PREFNAME;
 			uint uiFriendlySearchRadius = enemyAIFriendly.m_Value;
 			foreach( ILMHSpriteSort spriteSort in this.m_SortList ) {
-				if( spriteSort is RALTENORCharacter ) {
-					RALTENORCharacter findCharacter = spriteSort as RALTENORCharacter;
+				if( spriteSort is LMHCharacter ) {
+					LMHCharacter findCharacter = spriteSort as LMHCharacter;
 					if( findCharacter.IsInHide() ) {
 						// 은신 중인 유닛
 						continue;
@@ -1316,7 +1316,7 @@ public class RALTENORBattle : MonoBehaviour {
 			
 			if( nearAttackTarget != null ) {
 				fDistance = Mathf.Sqrt( fDistanceNearestTarget );
-				if( fDistance <= uiFriendlySearchRadius * RALTENORBattle.m_OneMeter ) {
+				if( fDistance <= uiFriendlySearchRadius * LMHBattle.m_OneMeter ) {
 					return nearAttackTarget.TargetCharacter;
 				}
 			}
@@ -1330,8 +1330,8 @@ public class RALTENORBattle : MonoBehaviour {
 		// found with a target decides the returned target.
 		if( uiBossGroupID > 0 ) {
 			foreach( ILMHSpriteSort spriteSort in this.m_SortList ) {
-				if( spriteSort is RALTENORCharacter ) {
-					RALTENORCharacter findCharacter = spriteSort as RALTENORCharacter;
+				if( spriteSort is LMHCharacter ) {
+					LMHCharacter findCharacter = spriteSort as LMHCharacter;
 					if( findCharacter.IsInHide() ) {
 						// 은신 중인 유닛
 						continue;
@@ -1352,14 +1352,14 @@ public class RALTENORBattle : MonoBehaviour {
 		return null;
 	}
 	
-	public List<RALTENORCharacter> FindSkillAttackedChracterList( RALTENORCharacter skillUsingCharacter, Vector3 vecSkillPosition, int nRadius,int nMaxAttack,ref List<RALTENORCharacter> listRet ) {
+	public List<LMHCharacter> FindSkillAttackedChracterList( LMHCharacter skillUsingCharacter, Vector3 vecSkillPosition, int nRadius,int nMaxAttack,ref List<LMHCharacter> listRet ) {
 		List<cCharacterAndDist> listSorted = new List<cCharacterAndDist>();
 		foreach( ILMHSpriteSort spriteSorter in this.m_SortList ) {
-			if( spriteSorter is RALTENORCharacter ) {
-				RALTENORCharacter character = spriteSorter as RALTENORCharacter;
+			if( spriteSorter is LMHCharacter ) {
+				LMHCharacter character = spriteSorter as LMHCharacter;
 				if( character.IsAlive() && skillUsingCharacter.m_IsPlayer != character.m_IsPlayer ) {
 					float fDist = ( vecSkillPosition - character.GetPosition() ).magnitude;
-					if( fDist <= nRadius * RALTENORBattle.m_OneMeter ) {
+					if( fDist <= nRadius * LMHBattle.m_OneMeter ) {
 						cCharacterAndDist temp = new cCharacterAndDist();
 						temp.m_Character = character;
 						temp.m_fDist = fDist;
@@ -1384,18 +1384,18 @@ public class RALTENORBattle : MonoBehaviour {
 		return listRet;
 	}
 	private class cCharacterAndDist {
-		public RALTENORCharacter m_Character;
+		public LMHCharacter m_Character;
 		public float m_fDist;
 	}
 	
 	public bool IsInScreen( Vector3 vecPos ) {
-		vecPos.y *= RALTENORBattle.m_fMapAspectRatio;
+		vecPos.y *= LMHBattle.m_fMapAspectRatio;
 		// Screen rect of 800 by 1000 units centred on the current view, tested in screen space
 		// after the y scale.
 		return new Rect( -this.m_GO_Battle.transform.localPosition.x - 400.0f,-this.m_GO_Battle.transform.localPosition.y - 500.0f,800.0f,1000.0f ).Contains( vecPos );
 	}
 	
-	public Vector3 GetRandomSpawnPos( RALTENORCharacter character, bool bCheckCurrentScreen, RALTENORCharacter nearbyCharacter, float fNearbyDist ) {
+	public Vector3 GetRandomSpawnPos( LMHCharacter character, bool bCheckCurrentScreen, LMHCharacter nearbyCharacter, float fNearbyDist ) {
 		Vector3 vecRetPos;
 		vecRetPos = new Vector3();
 
@@ -1460,19 +1460,19 @@ public class RALTENORBattle : MonoBehaviour {
 		return vecRetPos;
 	}
 	
-	public void SendControllerEventToAllCharacters( RALTENORControllerEvent sendEvent ) {
+	public void SendControllerEventToAllCharacters( LMHControllerEvent sendEvent ) {
 		foreach( ILMHSpriteSort sorter in this.m_SortList ) {
-			if( sorter is RALTENORCharacter ) {
-				(sorter as RALTENORCharacter).GetController().OnControllerEvent( sendEvent );
+			if( sorter is LMHCharacter ) {
+				(sorter as LMHCharacter).GetController().OnControllerEvent( sendEvent );
 			}
 		}
 	}
 	
-	public RALTENOREffect CreateEffect_BaseCondition() {
+	public LMHEffect CreateEffect_BaseCondition() {
 		return null;
 	}
 	
-	public RALTENOREffect CreateEffect_Missile() {
+	public LMHEffect CreateEffect_Missile() {
 		GameObject goEffect = Instantiate( this.m_Pref_RALTENOREffect_Missile ) as GameObject;
 		goEffect.transform.parent = this.m_GO_Enemies.transform;
 		goEffect.transform.localScale = Vector3.one;
@@ -1482,10 +1482,10 @@ public class RALTENORBattle : MonoBehaviour {
 			this.ResetCustomMaterial( goSpriteRenderer );
 		}
 		
-		return goEffect.GetComponent<RALTENOREffect>();
+		return goEffect.GetComponent<LMHEffect>();
 	}
 	
-	public RALTENOREffect CreateEffect_Burst() {
+	public LMHEffect CreateEffect_Burst() {
 		GameObject goEffect = Instantiate( this.m_Pref_RALTENOREffect_Burst ) as GameObject;
 		goEffect.transform.parent = this.m_GO_Enemies.transform;
 		goEffect.transform.localScale = Vector3.one;
@@ -1495,10 +1495,10 @@ public class RALTENORBattle : MonoBehaviour {
 			this.ResetCustomMaterial( goSpriteRenderer );
 		}
 		
-		return goEffect.GetComponent<RALTENOREffect>();
+		return goEffect.GetComponent<LMHEffect>();
 	}
 	
-	public RALTENOREffect CreateEffect_Buff() {
+	public LMHEffect CreateEffect_Buff() {
 		GameObject goEffect = Instantiate( this.m_Pref_RALTENOREffect_Buff ) as GameObject;
 		goEffect.transform.parent = this.m_GO_Enemies.transform;
 		goEffect.transform.localScale = Vector3.one;
@@ -1508,10 +1508,10 @@ public class RALTENORBattle : MonoBehaviour {
 			this.ResetCustomMaterial( goSpriteRenderer );
 		}
 		
-		return goEffect.GetComponent<RALTENOREffect>();
+		return goEffect.GetComponent<LMHEffect>();
 	}
 	
-	public RALTENOREffect CreateEffect_Blizzard() {
+	public LMHEffect CreateEffect_Blizzard() {
 		GameObject goEffect = Instantiate( this.m_Pref_RALTENOREffect_Custom_Blizzard ) as GameObject;
 		goEffect.transform.parent = this.m_GO_Enemies.transform;
 		goEffect.transform.localScale = Vector3.one;
@@ -1521,10 +1521,10 @@ public class RALTENORBattle : MonoBehaviour {
 			this.ResetCustomMaterial( goSpriteRenderer );
 		}
 
-		return goEffect.GetComponent<RALTENOREffect>();
+		return goEffect.GetComponent<LMHEffect>();
 	}
 	
-	public RALTENOREffect CreateEffect_Earthquake() {
+	public LMHEffect CreateEffect_Earthquake() {
 		GameObject goEffect = Instantiate( this.m_Pref_RALTENOREffect_Custom_Earthquake ) as GameObject;
 		goEffect.transform.parent = this.m_GO_Enemies.transform;
 		goEffect.transform.localScale = Vector3.one;
@@ -1534,10 +1534,10 @@ public class RALTENORBattle : MonoBehaviour {
 			this.ResetCustomMaterial( goSpriteRenderer );
 		}
 		
-		return goEffect.GetComponent<RALTENOREffect>();
+		return goEffect.GetComponent<LMHEffect>();
 	}
 	
-	public RALTENOREffect CreateEffect_ThunderStorm() {
+	public LMHEffect CreateEffect_ThunderStorm() {
 		GameObject goEffect = Instantiate( this.m_Pref_RALTENOREffect_Custom_ThunderStorm ) as GameObject;
 		goEffect.transform.parent = this.m_GO_Enemies.transform;
 		goEffect.transform.localScale = Vector3.one;
@@ -1547,10 +1547,10 @@ public class RALTENORBattle : MonoBehaviour {
 			this.ResetCustomMaterial( goSpriteRenderer );
 		}
 		
-		return goEffect.GetComponent<RALTENOREffect>();
+		return goEffect.GetComponent<LMHEffect>();
 	}
 	
-	public RALTENOREffect CreateEffect_VampiricTouch() {
+	public LMHEffect CreateEffect_VampiricTouch() {
 		GameObject goEffect = Instantiate( this.m_Pref_RALTENOREffect_Custom_VampiricTouch ) as GameObject;
 		goEffect.transform.parent = this.m_GO_Enemies.transform;
 		goEffect.transform.localScale = Vector3.one;
@@ -1560,10 +1560,10 @@ public class RALTENORBattle : MonoBehaviour {
 			this.ResetCustomMaterial( goSpriteRenderer );
 		}
 		
-		return goEffect.GetComponent<RALTENOREffect>();
+		return goEffect.GetComponent<LMHEffect>();
 	}
 	
-	public RALTENOREffect CreateEffect_Hellfire() {
+	public LMHEffect CreateEffect_Hellfire() {
 		GameObject goEffect = Instantiate( this.m_Pref_RALTENOREffect_Custom_Hellfire ) as GameObject;
 		goEffect.transform.parent = this.m_GO_Enemies.transform;
 		goEffect.transform.localScale = Vector3.one;
@@ -1573,28 +1573,28 @@ public class RALTENORBattle : MonoBehaviour {
 			this.ResetCustomMaterial( goSpriteRenderer );
 		}
 		
-		return goEffect.GetComponent<RALTENOREffect>();
+		return goEffect.GetComponent<LMHEffect>();
 	}
 	
-	public void CreateDamageText( RALTENORCharacter targetCharacter,int nDamage,RALTENORDamageText.eDamageTextType damageTextType,RALTENORDamageText.eDamageReflectResist reflectResist ) {
+	public void CreateDamageText( LMHCharacter targetCharacter,int nDamage,LMHDamageText.eDamageTextType damageTextType,LMHDamageText.eDamageReflectResist reflectResist ) {
 		GameObject goDamageText = Instantiate( this.m_InGameUI.m_GO_DamageText.gameObject ) as GameObject;
 		
 		Vector3 vecTargetPos = targetCharacter.GetPosition();
-		vecTargetPos.y *= RALTENORBattle.m_fMapAspectRatio;
+		vecTargetPos.y *= LMHBattle.m_fMapAspectRatio;
 		vecTargetPos.y += targetCharacter.GetAnimation().GetBodyPos();
 		
-		goDamageText.GetComponent<RALTENORDamageText>().StartDamageText( damageTextType,reflectResist,nDamage,this.m_GO_Players,vecTargetPos );
+		goDamageText.GetComponent<LMHDamageText>().StartDamageText( damageTextType,reflectResist,nDamage,this.m_GO_Players,vecTargetPos );
 	}
 	
-	public void CreateGetItem( RALTENORCharacter targetCharacter,RALTENORGetItem.eItemType itemType,uint uiItemNameID ) {
+	public void CreateGetItem( LMHCharacter targetCharacter,LMHGetItem.eItemType itemType,uint uiItemNameID ) {
 		GameObject goGetItem = Instantiate( this.m_InGameUI.m_GO_GetItem.gameObject ) as GameObject;
 		
 		Vector3 vecTargetPos = targetCharacter.GetPosition();
-		vecTargetPos.y *= RALTENORBattle.m_fMapAspectRatio;
+		vecTargetPos.y *= LMHBattle.m_fMapAspectRatio;
 		float fBodyPos = targetCharacter.GetAnimation().GetBodyPos();
 		
-		goGetItem.GetComponent<RALTENORGetItem>().StartGetItem( itemType,uiItemNameID,this.m_GO_Players,vecTargetPos,fBodyPos );
-		if( itemType == RALTENORGetItem.eItemType.Tam ) {
+		goGetItem.GetComponent<LMHGetItem>().StartGetItem( itemType,uiItemNameID,this.m_GO_Players,vecTargetPos,fBodyPos );
+		if( itemType == LMHGetItem.eItemType.Tam ) {
 			targetCharacter.PlayAudioClipSound( this.m_AudioClip_TamDrop );
 		}
 	}
@@ -1637,7 +1637,7 @@ public class RALTENORBattle : MonoBehaviour {
 		foreach( SpriteRenderer spriteRenderer in goEmitter.GetComponentsInChildren<SpriteRenderer>() ) {
 			ResetCustomMaterial( spriteRenderer );
 		}
-		goEmitter.GetComponent<RALTENOREmitter>().StartEmitter();
+		goEmitter.GetComponent<LMHEmitter>().StartEmitter();
 	}
 	
 	public void MakeNewEmitter2() {
@@ -1657,7 +1657,7 @@ public class RALTENORBattle : MonoBehaviour {
 			foreach( SpriteRenderer spriteRenderer in goEmitter.gameObject.GetComponentsInChildren<SpriteRenderer>() ) {
 				ResetCustomMaterial( spriteRenderer );
 			}
-			goEmitter.GetComponent<RALTENOREmitter2>().StartEmitter( i,i*0.25f );
+			goEmitter.GetComponent<LMHEmitter2>().StartEmitter( i,i*0.25f );
 		}
 		
 		PASoundManager.Instance.PlayAuioClip( this.m_AudioClip_Firework );
@@ -1703,7 +1703,7 @@ public class RALTENORBattle : MonoBehaviour {
 		tAlpha.delay = 0.0f;
 	}
 	
-	public void ShowToastMessage( string strMsg,float fY,float fTime,float fDelay ) {
+	public void ShowToastMessage( string strMsg,float fY,float fTime = 1.0f,float fDelay = 0.2f ) {
 		this.m_GO_ToastMessage.SetActive( true );
 		this.m_GO_ToastMessage.transform.localPosition = new Vector3( 0,fY,0 );
 		this.m_UILabel_ToastMessage.text = strMsg;

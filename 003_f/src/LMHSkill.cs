@@ -4,27 +4,27 @@ using UnityEngine;
 /// <summary>
 /// One skill slot of a character: holds the cooldown and the live instances it has spawned.
 /// </summary>
-public class RALTENORSkill
+public class LMHSkill
 {
-	private RALTENORCharacter								m_OwnerCharacter;
+	private LMHCharacter								m_OwnerCharacter;
 	private int											m_nSkillSlotIdx;
-	private RALTENORDataTable_Skill.RALTENORSkillData				m_SkillData;
-	private List<RALTENORSkillInstance>						m_listSkillInstance;
+	private LMHDataTable_Skill.LMHSkillData				m_SkillData;
+	private List<LMHSkillInstance>						m_listSkillInstance;
 	
 	private float										m_fCurrentCoolTime;
 	
-	public void InitializeSkill( RALTENORCharacter ownerCharacter, int nSkillSlotIdx, RALTENORDataTable_Skill.RALTENORSkillData skillData )
+	public void InitializeSkill( LMHCharacter ownerCharacter, int nSkillSlotIdx, LMHDataTable_Skill.LMHSkillData skillData )
 	{
 		m_OwnerCharacter = ownerCharacter;
 		m_nSkillSlotIdx = nSkillSlotIdx;
 		m_SkillData = skillData;
 		
-		m_listSkillInstance = new List<RALTENORSkillInstance>();
+		m_listSkillInstance = new List<LMHSkillInstance>();
 		
 		m_fCurrentCoolTime = 0f;
 	}
 	
-	public void UseSkill( RALTENORCharacter targetCharacter )
+	public void UseSkill( LMHCharacter targetCharacter )
 	{
 		// Any positive cooldown blocks use; ForceUseSkill skips this check.
 		if( 0f < m_fCurrentCoolTime )
@@ -35,9 +35,9 @@ public class RALTENORSkill
 		ForceUseSkill( targetCharacter );
 	}
 	
-	public void ForceUseSkill( RALTENORCharacter targetCharacter )
+	public void ForceUseSkill( LMHCharacter targetCharacter )
 	{
-		RALTENORSkillInstance skillInstance = new RALTENORSkillInstance();
+		LMHSkillInstance skillInstance = new LMHSkillInstance();
 		
 		// Instances that fail to start are not tracked, but the cooldown is still applied.
 		if( true == skillInstance.StartSkillInstant( this, m_OwnerCharacter, targetCharacter ) )
@@ -49,9 +49,9 @@ public class RALTENORSkill
 		
 		if( true == m_OwnerCharacter.m_IsPlayer )
 		{
-			if( true == RALTENORBattle.Instance.IsInBossMode() )
+			if( true == LMHBattle.Instance.IsInBossMode() )
 			{
-				RALTENORBattle.Instance.m_BattleUI_Boss.DisableSkillButton( m_nSkillSlotIdx );
+				LMHBattle.Instance.m_BattleUI_Boss.DisableSkillButton( m_nSkillSlotIdx );
 			}
 		}
 	}
@@ -92,9 +92,9 @@ public class RALTENORSkill
 				
 				if( true == m_OwnerCharacter.m_IsPlayer )
 				{
-					if( true == RALTENORBattle.Instance.IsInBossMode() )
+					if( true == LMHBattle.Instance.IsInBossMode() )
 					{
-						RALTENORBattle.Instance.m_BattleUI_Boss.EnableSkillButton( m_nSkillSlotIdx );
+						LMHBattle.Instance.m_BattleUI_Boss.EnableSkillButton( m_nSkillSlotIdx );
 					}
 				}
 			}
@@ -106,24 +106,24 @@ public class RALTENORSkill
 		return m_listSkillInstance.Count;
 	}
 	
-	public void ChangeSkillData( RALTENORDataTable_Skill.RALTENORSkillData skillData )
+	public void ChangeSkillData( LMHDataTable_Skill.LMHSkillData skillData )
 	{
 		m_SkillData = skillData;
 	}
 	
-	public RALTENORDataTable_Skill.RALTENORSkillData GetSkillData()
+	public LMHDataTable_Skill.LMHSkillData GetSkillData()
 	{
 		return m_SkillData;
 	}
 	
-	public void OnCompleteSkillInstance( RALTENORSkillInstance skillInstance )
+	public void OnCompleteSkillInstance( LMHSkillInstance skillInstance )
 	{
 		bool removedResult = m_listSkillInstance.Remove( skillInstance );
 	}
 	
 	public void ResetSkill()
 	{
-		foreach( RALTENORSkillInstance skillInstance in m_listSkillInstance )
+		foreach( LMHSkillInstance skillInstance in m_listSkillInstance )
 		{
 			skillInstance.DestroySkillInstance();
 		}

@@ -4,7 +4,7 @@ using UnityEngine;
 /// Spell effect that fades two aura sprites over one second, triggers the burst once at m_fHitTime,
 /// then waits for its sound to end before destroying itself.
 /// </summary>
-public class RALTENOREffect_Custom_VampiricTouch : RALTENOREffect
+public class LMHEffect_Custom_VampiricTouch : LMHEffect
 {
 	public GameObject m_GO_RootForRotationZ;
 	public SpriteRenderer m_SpriteRenderer_1;
@@ -39,7 +39,7 @@ public class RALTENOREffect_Custom_VampiricTouch : RALTENOREffect
 		Vector3 vInitPos = m_parentEffectMaker.IEM_GetOwnerCharacter().GetPosition();
 		// Positions are stored in map space; y is scaled by the map aspect ratio to get screen
 		// placement.
-		vInitPos.y *= RALTENORBattle.m_fMapAspectRatio;
+		vInitPos.y *= LMHBattle.m_fMapAspectRatio;
 		
 		transform.localPosition = vInitPos;
 		
@@ -48,7 +48,7 @@ public class RALTENOREffect_Custom_VampiricTouch : RALTENOREffect
 		
 		// The angle uses the same aspect-scaled y so the aura points at the target on screen;
 		// minus 90 degrees turns the sprite's up axis toward the target.
-		m_GO_RootForRotationZ.transform.localEulerAngles = new Vector3(0, 0, Mathf.Atan2(direction.y * RALTENORBattle.m_fMapAspectRatio, direction.x)*180/Mathf.PI - 90f);
+		m_GO_RootForRotationZ.transform.localEulerAngles = new Vector3(0, 0, Mathf.Atan2(direction.y * LMHBattle.m_fMapAspectRatio, direction.x)*180/Mathf.PI - 90f);
 		
 		
 		m_SpriteRenderer_1.sprite = findSprite( "aura_1" );

@@ -4,15 +4,15 @@ using UnityEngine;
 /// <summary>
 /// Keeps a duplicate-free observer list and forwards notifications in attach order.
 /// </summary>
-public class RALTENOREventSubject {
+public class LMHEventSubject {
     private List<LMHIEventObserver> m_observers =
             new List<LMHIEventObserver>();
 
-    public RALTENOREventSubject() {
+    public LMHEventSubject() {
         Debug.Log( "event : 생성" );
     }
 
-    ~RALTENOREventSubject() {
+    ~LMHEventSubject() {
         Debug.Log( "event : 소멸" );
     }
 
@@ -32,9 +32,9 @@ public class RALTENOREventSubject {
         return false;
     }
 
-    public void Notify( RALTENOREventScheduler.State state,
-                        RALTENORGameData_Event.Contents contents,
-                        List<RALTENORGameData_Event.EventData> dataList ) {
+    public void Notify( LMHEventScheduler.State state,
+                        LMHGameData_Event.Contents contents,
+                        List<LMHGameData_Event.EventData> dataList ) {
         // Observers must not attach or detach during Receive, as that changes the list mid-foreach
         // and throws.
         foreach ( LMHIEventObserver observer in m_observers ) {

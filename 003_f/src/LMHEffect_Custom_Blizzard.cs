@@ -6,7 +6,7 @@ using UnityEngine;
 /// Blizzard area effect: ice shards fall at random points inside the skill radius, freeze on
 /// landing and fade out, while the ground mark fades in and out over m_fTotalPlayTime.
 /// </summary>
-public class RALTENOREffect_Custom_Blizzard : RALTENOREffect
+public class LMHEffect_Custom_Blizzard : LMHEffect
 {
     /// <summary>
     /// SpriteRenderer Arrow
@@ -109,7 +109,7 @@ public class RALTENOREffect_Custom_Blizzard : RALTENOREffect
         Vector3 position = m_TargetCharacter.GetPosition();
         // The map is drawn squashed vertically, so the y coordinate is scaled by the aspect ratio
         // to match the ground plane.
-        position.y *= RALTENORBattle.m_fMapAspectRatio;
+        position.y *= LMHBattle.m_fMapAspectRatio;
         this.transform.localPosition = position;
 
         //Sprite
@@ -137,7 +137,7 @@ public class RALTENOREffect_Custom_Blizzard : RALTENOREffect
         // The scale makes the ground sprite span the skill diameter. For example, a radius of 100
         // px and a sprite 50 px wide give x = 200 / 50 = 4.
         vecScale.x = fRadius / m_SpriteRenderer_Ground.sprite.rect.width;
-        vecScale.y = vecScale.x * RALTENORBattle.m_fMapAspectRatio;
+        vecScale.y = vecScale.x * LMHBattle.m_fMapAspectRatio;
         m_SpriteRenderer_Ground.transform.localScale = vecScale;
 
         //Bool
@@ -174,7 +174,7 @@ public class RALTENOREffect_Custom_Blizzard : RALTENOREffect
             Vector3 vecPos = Radius;
             // The point is squashed to the same ellipse as the ground mark before it is scaled to
             // the radius in pixels.
-            vecPos.y *= RALTENORBattle.m_fMapAspectRatio;
+            vecPos.y *= LMHBattle.m_fMapAspectRatio;
             vecPos *= getSkillRadiusPixel();
 
             cArrowObj arrowObj = new cArrowObj();

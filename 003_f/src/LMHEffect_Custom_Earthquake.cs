@@ -6,7 +6,7 @@ using UnityEngine;
 /// Earthquake area effect: the screen shakes while stones drop inside the skill radius and bounce
 /// outward, with the same hit and completion timing as the other area effects.
 /// </summary>
-public class RALTENOREffect_Custom_Earthquake : RALTENOREffect
+public class LMHEffect_Custom_Earthquake : LMHEffect
 {
     /// <summary>
     /// SpriteRenderer Stone
@@ -100,11 +100,11 @@ public class RALTENOREffect_Custom_Earthquake : RALTENOREffect
 
         //Position
         Vector3 position = m_TargetCharacter.GetPosition();
-        position.y *= RALTENORBattle.m_fMapAspectRatio;
+        position.y *= LMHBattle.m_fMapAspectRatio;
         this.transform.localPosition = position;
 
         //Get Sprite List ( Stone )
-        m_SpriteList_Stones = makeSpriteList(m_SpriteRenderer_Stone.sprite);
+        m_SpriteList_Stones = makeSpriteList(m_SpriteRenderer_Stone.sprite.name);
 
         //SortingOrder
         m_SpriteRenderer_Stone.sortingOrder = 32765;
@@ -119,7 +119,7 @@ public class RALTENOREffect_Custom_Earthquake : RALTENOREffect
 
             Vector3 Radius = UnityEngine.Random.insideUnitCircle;
             Vector3 vecPos = Radius;
-            vecPos.y *= RALTENORBattle.m_fMapAspectRatio;
+            vecPos.y *= LMHBattle.m_fMapAspectRatio;
             vecPos *= getSkillRadiusPixel();
 
             cStoneObj stoneObj = new cStoneObj();
@@ -157,7 +157,7 @@ public class RALTENOREffect_Custom_Earthquake : RALTENOREffect
         float fRadius = getSkillRadiusPixel() * 2f;
         Vector3 vecScale = Vector3.one;
         vecScale.x = fRadius / m_SpriteRenderer_Ground.sprite.rect.width;
-        vecScale.y = vecScale.x * RALTENORBattle.m_fMapAspectRatio;
+        vecScale.y = vecScale.x * LMHBattle.m_fMapAspectRatio;
         m_SpriteRenderer_Ground.transform.localScale = vecScale;
 
         //Bool
@@ -237,7 +237,7 @@ public class RALTENOREffect_Custom_Earthquake : RALTENOREffect
 
                 // The battle root's parent is tweened to a random offset within 14 px. Its
                 // position is not restored in the code shown here.
-                TweenPosition t = TweenPosition.Begin(RALTENORBattle.Instance.m_GO_Battle.transform.parent.gameObject, 0.05f, vecBackGroundMoveBasePosition);
+                TweenPosition t = TweenPosition.Begin(LMHBattle.Instance.m_GO_Battle.transform.parent.gameObject, 0.05f, vecBackGroundMoveBasePosition);
             }
 
             //Process Stone
@@ -272,7 +272,7 @@ public class RALTENOREffect_Custom_Earthquake : RALTENOREffect
                         stoneObj.m_vSpeedXY.x = Mathf.Cos(fAngle);
                         // The bounce direction is squashed by the map aspect ratio, so the stone
                         // slides along the flattened ground.
-                        stoneObj.m_vSpeedXY.y = Mathf.Sin(fAngle) * RALTENORBattle.m_fMapAspectRatio;
+                        stoneObj.m_vSpeedXY.y = Mathf.Sin(fAngle) * LMHBattle.m_fMapAspectRatio;
                         stoneObj.m_vSpeedXY.z = 0f;
                         stoneObj.m_vSpeedXY *= 100f;
                     }

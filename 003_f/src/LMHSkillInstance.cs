@@ -5,19 +5,19 @@ using System.Collections.Generic;
 /// One cast of a skill: owns its missile and burst effects and tells the skill when all of them
 /// have finished.
 /// </summary>
-public class RALTENORSkillInstance : RALTENOREffect.ILMHEffectMaker
+public class LMHSkillInstance : LMHEffect.ILMHEffectMaker
 {
-	private RALTENORSkill					m_Skill;
-	private RALTENORCharacter				m_OwnerCharacter;
-	private RALTENORCharacter				m_TargetCharacter;			// Missile일경우 TargetCharacter가 Hit결정.
+	private LMHSkill					m_Skill;
+	private LMHCharacter				m_OwnerCharacter;
+	private LMHCharacter				m_TargetCharacter;			// Missile일경우 TargetCharacter가 Hit결정.
 	
-	private RALTENOREffect					m_EffectMissile;
+	private LMHEffect					m_EffectMissile;
 	
-	private List<RALTENOREffect>				m_listEffectBurst = new List<RALTENOREffect>();
+	private List<LMHEffect>				m_listEffectBurst = new List<LMHEffect>();
 	
 	
 		
-	public bool StartSkillInstant( RALTENORSkill skill, RALTENORCharacter ownerCharacter, RALTENORCharacter targetCharacter )
+	public bool StartSkillInstant( LMHSkill skill, LMHCharacter ownerCharacter, LMHCharacter targetCharacter )
 	{
 		m_Skill = skill;
 		m_OwnerCharacter = ownerCharacter;
@@ -48,14 +48,14 @@ public class RALTENORSkillInstance : RALTENOREffect.ILMHEffectMaker
 	
 	private void makeSkill_Missile()
 	{
-		m_EffectMissile = RALTENOREffect.CreateEffect( this, m_Skill.GetSkillData().m_EFFECT_MISSILE, m_TargetCharacter );
+		m_EffectMissile = LMHEffect.CreateEffect( this, m_Skill.GetSkillData().m_EFFECT_MISSILE, m_TargetCharacter );
 	}
 	
 	public void MakeSkill_Burst( Vector3 vSkillPosition )
 	{
-		List<RALTENORCharacter> targetListHeadshot = new List<RALTENORCharacter>();
+		List<LMHCharacter> targetListHeadshot = new List<LMHCharacter>();
 		
-		if( RALTENORDataDefine.eSkillTarget.Self == m_Skill.GetSkillData().m_TARGET )
+		if( LMHDataDefine.eSkillTarget.Self == m_Skill.GetSkillData().m_TARGET )
 		{
 			if( true == m_OwnerCharacter.IsAlive() )
 			{
@@ -71,19 +71,19 @@ public class RALTENORSkillInstance : RALTENOREffect.ILMHEffectMaker
 		}
 		else
 		{
-			List<RALTENORCharacter> listAttackedCharacters = RALTENORBattle.Instance.FindSkillAttackedChracterList
+			List<LMHCharacter> listAttackedCharacters = LMHBattle.Instance.FindSkillAttackedChracterList
 				( m_OwnerCharacter, vSkillPosition, m_Skill.GetSkillData().m_RADIUS, m_Skill.GetSkillData().m_MAXTARGET, ref targetListHeadshot );
 		}
 		
 		
 		// Hit 된 놈들에..
-		foreach( RALTENORCharacter hittedCharacter in targetListHeadshot )
+		foreach( LMHCharacter hittedCharacter in targetListHeadshot )
 		{
 			// Damage and effects apply only when the skill has a burst effect id; otherwise only
 			// conditions are applied.
 			if( 0 < m_Skill.GetSkillData().m_EFFECT_BURST )
 			{
-				RALTENOREffect effectBurst = RALTENOREffect.CreateEffect( this, m_Skill.GetSkillData().m_EFFECT_BURST, hittedCharacter );
+				LMHEffect effectBurst = LMHEffect.CreateEffect( this, m_Skill.GetSkillData().m_EFFECT_BURST, hittedCharacter );
 				if( null != effectBurst )
 				{
 					m_listEffectBurst.Add( effectBurst );
@@ -95,7 +95,7 @@ public class RALTENORSkillInstance : RALTENOREffect.ILMHEffectMaker
 				{
 					bool isCritical = false;
 					
-					if( RALTENORDataDefine.eCondition.SkillCritical == m_Skill.GetSkillData().m_Condition.m_CONDITION )
+					if( LMHDataDefine.eCondition.SkillCritical == m_Skill.GetSkillData().m_Condition.m_CONDITION )
 					{
 						if( UnityEngine.Random.value <= m_Skill.GetSkillData().m_Condition.m_CONDITION_PROB )
 						{
@@ -107,53 +107,53 @@ public class RALTENORSkillInstance : RALTENOREffect.ILMHEffectMaker
 						}
 					}
 					
-					RALTENORDataDefine.eElemental skillElement = m_Skill.GetSkillData().m_ELEMENTAL;
-					RALTENORDataDefine.eElemental targetElement = hittedCharacter.CharacterStatus.GetElementalType();
+					LMHDataDefine.eElemental skillElement = m_Skill.GetSkillData().m_ELEMENTAL;
+					LMHDataDefine.eElemental targetElement = hittedCharacter.CharacterStatus.GetElementalType();
 					
 					// 속성 있을시 처리
-					if( RALTENORDataDefine.eElemental.none != skillElement && RALTENORDataDefine.eElemental.none != targetElement )
+					if( LMHDataDefine.eElemental.none != skillElement && LMHDataDefine.eElemental.none != targetElement )
 					{
 						// 기본
 						float elementalWeight = 1f;
 						
 						switch( skillElement )
 						{
-						case RALTENORDataDefine.eElemental.fire:
-							if( targetElement == RALTENORDataDefine.eElemental.water )
+						case LMHDataDefine.eElemental.fire:
+							if( targetElement == LMHDataDefine.eElemental.water )
 							{
 								elementalWeight = 0.5f;
 							}
-							if( targetElement == RALTENORDataDefine.eElemental.earth )
+							if( targetElement == LMHDataDefine.eElemental.earth )
 							{
 								elementalWeight = 1.5f;
 							}
 							break;
-						case RALTENORDataDefine.eElemental.water:
-							if( targetElement == RALTENORDataDefine.eElemental.wind )
+						case LMHDataDefine.eElemental.water:
+							if( targetElement == LMHDataDefine.eElemental.wind )
 							{
 								elementalWeight = 0.5f;
 							}
-							if( targetElement == RALTENORDataDefine.eElemental.fire )
+							if( targetElement == LMHDataDefine.eElemental.fire )
 							{
 								elementalWeight = 1.5f;
 							}
 							break;
-						case RALTENORDataDefine.eElemental.earth:
-							if( targetElement == RALTENORDataDefine.eElemental.fire )
+						case LMHDataDefine.eElemental.earth:
+							if( targetElement == LMHDataDefine.eElemental.fire )
 							{
 								elementalWeight = 0.5f;
 							}
-							if( targetElement == RALTENORDataDefine.eElemental.wind )
+							if( targetElement == LMHDataDefine.eElemental.wind )
 							{
 								elementalWeight = 1.5f;
 							}
 							break;
-						case RALTENORDataDefine.eElemental.wind:
-							if( targetElement == RALTENORDataDefine.eElemental.earth )
+						case LMHDataDefine.eElemental.wind:
+							if( targetElement == LMHDataDefine.eElemental.earth )
 							{
 								elementalWeight = 0.5f;
 							}
-							if( targetElement == RALTENORDataDefine.eElemental.water )
+							if( targetElement == LMHDataDefine.eElemental.water )
 							{
 								elementalWeight = 1.5f;
 							}
@@ -175,7 +175,7 @@ public class RALTENORSkillInstance : RALTENOREffect.ILMHEffectMaker
 					
 					// 저항 반사등
 					int damageForReflect = 0;
-					RALTENORDamageText.eDamageReflectResist damageReflectResist = RALTENORDamageText.eDamageReflectResist.None;
+					LMHDamageText.eDamageReflectResist damageReflectResist = LMHDamageText.eDamageReflectResist.None;
 					
 					nFinalDamage = hittedCharacter.CharacterStatus.CalcSkillAttackDamage( nFinalDamage, out damageForReflect, out damageReflectResist );
 					
@@ -185,16 +185,16 @@ public class RALTENORSkillInstance : RALTENOREffect.ILMHEffectMaker
 					{
 						// Reflected damage hits the caster, credited to the caster's current
 						// target.
-						m_OwnerCharacter.CommandDamage( m_OwnerCharacter.TargetCharacter, damageForReflect, false, RALTENORDamageText.eDamageReflectResist.None );
+						m_OwnerCharacter.CommandDamage( m_OwnerCharacter.TargetCharacter, damageForReflect, false, LMHDamageText.eDamageReflectResist.None );
 					}
 				}
 			}
 			
-			if( RALTENORDataDefine.eCondition.None != m_Skill.GetSkillData().m_Condition.m_CONDITION )
+			if( LMHDataDefine.eCondition.None != m_Skill.GetSkillData().m_Condition.m_CONDITION )
 			{
-				if( RALTENORDataDefine.eCondition.SkillCritical != m_Skill.GetSkillData().m_Condition.m_CONDITION )
+				if( LMHDataDefine.eCondition.SkillCritical != m_Skill.GetSkillData().m_Condition.m_CONDITION )
 				{
-					if( RALTENORDataDefine.eCondition.Heal == m_Skill.GetSkillData().m_Condition.m_CONDITION )
+					if( LMHDataDefine.eCondition.Heal == m_Skill.GetSkillData().m_Condition.m_CONDITION )
 					{
 						// 셀프 단작 버프..
 						makeSkill_Buff( m_OwnerCharacter );
@@ -208,13 +208,13 @@ public class RALTENORSkillInstance : RALTENOREffect.ILMHEffectMaker
 		}
 	}
 	
-	private void makeSkill_Buff( RALTENORCharacter targetCharacter )
+	private void makeSkill_Buff( LMHCharacter targetCharacter )
 	{
 		// Re-applying an existing buff resets it instead of stacking a second one.
 		if( UnityEngine.Random.value <= m_Skill.GetSkillData().m_Condition.m_CONDITION_PROB )
 		{
 			// find buff..
-			RALTENOREffect_Buff buffEffect = targetCharacter.FindBuffEffect( m_Skill.GetSkillData().m_Condition.m_CONDITION );
+			LMHEffect_Buff buffEffect = targetCharacter.FindBuffEffect( m_Skill.GetSkillData().m_Condition.m_CONDITION );
 			
 			if( null != buffEffect )
 			{
@@ -225,7 +225,7 @@ public class RALTENORSkillInstance : RALTENOREffect.ILMHEffectMaker
 			else
 			{
 				// 새로할당... 생성한다....
-				buffEffect = RALTENOREffect.CreateEffectBuff( this, m_Skill.GetSkillData().m_EFFECT_CONDITION, targetCharacter ) as RALTENOREffect_Buff;
+				buffEffect = LMHEffect.CreateEffectBuff( this, m_Skill.GetSkillData().m_EFFECT_CONDITION, targetCharacter ) as LMHEffect_Buff;
 				buffEffect.SetBuffConditionValue( m_Skill.GetSkillData().m_Condition );
 			}
 		}
@@ -239,7 +239,7 @@ public class RALTENORSkillInstance : RALTENOREffect.ILMHEffectMaker
 			m_EffectMissile = null;
 		}
 		
-		foreach( RALTENOREffect effectBurst in m_listEffectBurst )
+		foreach( LMHEffect effectBurst in m_listEffectBurst )
 		{
 			effectBurst.DestroyEffect();
 		}
@@ -247,22 +247,22 @@ public class RALTENORSkillInstance : RALTENOREffect.ILMHEffectMaker
 	}
 	
 	// ILMHEffectMaker -------------------------------------------------------
-	public RALTENORCharacter IEM_GetOwnerCharacter()
+	public LMHCharacter IEM_GetOwnerCharacter()
 	{
 		return m_OwnerCharacter;
 	}
 	
-	public RALTENORDataDefine.cConditionData IEM_GetConditionData()
+	public LMHDataDefine.cConditionData IEM_GetConditionData()
 	{
 		return m_Skill.GetSkillData().m_Condition;
 	}
 	
-	public RALTENORDataTable_Skill.RALTENORSkillData IEM_GetSkillData()
+	public LMHDataTable_Skill.LMHSkillData IEM_GetSkillData()
 	{
 		return m_Skill.GetSkillData();
 	}
 	
-	public void IEM_OnCompleteEffect( RALTENOREffect completedEffect )
+	public void IEM_OnCompleteEffect( LMHEffect completedEffect )
 	{
 		// A missile arriving spawns the burst at its collision point before the completion check.
 		if( completedEffect == m_EffectMissile )
@@ -290,12 +290,12 @@ public class RALTENORSkillInstance : RALTENOREffect.ILMHEffectMaker
 	/// <summary>
 	/// Used by custom effects to fire the burst early while they keep running.
 	/// </summary>
-	public void IEM_OnCompleteEffect_customEffect_MakeOnlyBurst( RALTENOREffect completedEffect )
+	public void IEM_OnCompleteEffect_customEffect_MakeOnlyBurst( LMHEffect completedEffect )
 	{
 		MakeSkill_Burst( completedEffect.GetCollisionPosition() );
 	}
 	
-	public void IEM_OnCompleteEffect_customEffect_Completed( RALTENOREffect completedEffect )
+	public void IEM_OnCompleteEffect_customEffect_Completed( LMHEffect completedEffect )
 	{
 		m_EffectMissile = null;
 		

@@ -5,28 +5,29 @@ using System.Collections.Generic;
 /// Singleton that moves event schedules from ready to playing to ended by server time and tells
 /// observers at each change.
 /// </summary>
-public class RALTENOREventScheduler {
+public class LMHEventScheduler {
     public enum State {
         /// <summary>
-        /// Values are 0 and 2; observers receive them as-is.
+        /// Observers receive the values as-is; the scheduler sends only Start and End.
         /// </summary>
         Start = 0,
+        Update = 1,
         End = 2
     }
 
-    private static RALTENOREventScheduler instance = null;
-    private List<RALTENORGameData_Event.Schedule> m_readyList =
-            new List<RALTENORGameData_Event.Schedule>();
-    private List<RALTENORGameData_Event.Schedule> m_playList =
-            new List<RALTENORGameData_Event.Schedule>();
-    private RALTENOREventSubject m_subject =
-            new RALTENOREventSubject();
+    private static LMHEventScheduler instance = null;
+    private List<LMHGameData_Event.Schedule> m_readyList =
+            new List<LMHGameData_Event.Schedule>();
+    private List<LMHGameData_Event.Schedule> m_playList =
+            new List<LMHGameData_Event.Schedule>();
+    private LMHEventSubject m_subject =
+            new LMHEventSubject();
 
-    private RALTENOREventScheduler() { }
+    private LMHEventScheduler() { }
             
-    public static RALTENOREventScheduler GetInstance() {
+    public static LMHEventScheduler GetInstance() {
         if ( instance == null ) {
-            instance = new RALTENOREventScheduler();
+            instance = new LMHEventScheduler();
         }
         return instance;
     }
@@ -42,13 +43,13 @@ public class RALTENOREventScheduler {
     public void RequestNotify( LMHIEventObserver observer ) {
         // Replays Start for every running schedule to one observer, such as one attached late.
         for ( int i = m_playList.Count - 1 ; i >= 0 ; --i ) {
-            RALTENORGameData_Event.Schedule nextPlaySchedule =
+            LMHGameData_Event.Schedule nextPlaySchedule =
                     m_playList[i];
             notify( observer, State.Start, nextPlaySchedule );
         }
     }
 
-    public void MakeSchedule( List<RALTENORGameData_Event.Schedule> root ) {
+    public void MakeSchedule( List<LMHGameData_Event.Schedule> root ) {
         if ( null == root || 0 == root.Count ) {
             return;
         }
@@ -57,7 +58,7 @@ public class RALTENOREventScheduler {
         // dropped ones.
         initScheduleList();
 
-        foreach ( RALTENORGameData_Event.Schedule message in root ) {
+        foreach ( LMHGameData_Event.Schedule message in root ) {
             // Keeps only schedules not yet ended; started ones become playing on the next
             // Scheduling call.
             if ( isNeedAdding( message.EndDateTime ) ) {
@@ -69,7 +70,7 @@ public class RALTENOREventScheduler {
     public void Scheduling() {
         // Backwards iteration keeps removals from skipping entries.
         for ( int i = m_readyList.Count - 1 ; i >= 0 ; --i ) {
-            RALTENORGameData_Event.Schedule nextSchedule = m_readyList[i];
+            LMHGameData_Event.Schedule nextSchedule = m_readyList[i];
             // A schedule that both starts and ends between calls gets Start here and End in the
             // loop below in the same call.
             if ( isStart( nextSchedule ) ) {
@@ -80,7 +81,7 @@ public class RALTENOREventScheduler {
         }
 
         for ( int i = m_playList.Count - 1 ; i >= 0 ; --i ) {
-            RALTENORGameData_Event.Schedule nextSchedule = m_playList[i];
+            LMHGameData_Event.Schedule nextSchedule = m_playList[i];
             if ( isEnd( nextSchedule ) ) {
                 notifyAll( State.End, nextSchedule );
                 bool removeResult = m_playList.Remove( nextSchedule );
@@ -90,14 +91,14 @@ public class RALTENOREventScheduler {
 
     private void initScheduleList() {
         if ( null == m_readyList ) {
-            m_readyList = new List<RALTENORGameData_Event.Schedule>();
+            m_readyList = new List<LMHGameData_Event.Schedule>();
         }
         else {
             m_readyList.Clear();
         }
 
         if ( null == m_playList ) {
-            m_playList = new List<RALTENORGameData_Event.Schedule>();
+            m_playList = new List<LMHGameData_Event.Schedule>();
         }
         else {
             m_playList.Clear();
@@ -111,7 +112,7 @@ public class RALTENOREventScheduler {
         return false;
     }
 
-    private bool isStart( RALTENORGameData_Event.Schedule schedule ) {
+    private bool isStart( LMHGameData_Event.Schedule schedule ) {
         // Start is exclusive: an event becomes active only strictly after StartDateTime.
         if ( PAGameDataManager.instance.CurrentServerTime >
                 schedule.StartDateTime ) {
@@ -123,7 +124,7 @@ public class RALTENOREventScheduler {
         return false;
     }
 
-    private bool isEnd( RALTENORGameData_Event.Schedule schedule ) {
+    private bool isEnd( LMHGameData_Event.Schedule schedule ) {
         if ( PAGameDataManager.instance.CurrentServerTime >
                 schedule.EndDateTime )
             return true;
@@ -132,43 +133,43 @@ public class RALTENOREventScheduler {
 
     private void notify( LMHIEventObserver target,
                          State state,
-                         RALTENORGameData_Event.Schedule schedule ) {
-        // Observers get one call per content type except NONE, even when that type's list is
+                         LMHGameData_Event.Schedule schedule ) {
+        // Observers get one call per content type except BEGIN, even when that type's list is
         // empty.
         for ( int c = 0 ;
                 c <
-                ( int )RALTENORGameData_Event.Contents.MAX ;
+                ( int )LMHGameData_Event.Contents.END ;
                 ++c ) {
-            if ( c != ( int )RALTENORGameData_Event.Contents.NONE ) {
-                List<RALTENORGameData_Event.EventData> dataList =
-                        CollectList( ( RALTENORGameData_Event.Contents )c, schedule.List );
-                target.Receive( state, ( RALTENORGameData_Event.Contents )c, dataList );
+            if ( c != ( int )LMHGameData_Event.Contents.BEGIN ) {
+                List<LMHGameData_Event.EventData> dataList =
+                        CollectList( ( LMHGameData_Event.Contents )c, schedule.List );
+                target.Receive( state, ( LMHGameData_Event.Contents )c, dataList );
             }
         }
     }
 
     private void notifyAll( State state,
-                            RALTENORGameData_Event.Schedule schedule ) {
+                            LMHGameData_Event.Schedule schedule ) {
         for ( int c = 0 ;
                 c <
-                ( int )RALTENORGameData_Event.Contents.MAX ;
+                ( int )LMHGameData_Event.Contents.END ;
                 ++c ) {
-            if ( ( RALTENORGameData_Event.Contents )c !=
-                    RALTENORGameData_Event.Contents.NONE ) {
-                List<RALTENORGameData_Event.EventData> dataList =
-                        CollectList( ( RALTENORGameData_Event.Contents )c, schedule.List );
-                m_subject.Notify( state, ( RALTENORGameData_Event.Contents )c, dataList );
+            if ( ( LMHGameData_Event.Contents )c !=
+                    LMHGameData_Event.Contents.BEGIN ) {
+                List<LMHGameData_Event.EventData> dataList =
+                        CollectList( ( LMHGameData_Event.Contents )c, schedule.List );
+                m_subject.Notify( state, ( LMHGameData_Event.Contents )c, dataList );
             }
         }
     }
 
-    private List<RALTENORGameData_Event.EventData> CollectList( RALTENORGameData_Event.Contents targetContents,
-                                                           List<RALTENORGameData_Event.EventData> srcList ) {
-        List<RALTENORGameData_Event.EventData>
-                rt = new List<RALTENORGameData_Event.EventData>();
-        foreach ( RALTENORGameData_Event.EventData data in srcList ) {
-            RALTENORGameData_Event.Contents contents =
-                    RALTENORGameData_Event.ConvertToContents( data.EffectType );
+    private List<LMHGameData_Event.EventData> CollectList( LMHGameData_Event.Contents targetContents,
+                                                           List<LMHGameData_Event.EventData> srcList ) {
+        List<LMHGameData_Event.EventData>
+                rt = new List<LMHGameData_Event.EventData>();
+        foreach ( LMHGameData_Event.EventData data in srcList ) {
+            LMHGameData_Event.Contents contents =
+                    LMHGameData_Event.ConvertToContents( data.EffectType );
             if ( targetContents == contents ) {
                 rt.Add( data );
             }

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public abstract class RALTENORCharacterState
+public abstract class LMHCharacterState
 {
 	public enum eCharacterStateType
 	{
@@ -14,7 +14,7 @@ public abstract class RALTENORCharacterState
 		Death
 	}
 
-	protected RALTENORCharacter m_owner = null;
+	protected LMHCharacter m_owner = null;
 	protected eCharacterStateType m_characterStateType = eCharacterStateType.None;
 
 	protected abstract void initializeState();
@@ -22,12 +22,12 @@ public abstract class RALTENORCharacterState
 	public abstract void OnEnd(eCharacterStateType nextStateType);
 	public abstract void OnTick();
 	
-	protected RALTENORCharacter getCharacter()
+	protected LMHCharacter getCharacter()
 	{
 		return m_owner;
 	}
 	
-	protected RALTENORCharacterAnimation getAnimation()
+	protected LMHCharacterAnimation getAnimation()
 	{
 		return m_owner.GetAnimation();
 	}
@@ -42,12 +42,12 @@ public abstract class RALTENORCharacterState
 		return m_owner.transform.localPosition;
 	}
 	
-	protected RALTENORController getController()
+	protected LMHController getController()
 	{
 		return m_owner.GetController();
 	}
 	
-	public void Initialize(RALTENORCharacter owner)
+	public void Initialize(LMHCharacter owner)
 	{
 		m_owner = owner;
 		initializeState();
@@ -83,19 +83,19 @@ public abstract class RALTENORCharacterState
 		
 	}
 	
-	public static RALTENORCharacterState MakeCharacterState(RALTENORCharacter owner, eCharacterStateType stateType)
+	public static LMHCharacterState MakeCharacterState(LMHCharacter owner, eCharacterStateType stateType)
 	{
-		RALTENORCharacterState state = null;
+		LMHCharacterState state = null;
 		
 		switch(stateType)
 		{
-		case eCharacterStateType.Wait			: state = new RALTENORCharacterState_Wait(); 	break;
-		case eCharacterStateType.Walk			: state = new RALTENORCharacterState_Walk(); 	break;
-		case eCharacterStateType.Attack			: state = new RALTENORCharacterState_Attack(); 	break;
-		case eCharacterStateType.Skill			: state = new RALTENORCharacterState_Skill(); 	break;
-		case eCharacterStateType.Damage			: state = new RALTENORCharacterState_Damage(); 	break;
-		case eCharacterStateType.Stun			: state = new RALTENORCharacterState_Stun(); 	break;
-		case eCharacterStateType.Death			: state = new RALTENORCharacterState_Death(); 	break;
+		case eCharacterStateType.Wait			: state = new LMHCharacterState_Wait(); 	break;
+		case eCharacterStateType.Walk			: state = new LMHCharacterState_Walk(); 	break;
+		case eCharacterStateType.Attack			: state = new LMHCharacterState_Attack(); 	break;
+		case eCharacterStateType.Skill			: state = new LMHCharacterState_Skill(); 	break;
+		case eCharacterStateType.Damage			: state = new LMHCharacterState_Damage(); 	break;
+		case eCharacterStateType.Stun			: state = new LMHCharacterState_Stun(); 	break;
+		case eCharacterStateType.Death			: state = new LMHCharacterState_Death(); 	break;
 		}
 		
 		if(state != null)

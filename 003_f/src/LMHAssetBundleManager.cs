@@ -3,9 +3,10 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
+using f;
 
 
-public class RALTENORAssetBundleManager : MonoBehaviour
+public class LMHAssetBundleManager : MonoBehaviour
 {
 	public enum eAssetBundleLoadType
 	{
@@ -15,7 +16,7 @@ public class RALTENORAssetBundleManager : MonoBehaviour
 		LevelAdditive   = 3,
 	}
 
-	public delegate void OnLoadAssetBundleDelegate(bool bSuccess, RALTENORAssetBundleData loadedAssetBundle, string strFileName, int nUserKey);
+	public delegate void OnLoadAssetBundleDelegate(bool bSuccess, LMHAssetBundleData loadedAssetBundle, string strFileName, int nUserKey);
 
 	public class cRequestLoadAssetBundle
 	{
@@ -33,7 +34,7 @@ public class RALTENORAssetBundleManager : MonoBehaviour
 	string m_strAssetBundleURL;
 	cRequestLoadAssetBundle m_currentPendingRequestLoad = null;
 	bool m_bAssetBundleLoaded_UIAtalas = false;
-	Dictionary<string, RALTENORAssetBundleData> m_dictLoadedAssetBundles = new Dictionary<string, RALTENORAssetBundleData>();
+	Dictionary<string, LMHAssetBundleData> m_dictLoadedAssetBundles = new Dictionary<string, LMHAssetBundleData>();
 	List<cRequestLoadAssetBundle> m_listRequestLoad_Pending	= new List<cRequestLoadAssetBundle>();
 	List<cRequestLoadAssetBundle> m_listRequestLoad_Completed	= new List<cRequestLoadAssetBundle>();
 	string m_strFileExtension = "_l.d";
@@ -46,15 +47,15 @@ public class RALTENORAssetBundleManager : MonoBehaviour
 	//>. 번들파일의 맨 앞 1024바이트를 복호화하기 위해
 	public byte[] m_FrontBundleBytes = new byte[1032];
 	
-	private static RALTENORAssetBundleManager m_instance = null;
-	public static RALTENORAssetBundleManager Instance 
+	private static LMHAssetBundleManager m_instance = null;
+	public static LMHAssetBundleManager Instance 
 	{
 		get 
 		{
 			if(m_instance == null)
 			{
 				GameObject bundleManagerObject = new GameObject("_AssetBundleManager");
-				m_instance = bundleManagerObject.AddComponent<RALTENORAssetBundleManager>();
+				m_instance = bundleManagerObject.AddComponent<LMHAssetBundleManager>();
 				DontDestroyOnLoad(m_instance);
 			}
 			return m_instance;
@@ -71,7 +72,7 @@ public class RALTENORAssetBundleManager : MonoBehaviour
 	{
 		Debug.Log(string.Format("ShowDebugLog():{0}", m_dictLoadedAssetBundles.Count));
 		
-		foreach(KeyValuePair<string, RALTENORAssetBundleData> data in m_dictLoadedAssetBundles)
+		foreach(KeyValuePair<string, LMHAssetBundleData> data in m_dictLoadedAssetBundles)
 		{
 			Debug.Log(string.Format("[{0}]{1}", data.Key, data.Value.m_nRefCount));
 		}		
@@ -212,7 +213,7 @@ public class RALTENORAssetBundleManager : MonoBehaviour
 	
 	void loadSucceeded(AssetBundle loadedAssetBundle)
 	{
-		RALTENORAssetBundleData newLoadedAssetBundle =  new RALTENORAssetBundleData();
+		LMHAssetBundleData newLoadedAssetBundle =  new LMHAssetBundleData();
 		
 		{
 			newLoadedAssetBundle.m_strFilename = m_currentPendingRequestLoad.m_strFileName;
@@ -428,12 +429,12 @@ public class RALTENORAssetBundleManager : MonoBehaviour
 		}
 	}
 	
-	void onUIAtlasLoaded(bool bSuccess, RALTENORAssetBundleData loadedAssetBundle, string strFileName, int nUserKey)
+	void onUIAtlasLoaded(bool bSuccess, LMHAssetBundleData loadedAssetBundle, string strFileName, int nUserKey)
 	{
 		Debug.Log("onUIAtlasLoaded: " + loadedAssetBundle.m_strFilename);
 	}
 	
-	void onLocalizationSpriteLoaded(bool bSuccess, RALTENORAssetBundleData loadedAssetBundle, string strFileName, int nUserKey)
+	void onLocalizationSpriteLoaded(bool bSuccess, LMHAssetBundleData loadedAssetBundle, string strFileName, int nUserKey)
 	{
 		Debug.Log("onLocalizationSpriteLoaded: " + loadedAssetBundle.m_strFilename);
 		
