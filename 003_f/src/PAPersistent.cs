@@ -227,7 +227,7 @@ public class PAPersistent : MonoBehaviour
 		
 		string[] strSplit = strVersion.Split(new char[] {'.'});
 		int[] nSplitInt = new int[4];
-		if (strSplit.Length == 4)
+		if (strSplit.Length == 3 || strSplit.Length == 4)
 		{
 			if (System.Int32.TryParse(strSplit[0], out nSplitInt[0]))
 			{
@@ -235,7 +235,7 @@ public class PAPersistent : MonoBehaviour
 				{
 					if (System.Int32.TryParse(strSplit[2], out nSplitInt[2]))
 					{
-						if (System.Int32.TryParse(strSplit[3], out nSplitInt[3]))
+						if (strSplit.Length == 3 || System.Int32.TryParse(strSplit[3], out nSplitInt[3]))
 						{
 							nResult = nSplitInt[0] * 1000000 + nSplitInt[1] * 10000 + nSplitInt[2] * 100 + nSplitInt[3];
 						}
