@@ -370,9 +370,16 @@ public class LMNetworkManager
     {
         LMAsyncObject obj = (LMAsyncObject)ar.AsyncState;
 
-        // EndReceive throws if the socket was closed; no handler is present here, so the exception
-        // escapes the callback.
-        int read = obj.WorkSocket.EndReceive(ar);
+        // EndReceive throws once the socket was closed (Disconnect): that receive ends here.
+        int read;
+        try
+        {
+            read = obj.WorkSocket.EndReceive(ar);
+        }
+        catch (SocketException)
+        {
+            return;
+        }
 
         // Each read is passed to Disassemble as it arrives. A packet split across reads, or
         // several packets in one read, depends on the assembler handling it.
@@ -383,17 +390,19 @@ public class LMNetworkManager
 
             LMPacket packet = m_NetworkReceiver.GetAssemble().Disassemble(obj.Data, read);
 
-            if (packet != null)
+            // The assembler is asked again, with no new bytes, for the other frames of this read.
+            while (packet != null)
             {
                 PushPacket(packet);
+                packet = m_NetworkReceiver.GetAssemble().Disassemble(obj.Data, 0);
             }
         }
         else
         {
             Debug.Log("NM.          :: 수신!!! READ size = 0 : " + read);
-            // A zero-byte read means the peer closed the connection; the receive is still re-armed
-            // below.
+            // A zero-byte read means the peer closed the connection: no receive is armed again.
             PAGlobalUI.Instance.NetworkError_ReadSize0();
+            return;
         }
 
 

@@ -354,8 +354,8 @@ public class PANetwork : LMNetworkReceiver
 
 	
 	/// <summary>
-	/// Runs on every tick while Disconnected, so DoRequestLoginCheck is called repeatedly for as
-	/// long as this state lasts.
+	/// Runs on every tick while Disconnected: with a stored account its login check moves the state
+	/// on; with none there is nothing to log in with, and it waits.
 	/// </summary>
 	void tick_Disconnectted()
 	{
@@ -365,7 +365,10 @@ public class PANetwork : LMNetworkReceiver
 			Debug.LogError( "로그인 전에 먼저 요청이 들어왔었습니다." );
 		}
 
-		m_Network_Login.DoRequestLoginCheck( OnLoginCheckFinished );
+		if ( PAGameDataManager.instance.GetCurrentAccount() != null )
+		{
+			m_Network_Login.DoRequestLoginCheck( OnLoginCheckFinished );
+		}
 	}
 
 	

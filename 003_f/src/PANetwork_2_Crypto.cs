@@ -66,9 +66,10 @@ public class PANetwork_2_Crypto : PANetworkSub
 		
 		m_SendPacket_ARCACLIENT_RSA_PUBLIC_KEY_REQ_PACKET.transaction_id = PANetwork.Instance.MakeClientTransactionID();
 		
-		int nCount = LMNetworkManager.instance.SendPacket( LMPacket.Factory( (int)PAProtocols.ARCACLIENT_RSA_PUBLIC_KEY_REQ, m_SendPacket_ARCACLIENT_RSA_PUBLIC_KEY_REQ_PACKET ) );
-		
+		// The reply comes plain and may be read before SendPacket returns: it is awaited first.
 		m_bWaitRsaPublicKey = true;
+		
+		int nCount = LMNetworkManager.instance.SendPacket( LMPacket.Factory( (int)PAProtocols.ARCACLIENT_RSA_PUBLIC_KEY_REQ, m_SendPacket_ARCACLIENT_RSA_PUBLIC_KEY_REQ_PACKET ) );
 	}
 
 	void RecvRsaPublicKeyAck( LMPacket ackPacket )
@@ -112,9 +113,10 @@ public class PANetwork_2_Crypto : PANetworkSub
 		m_SendPacket_ARCACLIENT_SYN_AES_REQ_PACKET.aes_key = m_Rijndael.Key;
 		m_SendPacket_ARCACLIENT_SYN_AES_REQ_PACKET.iv = m_Rijndael.IV;
 		
-		int nCount = LMNetworkManager.instance.SendPacket( LMPacket.Factory( (int)PAProtocols.ARCACLIENT_SYN_AES_REQ, m_SendPacket_ARCACLIENT_SYN_AES_REQ_PACKET ) );
-
+		// The reply comes plain and may be read before SendPacket returns: it is awaited first.
 		m_bWaitSynAes = true;
+
+		int nCount = LMNetworkManager.instance.SendPacket( LMPacket.Factory( (int)PAProtocols.ARCACLIENT_SYN_AES_REQ, m_SendPacket_ARCACLIENT_SYN_AES_REQ_PACKET ) );
 	}
 
 	void RecvSynAesAck( LMPacket ackPacket )

@@ -13,6 +13,9 @@ public class PAPacketAssemble : LMPacketAssemble
 	public int m_nTotalPacketSize;
 	public int m_nReceivedPacketSize;
 	
+	// The bytes after the frame returned, when one read held more: the next call goes on with them.
+	byte[] m_NextPackets;
+	
 	private Dictionary< ushort, System.Type > m_dictCommandType = new Dictionary< ushort, System.Type >();
 	
     public PAPacketAssemble()
@@ -82,11 +85,28 @@ public class PAPacketAssemble : LMPacketAssemble
     {
 		int nPacketSize = 0;
 		
+		// Called again with no new bytes, it takes the next frame of the last read.
+		if( 0 == nRead )
+		{
+			if( null == m_NextPackets )
+				return null;
+			_buffer = m_NextPackets;
+			nRead = m_NextPackets.Length;
+			m_NextPackets = null;
+		}
+		
 		if( null != m_buffer )
 		{
             Debug.Log("Total Size=" + m_nTotalPacketSize.ToString() + " New Size=" + nRead.ToString());
 
-            if ( nRead < 0 || m_nReceivedPacketSize + nRead > m_buffer.Length )
+            if ( m_nReceivedPacketSize + nRead > m_buffer.Length )
+			{
+				m_NextPackets = new byte[ m_nReceivedPacketSize + nRead - m_buffer.Length ];
+				Array.Copy( _buffer, nRead - m_NextPackets.Length, m_NextPackets, 0, m_NextPackets.Length );
+				nRead -= m_NextPackets.Length;
+			}
+
+            if ( nRead < 0 )
 			{
 				Debug.LogError( "PANetwork_Assemble: Panic case. m_nTotalPacketSize < m_nReceivedPacketSize" );
 				m_buffer				= null;
@@ -138,6 +158,11 @@ public class PAPacketAssemble : LMPacketAssemble
 				m_nReceivedPacketSize	= nRead;
 				Debug.Log( "PANetwork_Assemble: Large packet for the length of " + m_nTotalPacketSize.ToString() + " is received more." + " Not enough yet." + m_nReceivedPacketSize.ToString() );
 				return null;
+			}
+			else if ( nPacketSize < nRead )
+			{
+				m_NextPackets = new byte[ nRead - nPacketSize ];
+				Array.Copy( _buffer, nPacketSize, m_NextPackets, 0, m_NextPackets.Length );
 			}
 		}
 		

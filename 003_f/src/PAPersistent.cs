@@ -181,7 +181,8 @@ public class PAPersistent : MonoBehaviour
 	{
 		SERVER_TYPE = "CN";
 		
-		m_dictGameServerAddress.Add(0, new stServerAddress("203.0.113.10", 3041));
+		// GAME_SERVER_ADDR / GAME_SERVER_PORT point the game server elsewhere (e.g. the stand-in on 127.0.0.1).
+		m_dictGameServerAddress.Add(0, new stServerAddress(Environment.GetEnvironmentVariable("GAME_SERVER_ADDR") ?? "203.0.113.10", int.Parse(Environment.GetEnvironmentVariable("GAME_SERVER_PORT") ?? "3041")));
 
 		UPDATE_SERVER_ADDR = "203.0.113.10";  
 		UPDATE_SERVER_PORT = 27500;           

@@ -423,7 +423,7 @@ namespace f
             if (m_LoginAckPacket.result == dranotra.ARCACLIENT_LOGIN_ACK_PACKET.eResult.RP_OK)
             {
                 PAGameDataManager.instance.RecvLoginAck(m_LoginAckPacket, m_ServerType);
-                StoreHelper.messageAvailable.SaveToolbar();
+                StoreHelper.messageAvailable.Save();
             }
             else
             {
@@ -501,6 +501,13 @@ namespace f
 
             string qqid = PAGameDataManager.instance.GetCurrentAccount().QQId;
 
+            // An account logged in by ID and password has no QQ id: its session goes to LOGIN_CHECK_REQ.
+            if (string.IsNullOrEmpty(qqid))
+            {
+                ConnectServer(PAGameDataManager.instance.GetCurrentAccount().ServerType);
+                return;
+            }
+
             Debug.Log("Last QQ ID : " + qqid );
             TencentLoginMessenger.GetInstance().CallFunction("token", qqid );
         }
@@ -532,6 +539,11 @@ namespace f
         {
             if (!m_IsTokenLogin)
             {
+                m_LoginCheckReqPacket = new dranotra.ARCACLIENT_LOGIN_CHECK_REQ_PACKET();
+                m_LoginCheckReqPacket.transaction_id = PANetwork.Instance.MakeClientTransactionID();
+                m_LoginCheckReqPacket.session = PAGameDataManager.instance.GetCurrentAccount().Session;
+                m_LoginCheckReqPacket.expire_at = PAGameDataManager.instance.GetCurrentAccount().ExpireAt;
+                m_LoginCheckReqPacket.client_version = PAPersistent.Instance.ClientVersion;
                 LMNetworkManager.instance.SendPacket(LMPacket.Factory((int)PAProtocols.ARCACLIENT_LOGIN_CHECK_REQ, m_LoginCheckReqPacket));
             }
             else
@@ -672,7 +684,7 @@ namespace f
             if (m_LoginRefreshAckPacket.result == dranotra.ARCACLIENT_LOGIN_REFRESH_ACK_PACKET.eResult.RP_OK)
             {
                 PAGameDataManager.instance.RecvLoginRefreshAck(m_LoginRefreshAckPacket);
-                StoreHelper.messageAvailable.SaveToolbar();
+                StoreHelper.messageAvailable.Save();
             }
             else
             {

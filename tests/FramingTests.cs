@@ -1,0 +1,40 @@
+using System;
+using Tests.Support;
+using Xunit;
+
+namespace Tests
+{
+    public class FramingTests : IDisposable
+    {
+        readonly TestServer m_Server = new TestServer();
+
+        public FramingTests()
+        {
+            TestClient.Start();
+        }
+
+        public void Dispose()
+        {
+            m_Server.Dispose();
+        }
+
+        [Fact]
+        public void Replies_SplitOverTwoReadsOrSharingOne_AreEachPutTogether()
+        {
+            // Every reply of the handshake and the game config comes in two reads.
+            m_Server.Server.SplitWrites = true;
+            bool bConnected = false;
+            PANetwork.Instance.DoLoginForOnlyGameConfig(() => bConnected = true);
+            Assert.True(TestClient.RunUntil(() => bConnected));
+
+            // Three replies written at once and split in the middle: one read holds the first and half
+            // the second, the next the rest of the second and the third.
+            m_Server.Server.RepliesPerWrite = 3;
+            int nNoticeReplies = 0;
+            for (int i = 0; i < 3; i++)
+                PANetwork.Instance.DoRequestNotice(notices => nNoticeReplies++);
+            Assert.True(TestClient.RunUntil(() => nNoticeReplies == 3));
+            Assert.Empty(TestClient.Errors);
+        }
+    }
+}

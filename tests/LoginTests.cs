@@ -1,0 +1,95 @@
+using System;
+using Tests.Support;
+using Xunit;
+
+namespace Tests
+{
+    public class LoginTests : IDisposable
+    {
+        readonly TestServer m_Server = new TestServer();
+
+        public LoginTests()
+        {
+            TestClient.Start();
+        }
+
+        public void Dispose()
+        {
+            m_Server.Dispose();
+        }
+
+        [Fact]
+        public void GameConfig_LandsInTheGameData()
+        {
+            bool bConnected = false;
+            PANetwork.Instance.DoLoginForOnlyGameConfig(() => bConnected = true);
+            Assert.True(TestClient.RunUntil(() => bConnected));
+
+            Assert.Equal(m_Server.Account.HuntingConfig.hunting_point_per_second, PANetwork.Instance.GetHuntingConfig().hunting_point_per_second);
+            Assert.Equal(m_Server.Account.HuntingConfig.mana_point_per_second, PANetwork.Instance.GetHuntingConfig().mana_point_per_second);
+            Assert.Equal(m_Server.Account.EnchantmentConfig.durability_penalty, PANetwork.Instance.GetEnchantConfig().durability_penalty);
+            Assert.Equal(m_Server.Account.MaxInventorySize, PANetwork.Instance.GetConfigAckPacket().max_inventory_size);
+            Assert.Equal(m_Server.Account.ManaCostPerTamGame, PANetwork.Instance.GetConfigAckPacket().mana_cost_per_tam_game);
+            Assert.Empty(TestClient.Errors);
+        }
+
+        [Fact]
+        public void GameConfig_OfAnotherProtocolVersion_ShowsTheQuitBoxAndStops()
+        {
+            m_Server.Server.ProtocolVersion = 4;
+            bool bConnected = false;
+            PANetwork.Instance.DoLoginForOnlyGameConfig(() => bConnected = true);
+            Assert.True(TestClient.RunUntil(() => PAGlobalUI.Instance.m_Messagebox_Quit.IsShow));
+            TestClient.RunUntil(() => bConnected, 0.5);
+            Assert.False(bConnected);
+        }
+
+        [Fact]
+        public void Login_AccountLandsInGameDataAndSave_ThenCheckAndRefresh()
+        {
+            int nResult = -1;
+            PANetwork.Instance.DoLogin(TestServer.LOGIN, TestServer.PASSWORD, (code, captcha, errorNo) => nResult = code);
+            Assert.True(TestClient.RunUntil(() => nResult == 0));
+
+            PAGameData_Account account = PAGameDataManager.instance.GetCurrentAccount();
+            Assert.Equal(m_Server.Account.UserId, account.UserId);
+            Assert.Equal(m_Server.Account.Session, account.Session);
+            Assert.Equal(m_Server.Account.SessionSecret, account.SessionSecret);
+            Assert.Equal(m_Server.Account.AccountInfo().expire_at, account.ExpireAt);
+            Assert.True(PANetwork.Instance.IsLogedIn());
+
+            // The local save, read back by a fresh store, holds the account.
+            PAGameDataManager.instance = new PAGameDataManager();
+            f.StoreHelper.messageAvailable = new f.StoreHelper();
+            f.StoreHelper.messageAvailable.initializeStore();
+            Assert.Equal(m_Server.Account.Session, PAGameDataManager.instance.GetCurrentAccount().Session);
+
+            // The stored session checks out; once expired, the check asks for a refresh, which
+            // brings a new session.
+            nResult = -1;
+            PANetwork.Instance.DoLoginCheck(-1, (code, errorNo) => nResult = code);
+            Assert.True(TestClient.RunUntil(() => nResult == 0));
+
+            string strOldSession = m_Server.Account.Session;
+            m_Server.Account.ExpireAt = DateTime.UtcNow;
+            nResult = -1;
+            PANetwork.Instance.DoLoginCheck(-1, (code, errorNo) => nResult = code);
+            Assert.True(TestClient.RunUntil(() => nResult == 0));
+            Assert.NotEqual(strOldSession, m_Server.Account.Session);
+            Assert.Equal(m_Server.Account.Session, PAGameDataManager.instance.GetCurrentAccount().Session);
+            Assert.Equal(new[] { PAProtocols.ARCACLIENT_LOGIN_CHECK_REQ, PAProtocols.ARCACLIENT_LOGIN_REFRESH_REQ }, m_Server.Server.Received.GetRange(m_Server.Server.Received.Count - 2, 2));
+            Assert.Empty(TestClient.Errors);
+        }
+
+        [Fact]
+        public void Login_WithAWrongPassword_ReachesTheCallbackWithItsCode()
+        {
+            int nResult = -1;
+            PANetwork.Instance.DoLogin(TestServer.LOGIN, "wrong", (code, captcha, errorNo) => nResult = code);
+            Assert.True(TestClient.RunUntil(() => nResult != -1));
+            Assert.Equal((int)dranotra.ARCACLIENT_LOGIN_ACK_PACKET.eResult.RP_ERROR_WRONG_PW, nResult);
+            Assert.Null(PAGameDataManager.instance.GetCurrentAccount());
+            Assert.False(PANetwork.Instance.IsLogedIn());
+        }
+    }
+}
