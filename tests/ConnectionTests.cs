@@ -1,6 +1,4 @@
 using System;
-using System.Linq;
-using System.Reflection;
 using Tests.Support;
 using Xunit;
 
@@ -23,6 +21,11 @@ namespace Tests
         [Fact]
         public void Connect_HandshakesThenEveryFrameIsAes_KeepsAlive_DroppedGoesToRetry()
         {
+            // Idle frames before it, with no stored account, ask nothing and show nothing.
+            for (int i = 0; i < 30; i++)
+                UnityEngine.Host.RunFrame();
+            Assert.False(PAGlobalUI.Instance.m_Messagebox_Network.IsShow);
+
             // The update scene's connect: RSA key, AES key, then the game config (AES both ways:
             // the server reads every frame after SYN_AES with the session key, the client its reply).
             bool bConnected = false;
@@ -39,6 +42,7 @@ namespace Tests
             m_Server.Server.DropConnections();
             Assert.True(TestClient.RunUntil(() => PAGlobalUI.Instance.m_Messagebox_NetworkRetry.IsShow));
             Assert.False(LMNetworkManager.instance.isConnected);
+            Assert.Empty(TestClient.Errors);
         }
     }
 }

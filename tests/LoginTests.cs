@@ -1,4 +1,5 @@
 using System;
+using f;
 using Tests.Support;
 using Xunit;
 
@@ -58,6 +59,12 @@ namespace Tests
             Assert.Equal(m_Server.Account.AccountInfo().expire_at, account.ExpireAt);
             Assert.True(PANetwork.Instance.IsLogedIn());
 
+            dranotra.ARCACLIENT_REGISTER_DEVICE_ACK_PACKET registered = null;
+            PANetwork.Instance.DoRequestRegisterDevice(account, ack => registered = ack);
+            Assert.True(TestClient.RunUntil(() => registered != null));
+            Assert.Equal(dranotra.ARCACLIENT_REGISTER_DEVICE_ACK_PACKET.eResult.RP_OK, registered.result);
+            Assert.Equal(PAGCM.Instance.DeviceToken, m_Server.Account.DeviceToken);
+
             // The local save, read back by a fresh store, holds the account.
             PAGameDataManager.instance = new PAGameDataManager();
             f.StoreHelper.messageAvailable = new f.StoreHelper();
@@ -82,14 +89,33 @@ namespace Tests
         }
 
         [Fact]
-        public void Login_WithAWrongPassword_ReachesTheCallbackWithItsCode()
+        public void Login_WithAWrongPassword_IsRefusedWithItsCode_ThenAsksForTheCaptchaForm()
         {
             int nResult = -1;
-            PANetwork.Instance.DoLogin(TestServer.LOGIN, "wrong", (code, captcha, errorNo) => nResult = code);
+            string strCaptchaKey = null;
+            PANetwork_Login.OnLoginDelegate onLogin = (code, captchaKey, errorNo) => { nResult = code; strCaptchaKey = captchaKey; };
+
+            PANetwork.Instance.DoLogin(TestServer.LOGIN, "wrong", onLogin);
             Assert.True(TestClient.RunUntil(() => nResult != -1));
             Assert.Equal((int)dranotra.ARCACLIENT_LOGIN_ACK_PACKET.eResult.RP_ERROR_WRONG_PW, nResult);
             Assert.Null(PAGameDataManager.instance.GetCurrentAccount());
             Assert.False(PANetwork.Instance.IsLogedIn());
+
+            // The third wrong password in a row asks for a captcha; the captcha form then logs in.
+            for (int i = 0; i < 2; i++)
+            {
+                nResult = -1;
+                PANetwork.Instance.DoLogin(TestServer.LOGIN, "wrong", onLogin);
+                Assert.True(TestClient.RunUntil(() => nResult != -1));
+            }
+            Assert.Equal((int)dranotra.ARCACLIENT_LOGIN_ACK_PACKET.eResult.RP_ERROR_CHATCHA_REQUIRED, nResult);
+            Assert.Equal(m_Server.Account.CaptchaKey, strCaptchaKey);
+
+            nResult = -1;
+            PANetwork.Instance.DoLoginCaptcha(TestServer.LOGIN, TestServer.PASSWORD, strCaptchaKey, m_Server.Account.CaptchaText, onLogin);
+            Assert.True(TestClient.RunUntil(() => nResult != -1));
+            Assert.Equal(0, nResult);
+            Assert.True(PANetwork.Instance.IsLogedIn());
         }
     }
 }

@@ -5,11 +5,12 @@ using UnityEngine;
 namespace Tests.Support
 {
     /// <summary>
-    /// Makes a component as its bundle-loaded scene would: with blank widgets. Every widget field the
-    /// scene wires (public or [SerializeField]: a GameObject, a component, a [Serializable] group of
-    /// them) that is still unset gets a new blank one under the component's object, a few levels
-    /// deep; `wire` sets what the scene gives beyond that. The object is activated last, so Awake
-    /// finds everything wired.
+    /// Makes a component as its bundle-loaded scene would: with blank widgets. Each widget field the
+    /// scene wires (public or [SerializeField]) that is still unset gets a new blank one under the
+    /// component's object: a GameObject, an engine or NGUI component, a [Serializable] group of them,
+    /// an empty array; the component's own fields (and groups) also get the client's components they
+    /// name (LMHMessageBox, a screen...), blank in turn. `wire` sets what the scene gives beyond that.
+    /// The object is activated last, so Awake finds everything wired.
     /// </summary>
     public static class Scene
     {
@@ -18,7 +19,7 @@ namespace Tests.Support
             GameObject go = new GameObject(typeof(T).Name);
             go.SetActive(false);
             T component = go.AddComponent<T>();
-            Fill(component, go.transform, 3);
+            Fill(component, go.transform, true);
             wire?.Invoke(component);
             go.SetActive(true);
             return component;
@@ -27,10 +28,10 @@ namespace Tests.Support
         /// <summary>A blank GameObject under `parent` holding a T (its widgets blank too).</summary>
         public static T Child<T>(Transform parent, string name) where T : Component
         {
-            return (T)Blank(typeof(T), parent, name, 2);
+            return (T)Blank(typeof(T), parent, name, true);
         }
 
-        static void Fill(object target, Transform parent, int depth)
+        static void Fill(object target, Transform parent, bool bClientComponents)
         {
             for (Type type = target.GetType(); type != typeof(MonoBehaviour) && type != typeof(object); type = type.BaseType)
             {
@@ -38,7 +39,7 @@ namespace Tests.Support
                 {
                     if ((field.IsPublic || field.IsDefined(typeof(SerializeField))) && (object)field.GetValue(target) == null)
                     {
-                        object value = Blank(field.FieldType, parent, field.Name, depth);
+                        object value = Blank(field.FieldType, parent, field.Name, bClientComponents);
                         if (value != null)
                             field.SetValue(target, value);
                     }
@@ -46,12 +47,12 @@ namespace Tests.Support
             }
         }
 
-        static object Blank(Type type, Transform parent, string name, int depth)
+        static object Blank(Type type, Transform parent, string name, bool bClientComponents)
         {
-            if (depth <= 0)
-                return null;
             if (type == typeof(GameObject) || type == typeof(Transform) || (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract))
             {
+                if (type.Assembly != typeof(GameObject).Assembly && !bClientComponents)
+                    return null;
                 GameObject go = new GameObject(name);
                 go.transform.parent = parent;
                 if (type == typeof(GameObject))
@@ -59,16 +60,23 @@ namespace Tests.Support
                 if (type == typeof(Transform))
                     return go.transform;
                 Component component = go.AddComponent(type);
-                Fill(component, go.transform, depth - 1);
+                Fill(component, go.transform, false);
                 return component;
             }
-            if (type.IsClass && type.IsDefined(typeof(SerializableAttribute), false) && !type.IsArray && type != typeof(string) && type.GetConstructor(Type.EmptyTypes) != null)
+            if (type.IsArray && (typeof(UnityEngine.Object).IsAssignableFrom(type.GetElementType()) || IsGroup(type.GetElementType())))
+                return Array.CreateInstance(type.GetElementType(), 0);
+            if (IsGroup(type))
             {
                 object group = Activator.CreateInstance(type);
-                Fill(group, parent, depth - 1);
+                Fill(group, parent, bClientComponents);
                 return group;
             }
             return null;
+        }
+
+        static bool IsGroup(Type type)
+        {
+            return type.IsClass && type.IsDefined(typeof(SerializableAttribute), false) && !typeof(UnityEngine.Object).IsAssignableFrom(type) && type.GetConstructor(Type.EmptyTypes) != null;
         }
     }
 }

@@ -33,6 +33,7 @@ namespace Tests.Support
             LMHSubSceneGameUI.Instance = null;
             LMHBattle.Instance = null;
             PASoundManager.Instance = null;
+            typeof(LMHEventScheduler).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
 
             Errors.Clear();
             Host.Logged = (text, isError) => { if (isError) Errors.Add(text); };
