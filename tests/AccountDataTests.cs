@@ -37,7 +37,7 @@ namespace Tests
             Assert.Equal(server.Characters[1].name, account.GetCharacter(1).arcaCharacter.name);
             Assert.Equal(server.Grade.grade, account.AccountGrade.grade);
             Assert.Equal(server.Crystals, account.AccountCrystal);
-            Assert.Equal(server.HuntingInfos[0].mana_point, account.GetCharacter(0).ManaPoint);
+            Assert.Equal((int)server.HuntingInfos[0].perfect_gems, account.GetCharacter(0).PerfectGemCount);
             Assert.True(Math.Abs((PAGameDataManager.instance.CurrentServerTime - DateTime.UtcNow).TotalSeconds) < 5);
             Assert.Equal(server.Tam, account.GetTam());
             Assert.Equal(server.Inventory.equipment_list.Count, account.AccountInventory.GetEquipItemCount());

@@ -48,7 +48,7 @@ public partial class GameServerAccount
 	public ulong Crystals = 150;
 	public List<HuntingInfo> HuntingInfos = new List<HuntingInfo>
 	{
-		new HuntingInfo { arca_character_id = 1001, hunting_point = 250000, mana_point = 300000, last_evaluation_time = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), perfect_gems = 0 },
+		new HuntingInfo { arca_character_id = 1001, hunting_point = 250000, mana_point = 300000, last_evaluation_time = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), perfect_gems = 2 },
 		new HuntingInfo { arca_character_id = 1002, hunting_point = 120000, mana_point = 200000, last_evaluation_time = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), perfect_gems = 0 },
 	};
 	public ulong Tam = 12000;
