@@ -681,7 +681,7 @@ public class PASceneUpdate : PAScene
             // Delete current account
             PAGameDataManager.instance.DeleteCurrentAccount();
 
-            StoreHelper.messageAvailable.SaveToolbar();
+            StoreHelper.messageAvailable.Save();
 
             // Server error
             PAGlobalUI.Instance.NetworkError(PADataManager.Instance.GetText(PADataManager.PADataType.CommonText, "29") +
