@@ -1,5 +1,6 @@
 // Stand-in for Unity's Android bridge, UnityEngine.AndroidJavaObject and AndroidJavaClass. There is
-// no Java side here: calls do nothing and reads give the type's default (null for an object).
+// no Java side here: calls do nothing and reads give the type's default (for an object-typed static,
+// a blank bridge object, whose calls do nothing in turn).
 namespace UnityEngine
 {
 	public class AndroidJavaObject
@@ -14,6 +15,8 @@ namespace UnityEngine
 
 		public T GetStatic<T>(string fieldName)
 		{
+			if (typeof(T) == typeof(AndroidJavaObject))
+				return (T)(object)new AndroidJavaObject();
 			return default(T);
 		}
 

@@ -396,7 +396,7 @@ namespace f
             MemoryStream ms = new MemoryStream(works);
             BinaryReader br = new BinaryReader(ms);
 
-            char[] check = br.ReadChars(4);
+            char[] check = System.Text.Encoding.UTF8.GetChars(br.ReadBytes(4));
             if (!OpenAspect(check, checkType))
             {
                 br.Close();
@@ -411,7 +411,7 @@ namespace f
             br.ReadBytes(4).CopyTo(pwd, 0);
 
             int dataLength = br.ReadInt32();
-            byte[] data = br.ReadBytes(dataLength);
+            byte[] data = br.ReadBytes((int)Math.Min((uint)dataLength, ms.Length));
 
             br.ReadBytes(4).CopyTo(pwd, 4);
 
