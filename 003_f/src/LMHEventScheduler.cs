@@ -134,13 +134,12 @@ public class LMHEventScheduler {
     private void notify( LMHIEventObserver target,
                          State state,
                          LMHGameData_Event.Schedule schedule ) {
-        // Observers get one call per content type except BEGIN, even when that type's list is
-        // empty.
+        // Observers get one call per content type that the schedule holds.
         for ( int c = 0 ;
                 c <
                 ( int )LMHGameData_Event.Contents.END ;
                 ++c ) {
-            if ( c != ( int )LMHGameData_Event.Contents.BEGIN ) {
+            if ( c != ( int )LMHGameData_Event.Contents.BEGIN && schedule.HasContents( ( LMHGameData_Event.Contents )c ) ) {
                 List<LMHGameData_Event.EventData> dataList =
                         CollectList( ( LMHGameData_Event.Contents )c, schedule.List );
                 target.Receive( state, ( LMHGameData_Event.Contents )c, dataList );
@@ -155,7 +154,7 @@ public class LMHEventScheduler {
                 ( int )LMHGameData_Event.Contents.END ;
                 ++c ) {
             if ( ( LMHGameData_Event.Contents )c !=
-                    LMHGameData_Event.Contents.BEGIN ) {
+                    LMHGameData_Event.Contents.BEGIN && schedule.HasContents( ( LMHGameData_Event.Contents )c ) ) {
                 List<LMHGameData_Event.EventData> dataList =
                         CollectList( ( LMHGameData_Event.Contents )c, schedule.List );
                 m_subject.Notify( state, ( LMHGameData_Event.Contents )c, dataList );

@@ -706,10 +706,14 @@ public class LMHGameData_Event
                     protoData.type,
                     protoRaffleTicketEvent.multiple_value,
                     protoRaffleTicketEvent.extend_data_list);
+
+            case dranotra.EventEffect.eEventEffectType.NONE:
+                // A NoneEvent carries nothing beyond its type.
+                return new EventData(protoData.type);
         }
 
 
-        // Reached for NONE and any unlisted type; the caller still receives null.
+        // Reached for any unlisted type; the caller still receives null.
         Debug.LogError("정의되지 않은 형식은 처리하지 않습니다.");
 
         return null;

@@ -73,7 +73,7 @@ public partial class GameServerAccount
 	public List<Achievement> Achievements = new List<Achievement>();
 	public List<RaffleTicket> RaffleTickets = new List<RaffleTicket>();
 	public List<BossStageInfo> BossStages = new List<BossStageInfo>();
-	public List<Event> Events = new List<Event>();
+	public List<Event> Events = NewEvents();
 
 	// The login name and password (up to 16 characters) go through the client's own formula.
 	public GameServerAccount(string strLoginName, string strPassword)
