@@ -69,16 +69,21 @@ public class LMHBossUI_Cell : LMUIWrapList_Molecule, LMHIEventObserver
                 {
                     if (false == PAGameDataManager.instance.GetCurrentAccount().IsGhostUser())
                     {
-                        m_isEvent = true;
-
-                        m_GO_2DSpriteEvent.SetActive(true);
-
                         // The list is rebuilt from this notification alone, so a repeated Start
                         // does not stack entries from an earlier one.
                         clearEventData();
 
                         foreach (EventData data in dataList)
                             addEventData(data);
+
+                        // An event with no entry for this stage's mode and id leaves the stage as
+                        // it is.
+                        if (BossStageData.UNDEFINED_MANA_POINT == findEventManaFromEventList(convertToEventStageMode(m_stageInfo.boss_stage_level), m_stageInfo.boss_stage_id))
+                            break;
+
+                        m_isEvent = true;
+
+                        m_GO_2DSpriteEvent.SetActive(true);
 
                         // Original and event costs must be read before the stage's required mana
                         // is overwritten, because the overwrite takes its value from the event
@@ -88,8 +93,7 @@ public class LMHBossUI_Cell : LMUIWrapList_Molecule, LMHIEventObserver
 
                         // This writes into the shared BossStageInfo object, so anything else
                         // reading required_mana_point, including the list's affordability check,
-                        // sees the event cost from then on. If no event entry matches, the value
-                        // written is UNDEFINED_MANA_POINT.
+                        // sees the event cost from then on.
                         updateNeededManaPointToEventPoint();
                         updatetMpUIGroupToEventUI();
                     }

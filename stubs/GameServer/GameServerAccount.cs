@@ -72,7 +72,7 @@ public partial class GameServerAccount
 	public List<Quest> Quests = new List<Quest>();
 	public List<Achievement> Achievements = new List<Achievement>();
 	public List<RaffleTicket> RaffleTickets = new List<RaffleTicket>();
-	public List<BossStageInfo> BossStages = new List<BossStageInfo>();
+	public List<BossStageInfo> BossStages = DefaultBossStages();
 	public List<Event> Events = new List<Event>();
 
 	// The login name and password (up to 16 characters) go through the client's own formula.

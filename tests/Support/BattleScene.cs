@@ -130,7 +130,7 @@ namespace Tests.Support
             return new dranotra.ItemInfo { item_id = 1000 + nameID, name_id = nameID, enchantment_level = enchantment };
         }
 
-        static LMHCharacter Character(string name, bool isPlayer)
+        public static LMHCharacter Character(string name, bool isPlayer)
         {
             GameObject prefab = Holder(name);
             prefab.AddComponent<Rigidbody2D>();
