@@ -230,10 +230,10 @@ public class LMHGameUI_CharacterStatus : LMHGameUI
 
 		// The last selected index is stored before the labels are filled, because the labels read
 		// it back through GetLastSelectedCharacter.
-		LMHSubSceneGameUI.Instance.ChangeCurrentPlayer(nIdx);
-
 		m_nCurrentSelectedChar = nIdx;
 		PAGameDataManager.instance.GetCurrentAccount().SetLastSelectedCharIdx(m_nCurrentSelectedChar);
+
+		LMHSubSceneGameUI.Instance.ChangeCurrentPlayer(nIdx);
 
 		m_UILabel_Level.text = string.Format("Lv_COMMON", PAGameDataManager.instance.GetCurrentAccount().GetLastSelectedCharacter().arcaCharacter.level.ToString());
 		m_UILabel_CharacterName.text = PAGameDataManager.instance.GetCurrentAccount().GetLastSelectedCharacter().arcaCharacter.name;
