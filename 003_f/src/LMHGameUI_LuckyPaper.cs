@@ -282,14 +282,14 @@ public class LMHGameUI_LuckyPaper : LMHGameUI, LMHIEventObserver
 				refresh();
 			}
 		}
-		else if (sender.name == "Assets.ScriptsCS.LMHGameUI_LuckyPaper.OnButtonClick(GameObject) : void .Tip")
+		else if (sender.name == "Tip")
 		{
 			m_GO_Tip.SetActive(true);
 			// Opening the tip resets it to the basic table, then asks the scheduler to notify
 			// again so a running event switches it to event values.
 			init_Tip();
 		}
-		else if (sender.name == "Assets.ScriptsCS.LMHGameUI_LuckyPaper.OnButtonClick(GameObject) : void .CloseTip")
+		else if (sender.name == "CloseTip")
 		{
 			m_GO_Tip.SetActive(false);
 		}

@@ -69,9 +69,9 @@ public partial class GameServerAccount
 	public UserSetting UserSetting = new UserSetting { equip_weapon = 5001, last_skill_set_index = 0, is_auto_attack = false, latest_boss_stage_id = 1 };
 
 	// The later screens' data, filled by their handler files.
-	public List<Quest> Quests = new List<Quest>();
-	public List<Achievement> Achievements = new List<Achievement>();
-	public List<RaffleTicket> RaffleTickets = new List<RaffleTicket>();
+	public List<Quest> Quests = NewQuests();
+	public List<Achievement> Achievements = NewAchievements();
+	public List<RaffleTicket> RaffleTickets = NewRaffleTickets();
 	public List<BossStageInfo> BossStages = new List<BossStageInfo>();
 	public List<Event> Events = new List<Event>();
 

@@ -1,0 +1,120 @@
+using System;
+using System.Collections.Generic;
+using Tests.Support;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    public class QuestTests : IDisposable
+    {
+        readonly TestServer m_Server = new TestServer();
+        readonly LMHUI_QuestAchievement m_Panel;
+
+        public QuestTests()
+        {
+            TestClient.Start();
+            LoadedGame.Make();
+
+            // The normal battle UI's quest and achievement panel as its scene makes it: the books'
+            // template cells (the quest cell's finish button two levels down), the result panel, the
+            // tab buttons with their colliders.
+            m_Panel = Scene.Make<LMHUI_QuestAchievement>(p =>
+            {
+                p.m_QuestBook.m_QuestCell = Cell(p.m_QuestBook.transform);
+                LoadedGame.Button(Scene.Child<Transform>(p.m_QuestBook.m_QuestCell.transform, "Buttons"), "Button_NewQuest_Complete", p.m_QuestBook);
+                p.m_QuestBook.m_Panel_QuestResult = Scene.Child<LMHQuestUI_Result>(p.m_QuestBook.transform, "Result");
+                p.m_AchievementBook.m_AchievementCell = Cell(p.m_AchievementBook.transform);
+                p.m_Button_Quest.gameObject.AddComponent<BoxCollider>();
+                p.m_Button_Achievement.gameObject.AddComponent<BoxCollider>();
+            });
+            LMHBattle.Instance.m_BattleUI_Normal.m_QuestAchievement = m_Panel;
+        }
+
+        public void Dispose()
+        {
+            m_Server.Dispose();
+        }
+
+        static LMHQuestUI_Cell Cell(Transform book)
+        {
+            LMHQuestUI_Cell cell = Scene.Child<LMHQuestUI_Cell>(book, "Cell");
+            LoadedGame.Labels(cell);
+            cell.m_Gauge_Counting.foregroundWidget = Scene.Child<UISprite>(cell.m_Gauge_Counting.transform, "Foreground");
+            return cell;
+        }
+
+        // The quest list as the panel's reply handler gives it to the quest book, then the book shown.
+        List<LMHQuestUI_Cell> OpenQuestBook()
+        {
+            bool bListed = false;
+            PANetwork.Instance.GetQuestNetwork().DoRequestQuestList(ack => { m_Panel.m_QuestBook.Initialize(ack.quests); bListed = true; });
+            Assert.True(TestClient.RunUntil(() => bListed));
+            m_Panel.ShowUI();
+            return m_Panel.m_QuestBook.m_QuestCells;
+        }
+
+        void Finish(LMHQuestUI_Cell cell)
+        {
+            cell.GetComponentInChildren<LMUIButtonMessage>().OnClick();
+            Assert.True(TestClient.RunUntil(() => !PAGlobalUI.Instance.IsShowingNetworkIndicator()));
+        }
+
+        // Quest 1 (done) gives 20 crystals; finishing it brings the weekly quest 7 (4 of 5) to its target.
+        [Fact]
+        public void FinishingADoneQuest_GivesItsCrystals_AndTheBookShowsItRewarded()
+        {
+            LoadedGame.Texts(PADataManager.PADataType.CommonText, "TUTO_MSG2");
+            List<LMHQuestUI_Cell> cells = OpenQuestBook();
+            Assert.Equal(m_Server.Account.Quests.Count, cells.Count);
+            LMHQuestUI_Cell done = cells.Find(c => c.QuestInfo.quest_id == 1);
+            LMHQuestUI_Cell weekly = cells.Find(c => c.QuestInfo.quest_id == 7);
+            Assert.True(done.IsProgressComplete);
+            Assert.False(weekly.IsProgressComplete);
+
+            Finish(done);
+
+            Assert.Equal(170ul, PAGameDataManager.instance.GetCurrentAccount().AccountCrystal);
+            Assert.Equal(dranotra.Quest.eQuestStatus.QUEST_STATUS_REWARDED, done.QuestInfo.status);
+            Assert.True(done.m_GO_RewardComplete.activeSelf);
+            Assert.True(weekly.IsProgressComplete);
+            Assert.True(m_Panel.m_QuestBook.IsShowingResult());
+            Assert.Empty(TestClient.Errors);
+        }
+
+        // Quest 2 has 2 of its 5 counts.
+        [Fact]
+        public void FinishingAnUnfinishedQuest_IsRefused_AndTheBookShowsTheCode()
+        {
+            LMHQuestUI_Cell unfinished = OpenQuestBook().Find(c => c.QuestInfo.quest_id == 2);
+
+            Finish(unfinished);
+
+            Assert.Equal("FINISH_FAIL_NOT_ENOUGH_COUNTS", LoadedGame.Message());
+            Assert.Equal(dranotra.Quest.eQuestStatus.QUEST_STATUS_IN_PROGRESS, unfinished.QuestInfo.status);
+            Assert.Equal(150ul, PAGameDataManager.instance.GetCurrentAccount().AccountCrystal);
+            Assert.Equal(2, PAGameDataManager.instance.GetCurrentAccount().AccountInventory.GetEquipItemCount());
+            Assert.False(m_Panel.m_QuestBook.IsShowingResult());
+            Assert.Empty(TestClient.Errors);
+        }
+
+        // The achievement list as the panel's reply handler gives it to the achievement book; the
+        // grade achievement counts the account's grade.
+        [Fact]
+        public void AchievementList_FillsTheAchievementBook()
+        {
+            bool bListed = false;
+            PANetwork.Instance.GetAchievementNetwork().DoRequestAchievementList(ack => { m_Panel.m_AchievementBook.Initialize(ack.achievements); bListed = true; });
+            Assert.True(TestClient.RunUntil(() => bListed));
+            m_Panel.ShowUI();
+            LoadedGame.Button(m_Panel.transform, "Button_Instance_Achienment_Book", m_Panel).OnClick();
+
+            List<LMHQuestUI_Cell> cells = m_Panel.m_AchievementBook.m_AchievementCells;
+            Assert.Equal(new uint[] { 1, 2, 3 }, cells.ConvertAll(c => c.AchievementInfo.achievement_id));
+            Assert.True(cells.TrueForAll(c => c.gameObject.activeSelf));
+            dranotra.Achievement grade = cells.Find(c => c.AchievementInfo.achievement_type == dranotra.Achievement.eAchievementType.ACHIEVEMENT_TYPE_REACH_ACCOUNT_GRADE).AchievementInfo;
+            Assert.Equal(PAGameDataManager.instance.GetCurrentAccount().AccountGrade.grade, grade.quantity);
+            Assert.Empty(TestClient.Errors);
+        }
+    }
+}
