@@ -27,6 +27,9 @@ namespace Tests.Support
         {
             LMNetworkManager.instance.Disconnect();
             Server.Stop();
+            // The closed socket's last receive ends on a pool thread and may still reach the
+            // PAGlobalUI of this test: let it land before the next test makes a new one.
+            System.Threading.Thread.Sleep(200);
             Environment.SetEnvironmentVariable("GAME_SERVER_ADDR", null);
             Environment.SetEnvironmentVariable("GAME_SERVER_PORT", null);
         }
