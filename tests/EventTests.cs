@@ -85,7 +85,7 @@ namespace Tests
             typeof(PADataManager).GetField("TipText", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(PADataManager.Instance,
                 new Dictionary<string, string> { { "STR_038", "" }, { "STR_039", "" }, { "STR_043", "{0}" }, { "STR_044", "" }, { "STR_045", "{1}" } });
             LMHGameUI_LuckyPaper luckyPaper = Scene.Make<LMHGameUI_LuckyPaper>();
-            LMUIButtonMessage tip = Scene.Child<LMUIButtonMessage>(luckyPaper.transform, "Assets.ScriptsCS.LMHGameUI_LuckyPaper.OnButtonClick(GameObject) : void .Tip");
+            LMUIButtonMessage tip = Scene.Child<LMUIButtonMessage>(luckyPaper.transform, "Tip");
             tip.m_objButtonTarget = luckyPaper.gameObject;
             tip.OnClick();
             Assert.Equal("3", luckyPaper.m_Label_Tip_Title.text);
