@@ -220,7 +220,7 @@ public class LMHGameUI_NewSkillBook : LMHGameUI
         }
         else if (sender.name.StartsWith("ButtonSkillSetNum_"))
         {
-            int buttonNum = int.Parse(sender.name.Substring(11));
+            int buttonNum = int.Parse(sender.name.Substring("ButtonSkillSetNum_".Length));
             if (buttonNum >= 0)
             {
                 changeSkillSet(buttonNum);
@@ -228,7 +228,7 @@ public class LMHGameUI_NewSkillBook : LMHGameUI
         }
         else if (sender.name.StartsWith("ButtonSetCell_"))
         {
-            int idx = int.Parse(sender.name.Substring(9));
+            int idx = int.Parse(sender.name.Substring("ButtonSetCell_".Length));
             if (idx >= 0)
             {
                 clickSetCell(idx);
@@ -522,7 +522,7 @@ public class LMHGameUI_NewSkillBook : LMHGameUI
     {
         uint clickedGroupId = go.GetComponent<LMHSkillUI_Molecule>().m_SkillCell.SkillGroupID; // 클릭한 SkillGroupID
         m_selected_skillId = go.GetComponent<LMHSkillUI_Molecule>().m_SkillCell.SkillID;
-        m_selected_skillMolIndex = int.Parse(go.name.Substring(10));
+        m_selected_skillMolIndex = int.Parse(go.name.Substring("ButtonSkill_".Length));
 
         // 선택된 무언가가 있는 상태에서 눌렀을 경우
         if (m_selected_skillGroupId == clickedGroupId)

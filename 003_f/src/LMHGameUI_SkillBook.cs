@@ -234,7 +234,7 @@ public class LMHGameUI_SkillBook : LMHGameUI
         }
         else if ( sender.name.StartsWith("SkillSlot_") )
         {
-            int idx = Int32.Parse(sender.name.Substring(9));
+            int idx = Int32.Parse(sender.name.Substring("SkillSlot_".Length));
             if ( idx >= 0)
             {
                 clickSetCell(idx);

@@ -87,8 +87,8 @@ public partial class GameServerAccount
 		LoginName = Encode(strLoginName);
 		PasswordHash = Encode(Convert.ToBase64String(SHA256.HashData(Encoding.UTF8.GetBytes(strLoginName + PartitionEditor.OpenAspect(27538) + strPassword))));
 
-		Inventory.equipment_list.Add(new ItemInfo { item_id = 5001, name_id = 101, item_level = 1, amount = 1, body_parts = ItemInfo.BodyParts.RIGHT_HAND_HOLD, durability = 100, max_durability = 100, enchantment_level = 0, is_enchantable = true, inventory_type = ItemInfo.eInventoryType.INVEN_EQUIPMENT, selling_price = 10 });
-		Inventory.equipment_list.Add(new ItemInfo { item_id = 5002, name_id = 103, item_level = 3, amount = 1, body_parts = ItemInfo.BodyParts.NOT_EQUIPED, durability = 100, max_durability = 100, enchantment_level = 0, is_enchantable = true, inventory_type = ItemInfo.eInventoryType.INVEN_EQUIPMENT, selling_price = 30 });
+		Inventory.equipment_list.Add(new ItemInfo { item_id = 5001, name_id = 101, item_level = 1, amount = 1, body_parts = ItemInfo.BodyParts.RIGHT_HAND_HOLD, durability = 100, max_durability = 100, enchantment_level = 0, is_enchantable = true, inventory_type = ItemInfo.eInventoryType.INVEN_EQUIPMENT, selling_price = 10, is_lock = false });
+		Inventory.equipment_list.Add(new ItemInfo { item_id = 5002, name_id = 103, item_level = 3, amount = 1, body_parts = ItemInfo.BodyParts.NOT_EQUIPED, durability = 100, max_durability = 100, enchantment_level = 0, is_enchantable = true, inventory_type = ItemInfo.eInventoryType.INVEN_EQUIPMENT, selling_price = 30, is_lock = false });
 		Inventory.supply_list.Add(new ItemInfo { item_id = 6001, name_id = 10000, item_level = 1, amount = 5, body_parts = ItemInfo.BodyParts.NOT_EQUIPED, inventory_type = ItemInfo.eInventoryType.INVEN_SUPPLY, selling_price = 1 });
 
 		for (uint i = 0; i < 3; i++)

@@ -1,0 +1,73 @@
+using System;
+using Tests.Support;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The screens that make no requests: options and the tutorial flag (jobs 17, 18), whose
+    /// settings go to the local save, and the character status panel (job 16).
+    /// </summary>
+    public class OptionTests : IDisposable
+    {
+        readonly TestServer m_Server = new TestServer();
+
+        public OptionTests()
+        {
+            TestClient.Start();
+        }
+
+        public void Dispose()
+        {
+            m_Server.Dispose();
+        }
+
+        [Fact]
+        public void Options_VolumesNotificationAndTheTutorialFlag_ReachTheLocalSave()
+        {
+            GameScene.Make();
+            LMHGameUI_Option option = Screens.Wire(LMHSubSceneGameUI.Instance.m_Option);
+            Screens.ChangeGameMode(LMHSceneGame.eGameMode.Option);
+
+            // The sliders call their handlers on a change (NGUI's onChange); the notification
+            // button sends its toggle message.
+            option.m_UISlider_BgmVol.value = 0.4f;
+            option.OnBgmVolChanged();
+            option.m_UISlider_FxVol.value = 0.6f;
+            option.OnFxVolChanged();
+            option.gameObject.SendMessage("OnToggleButtonClick", new GameObject(f.PartitionEditor.OpenAspect(33305)), SendMessageOptions.RequireReceiver);
+            Assert.True(option.m_GO_ButtonNotiSystem_Off.activeSelf);
+
+            // Leaving the options for the battle goes to the tutorial the first time, which marks
+            // it as seen; the application's pause saves.
+            Screens.Click(option, f.PartitionEditor.OpenAspect(27118));
+            Assert.True(TestClient.RunUntil(() => LMHSceneGame.Instance.CurrentGameMode == LMHSceneGame.eGameMode.Tutorial));
+            Assert.Empty(TestClient.Errors);
+            Host.Pause(true);
+
+            // A fresh store reads the save back.
+            f.StoreHelper.messageAvailable = new f.StoreHelper();
+            f.StoreHelper.messageAvailable.initializeStore();
+            Assert.Equal(0.4f, f.StoreHelper.messageAvailable.BGM_Vol);
+            Assert.Equal(0.6f, f.StoreHelper.messageAvailable.Fx_Vol);
+            Assert.False(f.StoreHelper.messageAvailable.NotySystem_On);
+            Assert.True(f.StoreHelper.messageAvailable.Tutorial_Finished);
+        }
+
+        [Fact]
+        public void CharacterStatus_ShowsTheSelectedHeroAndSwitchesHeroes()
+        {
+            LMHSubSceneGameUI sub = Screens.GameWithAccount();
+            LMHGameUI_CharacterStatus status = Screens.Wire(sub.m_CharacterStatus);
+            status.m_CharacterSelectButton = Screens.Parts<LMUIButtonImage>(status.transform, "BTN_Character_", 3);
+            sub.OpenCharacterStatus();
+            Assert.Equal(m_Server.Account.Characters[0].name, status.m_UILabel_CharacterName.text);
+
+            Screens.Click(status, status.m_CharacterSelectButton[1]);
+            Assert.Equal(m_Server.Account.Characters[1].name, status.m_UILabel_CharacterName.text);
+            Assert.Equal(1, PAGameDataManager.instance.GetCurrentAccount().GetLastSelectedCharacterIdx());
+            Assert.Empty(TestClient.Errors);
+        }
+    }
+}

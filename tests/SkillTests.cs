@@ -1,0 +1,96 @@
+using System;
+using dranotra;
+using Tests.Support;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The skill books (job 14) as the player uses them, against the game server stand-in: the
+    /// screens are made as their scene would (Screens), their buttons clicked.
+    /// </summary>
+    public class SkillTests : IDisposable
+    {
+        readonly TestServer m_Server = new TestServer();
+
+        public SkillTests()
+        {
+            TestClient.Start();
+        }
+
+        public void Dispose()
+        {
+            m_Server.Dispose();
+        }
+
+        [Fact]
+        public void SkillBook_LearnsTheNextLevelWithCrystals_AndSavesTheSkillSet()
+        {
+            LMHSubSceneGameUI sub = Screens.GameWithAccount();
+            LMHGameUI_SkillBook book = Screens.SkillBook(sub);
+            Screens.ChangeGameMode(LMHSceneGame.eGameMode.SkillBook);
+            PAGameData_Account account = PAGameDataManager.instance.GetCurrentAccount();
+
+            // Fire Bolt (group 20, second of the active rows) is learned at level 1: enchanting
+            // learns level 2 (skill 21), for its 20 crystals from the skill table.
+            LMHSkillUI_Molecule fireBolt = book.m_Panel_SkillCellList.transform.GetChild(1).GetComponent<LMHSkillUI_Molecule>();
+            Screens.Click(book, fireBolt);
+            Screens.Click(book, fireBolt.m_Button_Enchant, "Enchant");
+            Screens.Click(book, book.m_SkillEnchantPopUp.m_Button_Enchant, "B_EnchantDo");
+            Assert.True(TestClient.RunUntil(() => account.GetSkillGroupBySkillId(21) != null));
+
+            LMHGameData_Skill.cSkillGroup group = account.GetSkillGroupBySkillId(21);
+            Assert.Equal(20u, group.m_uiGroupID);
+            Assert.Equal(2, group.m_nCurrentLevel);
+            Assert.Equal(130ul, account.AccountCrystal);
+            Assert.Equal(130ul, m_Server.Account.Crystals);
+            Assert.Equal("130", book.m_Label_CrystalCount.text);
+            Assert.Equal(21u, m_Server.Account.Skills.Find(s => s.skill_id == 21).skill_id);
+
+            // Set 0 holds Power Strike and Fire Bolt; putting Fire Bolt in the third slot moves it
+            // there, and leaving the book saves the sets.
+            Screens.Click(book, "Submit");
+            Screens.Click(book, book.m_SkillSet.m_SkillCell[2]);
+            Screens.Click(book, "BackButton");
+            Assert.True(TestClient.RunUntil(() => m_Server.Account.UserSetting.skill_set_list[0].set_3 == 20));
+            SkillSet saved = m_Server.Account.UserSetting.skill_set_list[0];
+            Assert.Equal(new uint[] { 1, 0, 20 }, new[] { saved.set_1, saved.set_2, saved.set_3 });
+            Assert.Equal(3, m_Server.Account.UserSetting.skill_set_list.Count);
+            Assert.Empty(TestClient.Errors);
+        }
+
+        [Fact]
+        public void NewSkillBook_PutsASkillInASet_AndWithTooFewCrystals_IsRefusedWithItsCode()
+        {
+            LMHSubSceneGameUI sub = Screens.GameWithAccount();
+            LMHGameUI_NewSkillBook book = Screens.NewSkillBook(sub);
+            Screens.ChangeGameMode(LMHSceneGame.eGameMode.NewSkillBook);
+            PAGameData_Account account = PAGameDataManager.instance.GetCurrentAccount();
+
+            // The active rows are cloned from the template (ButtonSkill_000...): Fire Bolt, the
+            // second, goes in the first slot of set 1 (the book keeps the sets in the game data).
+            LMHSkillUI_Molecule fireBolt = book.m_Panel_SkillCellList.transform.GetChild(2).GetComponent<LMHSkillUI_Molecule>();
+            Screens.Click(book, "ButtonSkillSetNum_1");
+            Screens.Click(book, fireBolt);
+            Screens.Click(book, "ButtonSkillSubmit");
+            Screens.Click(book, "ButtonSetCell_0");
+            Assert.Equal(20u, account.GetSkillSlot(1, 0).m_uiGroupID);
+
+            // Frost Nova (group 30, third row) is not learned; it costs 10 crystals, and the
+            // server holds 5.
+            m_Server.Account.Crystals = 5;
+            Screens.Click(book, "ButtonTabSubmit");
+            LMHSkillUI_Molecule frostNova = book.m_Panel_SkillCellList.transform.GetChild(3).GetComponent<LMHSkillUI_Molecule>();
+            Screens.Click(book, frostNova);
+            Screens.Click(book, frostNova.m_Button_Enchant, "ButtonEnchant");
+            Screens.Click(book, book.m_SkillEnchantPopUp.m_Button_Enchant, "EnchantPopupButton");
+            Assert.True(TestClient.RunUntil(() => PAGlobalUI.Instance.m_Messagebox.IsShow));
+
+            Assert.Equal(" (" + (int)ARCACLIENT_LEARN_SKILL_ACK_PACKET.eResultCode.LEARN_FAIL_NOT_ENOUGH_MONEY + ")", PAGlobalUI.Instance.m_Messagebox.m_UILabel_Message.text);
+            Assert.Equal(0, account.GetSkillGroupBySkillId(30).m_nCurrentLevel);
+            Assert.False(m_Server.Account.Skills.Find(s => s.skill_id == 30).is_learned);
+            Assert.Equal(5ul, m_Server.Account.Crystals);
+            Assert.Empty(TestClient.Errors);
+        }
+    }
+}

@@ -1,0 +1,199 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+
+namespace Tests.Support
+{
+    /// <summary>
+    /// The game scene's screens past what Scene.Make gives them, as their bundle scenes have them: the
+    /// client's own widgets and parts (labels, buttons, cells, popups) blank in turn (Wire), the rows
+    /// and cells their lists are built from, and the object names their click handlers read. Clicks
+    /// are NGUI's button message (OnButtonClick) to the screen.
+    /// </summary>
+    public static class Screens
+    {
+        static readonly MethodInfo s_Child = typeof(Scene).GetMethod("Child");
+
+        /// <summary>
+        /// Logs in and loads the account's data through the game scene's chain, as the login screen
+        /// does after a login (LMHGameUI_Login.OnRegisterDeviceComplete); the game stays in no mode
+        /// until the test opens a screen.
+        /// </summary>
+        public static LMHSubSceneGameUI GameWithAccount()
+        {
+            int nResult = -1;
+            PANetwork.Instance.DoLogin(TestServer.LOGIN, TestServer.PASSWORD, (code, captcha, errorNo) => nResult = code);
+            Check(TestClient.RunUntil(() => nResult == 0), "login");
+            bool bLoaded = false;
+            GameScene.Make().ProcessBattleNetworkInit(() => bLoaded = true);
+            Check(TestClient.RunUntil(() => bLoaded), "account data");
+            return LMHSubSceneGameUI.Instance;
+        }
+
+        /// <summary>Changes the game mode as the HUD's buttons do, and runs until the screen is up.</summary>
+        public static void ChangeGameMode(LMHSceneGame.eGameMode mode)
+        {
+            LMHSceneGame.Instance.ChangeGameMode(mode);
+            Check(TestClient.RunUntil(() => LMHSceneGame.Instance.CurrentGameMode == mode), mode.ToString());
+        }
+
+        /// <summary>Each unset field (public or serialized) of a client part type gets a blank one, wired in turn; screens are left to the scene.</summary>
+        public static T Wire<T>(T component, int nDepth = 0) where T : Component
+        {
+            for (Type type = component.GetType(); type != typeof(MonoBehaviour); type = type.BaseType)
+            {
+                foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if ((field.IsPublic || field.IsDefined(typeof(SerializeField))) && (object)field.GetValue(component) == null && nDepth < 4
+                        && typeof(Component).IsAssignableFrom(field.FieldType) && field.FieldType.Assembly == typeof(LMHGameUI).Assembly && !typeof(LMHGameUI).IsAssignableFrom(field.FieldType))
+                        field.SetValue(component, Wire(Part(field.FieldType, component.transform, field.Name), nDepth + 1));
+                }
+            }
+            return component;
+        }
+
+        /// <summary>A blank part of the given type under parent, wired.</summary>
+        public static Component Part(Type type, Transform parent, string name)
+        {
+            Component part = (Component)s_Child.MakeGenericMethod(type).Invoke(null, new object[] { parent, name });
+            if (part is LMUIButtonImage)
+            {
+                part.gameObject.AddComponent<BoxCollider>();
+                part.gameObject.AddComponent<UISprite>();
+            }
+            if (part is LMHInvenUI_Cell cell)
+            {
+                cell.m_GO_AddRemove_0.AddComponent<UISprite>();
+                cell.m_Sprite_LockButton.gameObject.AddComponent<LMUIButtonScale>();
+            }
+            return Wire(part);
+        }
+
+        public static T Part<T>(Transform parent, string name) where T : Component
+        {
+            return (T)Part(typeof(T), parent, name);
+        }
+
+        public static T[] Parts<T>(Transform parent, string prefix, int nCount) where T : Component
+        {
+            T[] parts = new T[nCount];
+            for (int i = 0; i < nCount; i++)
+                parts[i] = Part<T>(parent, prefix + i);
+            return parts;
+        }
+
+        /// <summary>NGUI's click on a button named `name` (the object is renamed so), sent to the screen's object.</summary>
+        public static void Click(Component screen, Component button, string name = null)
+        {
+            if (name != null)
+                button.gameObject.name = name;
+            screen.gameObject.SendMessage("OnButtonClick", button.gameObject, SendMessageOptions.RequireReceiver);
+        }
+
+        /// <summary>NGUI's click on a button whose handling reads nothing but its name.</summary>
+        public static void Click(Component screen, string name)
+        {
+            Click(screen, new GameObject(name).transform);
+        }
+
+        /// <summary>
+        /// The old skill book's list of 15 active and 5 passive rows (SkillCell_n) with their cells and
+        /// backgrounds, its set panel's three set buttons and cells (SkillSlot_n), and the popup's
+        /// enchant button widget.
+        /// </summary>
+        public static LMHGameUI_SkillBook SkillBook(LMHSubSceneGameUI sub)
+        {
+            LMHGameUI_SkillBook book = Wire(sub.m_SkillBook);
+            for (int i = 0; i < 20; i++)
+                SkillRow(book.m_Panel_SkillCellList.transform, "SkillCell_" + i);
+            SkillSet(book.m_SkillSet);
+            return book;
+        }
+
+        /// <summary>The new skill book's row template (cloned for its list), set panel (in its own frame, which the book hides) and popup.</summary>
+        public static LMHGameUI_NewSkillBook NewSkillBook(LMHSubSceneGameUI sub)
+        {
+            LMHGameUI_NewSkillBook book = Wire(sub.m_NewSkillBook);
+            book.m_skillMolecule = SkillRow(book.m_Panel_SkillCellList.transform, "SkillMolecule");
+            SkillSet(book.m_SkillSet);
+            book.m_SkillSet.transform.parent = Scene.Child<Transform>(book.transform, "SkillSetFrame");
+            return book;
+        }
+
+        static LMHSkillUI_Molecule SkillRow(Transform list, string name)
+        {
+            LMHSkillUI_Molecule row = Part<LMHSkillUI_Molecule>(list, name);
+            row.m_SkillCell.gameObject.AddComponent<UIWidget>();
+            row.m_Sprite_Bg = Parts<UISprite>(row.transform, "Bg", 4);
+            row.m_GO_Equipped.AddComponent<UISprite>();
+            Scene.Child<UISprite>(row.m_GO_Equipped.transform, "Black");
+            return row;
+        }
+
+        static void SkillSet(LMHSkillUI_Set set)
+        {
+            set.m_Button_SkillSet = Parts<LMUIButtonImage>(set.transform, "SetButton_", 3);
+            set.m_SkillCell = Parts<LMHSkillUI_Cell>(set.transform, "SkillSlot_", 3);
+        }
+
+        /// <summary>
+        /// The inventory, first child of its panel: its grid (in a scroll view) of two rows of five cells
+        /// (itemcell_0n), the owner the grid reports to, and the popups' item cells and tooltip balloons.
+        /// </summary>
+        public static LMHGameUI_Inventory Inventory(LMHSubSceneGameUI sub)
+        {
+            LMHGameUI_Inventory inventory = Wire(sub.m_Inventory);
+            inventory.transform.parent = sub.m_Panel_Inventory.transform;
+            LMHInvenUI grid = inventory.m_InvenUI;
+            grid.m_OwnerGameUI = inventory;
+            grid.m_ParentPanel = Scene.Child<UIPanel>(inventory.transform, "Scroll");
+            grid.m_ParentPanel.gameObject.AddComponent<UIScrollView>();
+            grid.transform.parent = grid.m_ParentPanel.transform;
+            for (int i = 0; i < 2; i++)
+                Parts<LMHInvenUI_Cell>(Part<LMHInvenUI_Molecule>(grid.transform, "Row" + i).transform, "itemcell_0", 5);
+            inventory.m_PopUp_Sell.m_ItemCells = Parts<LMHInvenUI_Cell>(inventory.m_PopUp_Sell.transform, "Cell", 1);
+            inventory.m_PopUp_EnchantResult.m_ItemCells = Parts<LMHInvenUI_Cell>(inventory.m_PopUp_EnchantResult.transform, "Cell", 1);
+            inventory.m_ToolTip.m_Sprite_Balloon = Parts<UISprite>(inventory.m_ToolTip.transform, "Balloon", 2);
+            return inventory;
+        }
+
+        /// <summary>The old blacksmith, with the inventory it shares and its five material cells.</summary>
+        public static LMHGameUI_Blacksmith Blacksmith(LMHSubSceneGameUI sub)
+        {
+            LMHGameUI_Blacksmith smith = Wire(sub.m_Blacksmith);
+            smith.m_Inventory = sub.m_Inventory;
+            smith.m_MaterialsEnchant.m_MaterialCells = Parts<LMHInvenUI_Cell>(smith.m_MaterialsEnchant.transform, "mat_", 5);
+            return smith;
+        }
+
+        /// <summary>
+        /// The new blacksmith, with its enchant and sell panels' five material cells and their popups
+        /// closed; its crystal count
+        /// is a format from the text bundle (not made here), given as its one placeholder.
+        /// </summary>
+        public static LMHGameUI_NewBlacksmith NewBlacksmith(LMHSubSceneGameUI sub)
+        {
+            ((Dictionary<string, string>)typeof(PADataManager).GetField("CommonText", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(PADataManager.Instance))["S_06008"] = "{0}";
+            LMHGameUI_NewBlacksmith smith = Wire(sub.m_NewBlacksmith);
+            smith.m_SmithUI_Enchant.m_MaterialCells = Parts<LMHInvenUI_Cell>(smith.m_SmithUI_Enchant.transform, "material_cell", 5);
+            smith.m_SmithUI_Sell.m_MaterialCells = Parts<LMHInvenUI_Cell>(smith.m_SmithUI_Sell.transform, "btn_Material_Cell", 5);
+            smith.m_SmithUI_Enchant.m_PopUp_EnchantConfirm.gameObject.SetActive(false);
+            smith.m_SmithUI_Enchant.m_PopUp_EnchantResult.gameObject.SetActive(false);
+            smith.m_SmithUI_Sell.m_PopUp_SellConfirm.gameObject.SetActive(false);
+            return smith;
+        }
+
+        /// <summary>The inventory cell showing the item (the grid puts supplies first, then the weapons in inventory order).</summary>
+        public static LMHInvenUI_Cell Cell(LMHGameUI_Inventory inventory, ulong ulItemId)
+        {
+            return Array.Find(inventory.m_InvenUI.GetComponentsInChildren<LMHInvenUI_Cell>(), c => c.ItemId == ulItemId && c.RealIndex >= 0);
+        }
+
+        static void Check(bool bCondition, string what)
+        {
+            if (!bCondition)
+                throw new TimeoutException(what + ": " + string.Join(" | ", TestClient.Errors));
+        }
+    }
+}
