@@ -38,12 +38,12 @@ namespace Tests
             option.OnFxVolChanged();
             option.gameObject.SendMessage("OnToggleButtonClick", new GameObject(f.PartitionEditor.OpenAspect(33305)), SendMessageOptions.RequireReceiver);
             Assert.True(option.m_GO_ButtonNotiSystem_Off.activeSelf);
+            Assert.Empty(TestClient.Errors);
 
-            // Leaving the options for the battle goes to the tutorial the first time, which marks
-            // it as seen; the application's pause saves.
+            // Leaving the options for the battle goes to the tutorial the first time (its page
+            // bundle is not made), which marks it as seen; the application's pause saves.
             Screens.Click(option, f.PartitionEditor.OpenAspect(27118));
             Assert.True(TestClient.RunUntil(() => LMHSceneGame.Instance.CurrentGameMode == LMHSceneGame.eGameMode.Tutorial));
-            Assert.Empty(TestClient.Errors);
             Host.Pause(true);
 
             // A fresh store reads the save back.

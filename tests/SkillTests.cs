@@ -45,18 +45,22 @@ namespace Tests
             Assert.Equal(130ul, account.AccountCrystal);
             Assert.Equal(130ul, m_Server.Account.Crystals);
             Assert.Equal("130", book.m_Label_CrystalCount.text);
-            Assert.Equal(21u, m_Server.Account.Skills.Find(s => s.skill_id == 21).skill_id);
+            Assert.Contains(m_Server.Account.Skills, s => s.skill_id == 21 && s.is_learned);
+            Assert.DoesNotContain(m_Server.Account.Skills, s => s.skill_id == 20);
 
-            // Set 0 holds Power Strike and Fire Bolt; putting Fire Bolt in the third slot moves it
-            // there, and leaving the book saves the sets.
+            // Set 1 holds Power Strike and Fire Bolt; putting Fire Bolt in the third slot moves it
+            // there, and leaving the book (for the battle, here the tutorial, whose page bundle is
+            // not made) saves the sets.
+            Screens.Click(book, book.m_SkillSet.m_Button_SkillSet[1]);
             Screens.Click(book, "Submit");
             Screens.Click(book, book.m_SkillSet.m_SkillCell[2]);
             Screens.Click(book, "BackButton");
-            Assert.True(TestClient.RunUntil(() => m_Server.Account.UserSetting.skill_set_list[0].set_3 == 20));
-            SkillSet saved = m_Server.Account.UserSetting.skill_set_list[0];
-            Assert.Equal(new uint[] { 1, 0, 20 }, new[] { saved.set_1, saved.set_2, saved.set_3 });
-            Assert.Equal(3, m_Server.Account.UserSetting.skill_set_list.Count);
             Assert.Empty(TestClient.Errors);
+            Assert.True(TestClient.RunUntil(() => m_Server.Account.UserSetting.skill_set_list[1].set_3 == 20));
+            SkillSet saved = m_Server.Account.UserSetting.skill_set_list[1];
+            Assert.Equal(new uint[] { 1, 0, 20 }, new[] { saved.set_1, saved.set_2, saved.set_3 });
+            Assert.Equal(20u, m_Server.Account.UserSetting.skill_set_list[0].set_2);
+            Assert.Equal(3, m_Server.Account.UserSetting.skill_set_list.Count);
         }
 
         [Fact]
@@ -82,7 +86,7 @@ namespace Tests
             Screens.Click(book, "ButtonTabSubmit");
             LMHSkillUI_Molecule frostNova = book.m_Panel_SkillCellList.transform.GetChild(3).GetComponent<LMHSkillUI_Molecule>();
             Screens.Click(book, frostNova);
-            Screens.Click(book, frostNova.m_Button_Enchant, "ButtonEnchant");
+            Screens.Click(book, frostNova.m_Button_Learn, "ButtonEnchant");
             Screens.Click(book, book.m_SkillEnchantPopUp.m_Button_Enchant, "EnchantPopupButton");
             Assert.True(TestClient.RunUntil(() => PAGlobalUI.Instance.m_Messagebox.IsShow));
 

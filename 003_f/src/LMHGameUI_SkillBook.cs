@@ -226,7 +226,7 @@ public class LMHGameUI_SkillBook : LMHGameUI
         {
             // The parsed index is checked before the set is switched. Int32.Parse throws on a name
             // whose tail is not a number, so button names must keep that form.
-            int skillSetBtnInt = Int32.Parse(sender.name.Substring(11));
+            int skillSetBtnInt = Int32.Parse(sender.name.Substring("SetButton_".Length));
             if ( skillSetBtnInt >= 0)
             {
                 changeSkillSet(skillSetBtnInt);

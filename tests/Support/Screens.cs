@@ -53,7 +53,10 @@ namespace Tests.Support
             return component;
         }
 
-        /// <summary>A blank part of the given type under parent, wired.</summary>
+        /// <summary>
+        /// A blank part of the given type under parent, wired; as in the scene, an image button is a
+        /// sprite with a collider, and an item cell's remover is a sprite and its lock a scale button.
+        /// </summary>
         public static Component Part(Type type, Transform parent, string name)
         {
             Component part = (Component)s_Child.MakeGenericMethod(type).Invoke(null, new object[] { parent, name });
@@ -98,9 +101,9 @@ namespace Tests.Support
         }
 
         /// <summary>
-        /// The old skill book's list of 15 active and 5 passive rows (SkillCell_n) with their cells and
-        /// backgrounds, its set panel's three set buttons and cells (SkillSlot_n), and the popup's
-        /// enchant button widget.
+        /// The old skill book's list of 15 active and 5 passive rows (SkillCell_n) with their cells,
+        /// backgrounds and equipped marks, and its set panel's three set buttons (SetButton_n) and
+        /// cells (SkillSlot_n).
         /// </summary>
         public static LMHGameUI_SkillBook SkillBook(LMHSubSceneGameUI sub)
         {
@@ -169,8 +172,8 @@ namespace Tests.Support
 
         /// <summary>
         /// The new blacksmith, with its enchant and sell panels' five material cells and their popups
-        /// closed; its crystal count
-        /// is a format from the text bundle (not made here), given as its one placeholder.
+        /// closed; its crystal count is a format from the text bundle (not made here), given as its one
+        /// placeholder.
         /// </summary>
         public static LMHGameUI_NewBlacksmith NewBlacksmith(LMHSubSceneGameUI sub)
         {
@@ -184,7 +187,7 @@ namespace Tests.Support
             return smith;
         }
 
-        /// <summary>The inventory cell showing the item (the grid puts supplies first, then the weapons in inventory order).</summary>
+        /// <summary>The inventory grid's cell now showing the item.</summary>
         public static LMHInvenUI_Cell Cell(LMHGameUI_Inventory inventory, ulong ulItemId)
         {
             return Array.Find(inventory.m_InvenUI.GetComponentsInChildren<LMHInvenUI_Cell>(), c => c.ItemId == ulItemId && c.RealIndex >= 0);
