@@ -226,7 +226,7 @@ public class LMHGameUI_SkillBook : LMHGameUI
         {
             // The parsed index is checked before the set is switched. Int32.Parse throws on a name
             // whose tail is not a number, so button names must keep that form.
-            int skillSetBtnInt = Int32.Parse(sender.name.Substring(11));
+            int skillSetBtnInt = Int32.Parse(sender.name.Substring("SetButton_".Length));
             if ( skillSetBtnInt >= 0)
             {
                 changeSkillSet(skillSetBtnInt);
@@ -234,7 +234,7 @@ public class LMHGameUI_SkillBook : LMHGameUI
         }
         else if ( sender.name.StartsWith("SkillSlot_") )
         {
-            int idx = Int32.Parse(sender.name.Substring(9));
+            int idx = Int32.Parse(sender.name.Substring("SkillSlot_".Length));
             if ( idx >= 0)
             {
                 clickSetCell(idx);
