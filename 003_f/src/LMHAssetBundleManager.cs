@@ -431,11 +431,13 @@ public class LMHAssetBundleManager : MonoBehaviour
 	
 	void onUIAtlasLoaded(bool bSuccess, LMHAssetBundleData loadedAssetBundle, string strFileName, int nUserKey)
 	{
-		Debug.Log("onUIAtlasLoaded: " + loadedAssetBundle.m_strFilename);
+		Debug.Log("onUIAtlasLoaded: " + strFileName);
 	}
 	
 	void onLocalizationSpriteLoaded(bool bSuccess, LMHAssetBundleData loadedAssetBundle, string strFileName, int nUserKey)
 	{
+		if (bSuccess == false)
+			return;
 		Debug.Log("onLocalizationSpriteLoaded: " + loadedAssetBundle.m_strFilename);
 		
 		foreach(KeyValuePair<string, Sprite> data in loadedAssetBundle.m_dictSprites)
