@@ -61,6 +61,11 @@ namespace Tests
             Assert.Equal(new uint[] { 1, 0, 20 }, new[] { saved.set_1, saved.set_2, saved.set_3 });
             Assert.Equal(20u, m_Server.Account.UserSetting.skill_set_list[0].set_2);
             Assert.Equal(3, m_Server.Account.UserSetting.skill_set_list.Count);
+
+            // The slot's remover (a child of the slot) empties that slot again.
+            Screens.Click(book, book.m_SkillSet.m_SkillCell[2].m_Button_Remover, "SkillSlot_Remover");
+            Assert.Null(account.GetSkillSlot(1, 2));
+            Assert.Empty(TestClient.Errors);
         }
 
         [Fact]
@@ -79,6 +84,10 @@ namespace Tests
             Screens.Click(book, "ButtonSkillSubmit");
             Screens.Click(book, "ButtonSetCell_0");
             Assert.Equal(20u, account.GetSkillSlot(1, 0).m_uiGroupID);
+            LMHSkillUI_Cell cell = book.m_SkillSet.m_SkillCell[0];
+            cell.name = "ButtonSetCell_0";
+            Screens.Click(book, cell.m_Button_Remover, "ButtonSetCellRemover");
+            Assert.Null(account.GetSkillSlot(1, 0));
 
             // Frost Nova (group 30, third row) is not learned; it costs 10 crystals, and the
             // server holds 5.

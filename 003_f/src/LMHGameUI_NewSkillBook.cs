@@ -742,7 +742,7 @@ public class LMHGameUI_NewSkillBook : LMHGameUI
 
     private void clickSetCellRemover(UnityEngine.GameObject obj)
     { 
-        int num = int.Parse(obj.transform.parent.name.Substring(9));
+        int num = int.Parse(obj.transform.parent.name.Substring("ButtonSetCell_".Length));
 
         // 0 empties the slot in the account data. Only then is the cell cleared and the set
         // redrawn from the account.

@@ -232,6 +232,10 @@ public class LMHGameUI_SkillBook : LMHGameUI
                 changeSkillSet(skillSetBtnInt);
             }
         }
+        else if(string.Compare(sender.name,"SkillSlot_Remover")==0)
+        {
+            clickSetCellRemover(sender);
+        }
         else if ( sender.name.StartsWith("SkillSlot_") )
         {
             int idx = Int32.Parse(sender.name.Substring("SkillSlot_".Length));
@@ -248,10 +252,6 @@ public class LMHGameUI_SkillBook : LMHGameUI
         else if( string.Compare(sender.name,"B_EnchantCancel") == 0 )
         {
             closePopUp();
-        }
-        else if(string.Compare(sender.name,"SkillSlot_Remover")==0)
-        {
-            clickSetCellRemover(sender);
         }
         else if(sender.name == "TipButton")
         {
@@ -609,7 +609,7 @@ public class LMHGameUI_SkillBook : LMHGameUI
     private void clickSetCellRemover(GameObject obj)
     {
         //skill slot idx. parent is a cell.(obj is a remover)
-        int slotIdx = Int32.Parse(obj.transform.parent.name.Substring(9));
+        int slotIdx = Int32.Parse(obj.transform.parent.name.Substring("SkillSlot_".Length));
 
         //remove skill slot.
         PAGameDataManager.instance.GetCurrentAccount().ChangeSkillSlot(m_selected_SetIndex,slotIdx,0);
