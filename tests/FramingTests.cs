@@ -34,6 +34,13 @@ namespace Tests
             for (int i = 0; i < 3; i++)
                 PANetwork.Instance.DoRequestNotice(notices => nNoticeReplies++);
             Assert.True(TestClient.RunUntil(() => nNoticeReplies == 3));
+
+            // Two replies at once, split one byte into the second one's frame length.
+            m_Server.Server.RepliesPerWrite = 2;
+            m_Server.Server.SplitAt = m_Server.Server.LastReplyLength + 1;
+            for (int i = 0; i < 2; i++)
+                PANetwork.Instance.DoRequestNotice(notices => nNoticeReplies++);
+            Assert.True(TestClient.RunUntil(() => nNoticeReplies == 5));
             Assert.Empty(TestClient.Errors);
         }
     }

@@ -15,7 +15,8 @@ public abstract class LMPacketAssemble
 	}
 
 	/// <summary>
-	/// nRead is the count of valid bytes at the start of _buffer, from 1 to the buffer size.
+	/// nRead is the count of valid bytes at the start of _buffer, from 1 to the buffer size; 0 asks
+	/// for a frame still held from the last read.
 	/// </summary>
 	public virtual LMPacket Disassemble( byte[] _buffer, int nRead )
 	{

@@ -85,13 +85,23 @@ public class PAPacketAssemble : LMPacketAssemble
     {
 		int nPacketSize = 0;
 		
-		// Called again with no new bytes, it takes the next frame of the last read.
+		// Called again with no new bytes, it takes the next frame of the last read. Bytes too few to
+		// hold a frame length wait for the next read, which goes on from them.
 		if( 0 == nRead )
 		{
-			if( null == m_NextPackets )
+			if( null == m_NextPackets || m_NextPackets.Length < 2 )
 				return null;
 			_buffer = m_NextPackets;
 			nRead = m_NextPackets.Length;
+			m_NextPackets = null;
+		}
+		else if( null != m_NextPackets )
+		{
+			byte[] joined = new byte[ m_NextPackets.Length + nRead ];
+			Array.Copy( m_NextPackets, joined, m_NextPackets.Length );
+			Array.Copy( _buffer, 0, joined, m_NextPackets.Length, nRead );
+			_buffer = joined;
+			nRead = joined.Length;
 			m_NextPackets = null;
 		}
 		
@@ -145,6 +155,12 @@ public class PAPacketAssemble : LMPacketAssemble
 				m_nTotalPacketSize		= 0;
 				m_nReceivedPacketSize	= 0;
 			}
+		}
+		else if( nRead < 2 )
+		{
+			m_NextPackets = new byte[ nRead ];
+			Array.Copy( _buffer, 0, m_NextPackets, 0, nRead );
+			return null;
 		}
 		else
 		{

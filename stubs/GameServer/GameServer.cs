@@ -52,9 +52,12 @@ public partial class GameServer
 	public uint ProtocolVersion = 5;
 
 	// For tests of the client's framing: replies are held until this many are ready and then written
-	// together in one write; SplitWrites writes each in two parts with a pause between.
+	// together in one write; SplitWrites writes each in two parts with a pause between, at the middle
+	// or, when SplitAt is set, after that many bytes.
 	public int RepliesPerWrite = 1;
 	public bool SplitWrites = false;
+	public int SplitAt = 0;
+	public int LastReplyLength;
 
 	// Every request received, in order.
 	public List<PAProtocols> Received = new List<PAProtocols>();
@@ -238,6 +241,7 @@ public partial class GameServer
 	void Write(Connection c, byte[] frame)
 	{
 		c.HeldReplies.Add(frame);
+		LastReplyLength = frame.Length;
 		if (c.HeldReplies.Count < RepliesPerWrite)
 		{
 			return;
@@ -254,10 +258,11 @@ public partial class GameServer
 		Stream stream = c.Client.GetStream();
 		if (SplitWrites)
 		{
-			stream.Write(bytes, 0, bytes.Length / 2);
+			int nFirst = SplitAt > 0 ? SplitAt : bytes.Length / 2;
+			stream.Write(bytes, 0, nFirst);
 			stream.Flush();
 			Thread.Sleep(100);
-			stream.Write(bytes, bytes.Length / 2, bytes.Length - bytes.Length / 2);
+			stream.Write(bytes, nFirst, bytes.Length - nFirst);
 		}
 		else
 		{
