@@ -169,7 +169,7 @@ public class LMHCharacterStatus
 		{
 			if (LMHBattle.Instance.IsInBossMode())
 			{				
-				// Skill slot 3 gets the weapon's skill only in boss mode, with an auto_skill
+				// Skill slot 3 gets the weapon's skill only in boss mode, with a skill
 				// option. Every other path clears the slot and sets the chance to 0.
 				if (m_ArcaItemInfoWeapon.option_codeSpecified)
 				{

@@ -297,7 +297,7 @@ public class LMHGameUI_Login : LMHGameUI
 		}
 		
 		// Outside the single-version test mode the ID is sent to the server; in that mode no
-		// request is made and the attempt is reported as eResult_Fail_Login1.
+		// request is made and the attempt is reported as RP_ERROR_LOGIN_ID_NOT_EXIST.
 		if( PAPersistent.Instance.m_SingleVersionForTest == false )
 		{
 			string strID = m_UIInput_ID.value;
@@ -422,7 +422,7 @@ public class LMHGameUI_Login : LMHGameUI
 					}
 					break;
 #endif
-					// Any result not listed, including eResult_Fail_Login2, shows the generic
+					// Any result not listed, like RP_ERROR above, shows the generic
 					// "LobbyLogInMore1" text.
 					default:
 					{

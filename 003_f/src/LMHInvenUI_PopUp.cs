@@ -82,7 +82,7 @@ public class LMHInvenUI_PopUp : MonoBehaviour
 						}
 						else if( dranotra.ItemUpdateInfo.eItemInfoType.ITEM_OPTION_VALUE == updateInfo.type )
 						{
-							// For LV_UP, change_amount carries a skill id, and the shown level
+							// For ITEM_OPTION_VALUE, change_amount carries a skill id, and the shown level
 							// comes from that skill's table row. The previous level is taken as
 							// one less and clamped at 0, so a level of 0 adds no line.
 							uint skillID = System.Convert.ToUInt32( updateInfo.change_amount );

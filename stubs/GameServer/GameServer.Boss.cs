@@ -31,7 +31,7 @@ public partial class GameServer
 		HuntingInfo huntingInfo = Account.HuntingInfos.Find(h => h.arca_character_id == req.arca_character_id);
 		foreach (HuntingInfo info in Account.HuntingInfos)
 		{
-			EvaluateHuntingInfo(info, lNow);
+			Account.EvaluateHuntingInfo(info, lNow);
 		}
 
 		if (huntingInfo == null)
@@ -95,7 +95,7 @@ public partial class GameServer
 		{
 			ack.reward = GiveBossStageReward(instance, req.request_reward, req.play_result);
 			HuntingInfo huntingInfo = Account.HuntingInfos.Find(h => h.arca_character_id == instance.CharacterId);
-			EvaluateHuntingInfo(huntingInfo, DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+			Account.EvaluateHuntingInfo(huntingInfo, DateTimeOffset.UtcNow.ToUnixTimeSeconds());
 			huntingInfo.hunting_point += ack.reward.hunting_point;
 			ack.result = ARCACLIENT_FINISH_BOSS_STAGE_ACK_PACKET.eResultCode.FINISH_SUCCESS;
 			ack.account_grade = Account.Grade;
@@ -173,17 +173,6 @@ public partial class GameServer
 		return ack;
 	}
 
-	// Hunting and mana points brought to now as the client's PAGameData_Character.CalcCurrentPoint
-	// counts them: each grows by its rate per second since the last evaluation, mana up to the
-	// grade's maximum.
-	void EvaluateHuntingInfo(HuntingInfo info, long lNow)
-	{
-		long lElapsed = Math.Max(0, lNow - info.last_evaluation_time);
-		info.hunting_point += (ulong)lElapsed * Account.HuntingConfig.hunting_point_per_second;
-		info.mana_point = (uint)Math.Min(Account.Grade.max_mana_point, info.mana_point + (ulong)lElapsed * Account.HuntingConfig.mana_point_per_second);
-		info.last_evaluation_time = lNow;
-	}
-
 	bool IsEquipableWeapon(ulong ulItemId)
 	{
 		return ulItemId == 0 || Account.Inventory.equipment_list.Exists(i => i.item_id == ulItemId);
@@ -234,7 +223,7 @@ public partial class GameServer
 				item_in_loot = m.item_in_loot == null ? null : new ItemInLoot { item_id = ++ulItemId, item_name_id = m.item_in_loot.item_name_id, item_amount = m.item_in_loot.item_amount } });
 		}
 
-		Account.BossInstances.Add(new GameServerAccount.BossInstance { Stage = stage, BossStageId = uiBossStageId, CharacterId = ulCharacterId, Ghost = bGhost, Weapon = ulWeapon, Skills = skills });
+		Account.BossInstances.Add(new GameServerAccount.BossInstance { Stage = stage, CharacterId = ulCharacterId, Ghost = bGhost, Weapon = ulWeapon, Skills = skills });
 		return stage;
 	}
 

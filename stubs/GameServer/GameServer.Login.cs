@@ -107,7 +107,6 @@ public partial class GameServer
 			Account.WrongPasswordCount = 0;
 			Account.CaptchaKey = null;
 			Account.NewSession();
-			c.LoggedIn = true;
 			ack.result = ARCACLIENT_LOGIN_ACK_PACKET.eResult.RP_OK;
 			ack.account_info = Account.AccountInfo();
 		}
@@ -144,7 +143,6 @@ public partial class GameServer
 		}
 		else
 		{
-			c.LoggedIn = true;
 			ack.result = ARCACLIENT_LOGIN_CHECK_ACK_PACKET.eResult.RP_OK;
 			ack.account_info = Account.AccountInfo();
 		}
@@ -166,7 +164,6 @@ public partial class GameServer
 		else
 		{
 			Account.NewSession();
-			c.LoggedIn = true;
 			ack.result = ARCACLIENT_LOGIN_REFRESH_ACK_PACKET.eResult.RP_OK;
 			ack.account_info = Account.AccountInfo();
 		}
@@ -187,7 +184,6 @@ public partial class GameServer
 
 		Account.Session = null;
 		Account.SessionSecret = null;
-		c.LoggedIn = false;
 		ack.result = ARCACLIENT_LOGOUT_ACK_PACKET.eResult.RP_OK;
 		return ack;
 	}

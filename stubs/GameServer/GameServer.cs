@@ -42,7 +42,6 @@ public partial class GameServer
 		public bool RsaKeySent;
 		public Aes Aes;
 		public byte[] AesIV;
-		public bool LoggedIn;
 		public List<byte[]> HeldReplies = new List<byte[]>();
 	}
 

@@ -31,7 +31,6 @@ public partial class GameServerAccount
 	public class BossInstance
 	{
 		public InstanceBossStage Stage;
-		public uint BossStageId;
 		public ulong CharacterId;
 		public bool Ghost;
 		public ulong Weapon;

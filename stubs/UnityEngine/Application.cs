@@ -69,7 +69,6 @@ namespace UnityEngine
 
 		public static void OpenURL(string url)
 		{
-			Host.s_OpenedUrls.Add(url);
 			Debug.Log("Application.OpenURL: " + url);
 		}
 

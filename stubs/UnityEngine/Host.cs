@@ -10,7 +10,6 @@ namespace UnityEngine
 {
 	public static class Host
 	{
-		internal static readonly List<string> s_OpenedUrls = new List<string>();
 		static string s_UpdateFolder;
 
 		// Called at the end of the frame in which Application.LoadLevel (additive = false) or
@@ -38,9 +37,6 @@ namespace UnityEngine
 
 		// Set by Application.Quit().
 		public static bool QuitRequested { get { return Application.s_QuitRequested; } }
-
-		// The URLs given to Application.OpenURL, in order.
-		public static IList<string> OpenedUrls { get { return s_OpenedUrls.AsReadOnly(); } }
 
 		public static int FrameCount { get { return PlayerLoop.s_FrameCount; } }
 
@@ -98,7 +94,6 @@ namespace UnityEngine
 			Application.s_LoadedLevelName = string.Empty;
 			Application.s_QuitRequested = false;
 			Application.s_PersistentDataPath = null;
-			s_OpenedUrls.Clear();
 			s_UpdateFolder = null;
 			LevelLoader = null;
 			Logged = null;
