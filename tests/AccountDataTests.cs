@@ -4,27 +4,12 @@ using Xunit;
 
 namespace Tests
 {
-    public class AccountDataTests : IDisposable
+    public class AccountDataTests : ServerTest
     {
-        readonly TestServer m_Server = new TestServer();
-
-        public AccountDataTests()
-        {
-            TestClient.Start();
-        }
-
-        public void Dispose()
-        {
-            m_Server.Dispose();
-        }
-
         [Fact]
         public void GameScene_AfterLogin_LoadsTheAccountData_ThenChangesToTheTutorial()
         {
-            int nResult = -1;
-            PANetwork.Instance.DoLogin(TestServer.LOGIN, TestServer.PASSWORD, (code, captcha, errorNo) => nResult = code);
-            Assert.True(TestClient.RunUntil(() => nResult == 0));
-
+            LoadedGame.Login();
             // Once the battle's bundles are in (their last callback), the game scene checks the stored
             // login and loads the account's data; a first run goes on to the tutorial.
             LMHSceneGame game = GameScene.Make();

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Text;
 using f;
 using Tests.Support;
@@ -10,20 +9,8 @@ using Xunit;
 
 namespace Tests
 {
-    public class AccountTests : IDisposable
+    public class AccountTests : ServerTest
     {
-        readonly TestServer m_Server = new TestServer();
-
-        public AccountTests()
-        {
-            TestClient.Start();
-        }
-
-        public void Dispose()
-        {
-            m_Server.Dispose();
-        }
-
         static string SavePath { get { return Path.Combine(Application.persistentDataPath, PartitionEditor.OpenAspect(2332)); } }
         static readonly byte[] FixedKey = { 1, 2, 3, 4, 5, 6, 7, 8 };
         static readonly byte[] DeviceKey = StoreHelper.OpenAspect(PartitionEditor.OpenAspect(1250));
@@ -97,9 +84,7 @@ namespace Tests
         [Fact]
         public void AccountScreen_Logout_UnregistersTheDevice_EndsTheSession_AndDropsTheAccountFromTheSave()
         {
-            int nResult = -1;
-            PANetwork.Instance.DoLogin(TestServer.LOGIN, TestServer.PASSWORD, (code, captcha, errorNo) => nResult = code);
-            Assert.True(TestClient.RunUntil(() => nResult == 0));
+            LoadedGame.Login();
             // The device as registered earlier (PAGCM's register callback marks the account).
             m_Server.Account.DeviceToken = "device-1";
             PAGameDataManager.instance.GetCurrentAccount().SetGcmRegistered(true, "device-1");
@@ -107,9 +92,8 @@ namespace Tests
 
             LMHSceneGame game = GameScene.Make();
             WireAccountScreen();
-            // The text bundle is not made: the one text this path formats is given as its
-            // onLocalizationTextLoaded would read it.
-            typeof(PADataManager).GetField("CommonText", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(PADataManager.Instance, new Dictionary<string, string> { { "TEXT_HOSKY_LOGIN_018", "{0}" } });
+            // The one text this path formats, from the text bundle (not made).
+            LoadedGame.Texts(PADataManager.PADataType.CommonText, "TEXT_HOSKY_LOGIN_018");
 
             // The battle UI's account button: the screen checks each account, then lists it.
             game.ChangeGameMode(LMHSceneGame.eGameMode.Account);
@@ -118,7 +102,7 @@ namespace Tests
 
             GameObject.Find("Account_0").GetComponentInChildren<LMUIButtonMessage>().OnClick();
             LMHMessageBox box = PAGlobalUI.Instance.m_Messagebox;
-            box.gameObject.SendMessage("OnButtonClick", box.m_GO_ButtonRight, SendMessageOptions.DontRequireReceiver); // its OK button
+            Screens.Click(box, box.m_GO_ButtonRight.transform); // its OK button
             // With no account left, the screen goes on to the login screen, whose start calls the QQ
             // sign-in through the Android bridge.
             Assert.True(TestClient.RunUntil(() => game.CurrentGameMode == LMHSceneGame.eGameMode.Login));

@@ -1,4 +1,3 @@
-using System;
 using dranotra;
 using Tests.Support;
 using Xunit;
@@ -11,26 +10,14 @@ namespace Tests
     /// The account holds the equipped Short Sword (5001, item level 1), a Swift Bow (5002) and five
     /// Enchant Stones (6001, 100 exp each in the item table).
     /// </summary>
-    public class BlacksmithTests : IDisposable
+    public class BlacksmithTests : ServerTest
     {
-        readonly TestServer m_Server = new TestServer();
-
-        public BlacksmithTests()
-        {
-            TestClient.Start();
-        }
-
-        public void Dispose()
-        {
-            m_Server.Dispose();
-        }
-
         [Fact]
         public void Blacksmith_EnchantsWithStones_ThenSellsAnItem()
         {
-            LMHSubSceneGameUI sub = Screens.GameWithAccount();
-            LMHGameUI_Inventory inventory = Screens.Inventory(sub);
-            LMHGameUI_Blacksmith smith = Screens.Blacksmith(sub);
+            LoadedGame.Make();
+            LMHGameUI_Inventory inventory = Screens.Inventory();
+            LMHGameUI_Blacksmith smith = Screens.Blacksmith();
             Screens.ChangeGameMode(LMHSceneGame.eGameMode.Blacksmith);
             PAGameData_Account account = PAGameDataManager.instance.GetCurrentAccount();
 
@@ -66,9 +53,9 @@ namespace Tests
         [Fact]
         public void NewBlacksmith_LocksAndEquipsAnItem_ThenSellsOthersByAmount()
         {
-            LMHSubSceneGameUI sub = Screens.GameWithAccount();
-            LMHGameUI_Inventory inventory = Screens.Inventory(sub);
-            LMHGameUI_NewBlacksmith smith = Screens.NewBlacksmith(sub);
+            LoadedGame.Make();
+            LMHGameUI_Inventory inventory = Screens.Inventory();
+            LMHGameUI_NewBlacksmith smith = Screens.NewBlacksmith();
             Screens.ChangeGameMode(LMHSceneGame.eGameMode.NewBlacksmith);
             PAGameData_Account account = PAGameDataManager.instance.GetCurrentAccount();
 
@@ -80,7 +67,7 @@ namespace Tests
             Assert.True(m_Server.Account.Inventory.equipment_list[1].is_lock);
 
             Screens.Click(smith.m_SmithUI_Enchant, "Button_Equip");
-            Assert.True(TestClient.RunUntil(() => sub.m_BossModeReady.EquipedWeaponId == 5002));
+            Assert.True(TestClient.RunUntil(() => LMHSubSceneGameUI.Instance.m_BossModeReady.EquipedWeaponId == 5002));
             Assert.Equal(5002ul, m_Server.Account.UserSetting.equip_weapon);
 
             // The sword and two stones are sold, each item by its amount: 10 + 2 x 1 crystals.
@@ -104,7 +91,7 @@ namespace Tests
         [Fact]
         public void SellingALockedItem_IsRefusedWithItsCode()
         {
-            Screens.GameWithAccount();
+            LoadedGame.Make();
             m_Server.Account.Inventory.equipment_list[1].is_lock = true;
 
             ARCACLIENT_SHOP_SELLING_ITEM_ACK_PACKET ack = null;

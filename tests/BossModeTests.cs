@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using dranotra;
 using Tests.Support;
-using UnityEngine;
 using Xunit;
 
 namespace Tests
@@ -15,36 +14,17 @@ namespace Tests
     /// the replay back to the screen, and boss-stage events in the list's rows. The map's and the
     /// monsters' bundles are past the bundle boundary: a test goes on from where their callbacks do.
     /// </summary>
-    public class BossModeTests : IDisposable
+    public class BossModeTests : ServerTest
     {
-        readonly TestServer m_Server = new TestServer();
         LMHSceneGame m_Game;
         LMHGameUI_BossModeReady m_Screen;
-
-        public BossModeTests()
-        {
-            TestClient.Start();
-        }
-
-        public void Dispose()
-        {
-            m_Server.Dispose();
-        }
 
         // Logs in, loads the account data as the game scene's chain does, then opens the boss-ready
         // screen, which asks for the stage list; the list's rows take it in on the next frame.
         void OpenBossModeReady()
         {
-            int nResult = -1;
-            PANetwork.Instance.DoLogin(TestServer.LOGIN, TestServer.PASSWORD, (code, captcha, errorNo) => nResult = code);
-            Assert.True(TestClient.RunUntil(() => nResult == 0));
-
-            m_Game = GameScene.Make();
+            m_Game = LoadedGame.Make();
             m_Screen = BossScene.Make(3);
-            bool bLoaded = false;
-            m_Game.ProcessBattleNetworkInit(() => bLoaded = true);
-            Assert.True(TestClient.RunUntil(() => bLoaded));
-
             m_Game.ChangeGameMode(LMHSceneGame.eGameMode.BossModeReady);
             Assert.True(TestClient.RunUntil(() => Row(1) != null && Row(1).Selectable));
         }
@@ -61,22 +41,11 @@ namespace Tests
             return m_Screen.m_BossUI.m_BossUIList.GetComponentsInChildren<LMHBossUI_Cell>().FirstOrDefault(c => c.BossStageInfo != null && c.BossStageInfo.boss_stage_id == uiBossStageId);
         }
 
-        // A click as the scene's LMUIButtonMessage sends it: the button's object to its target.
-        static void Click(Component target, GameObject button)
-        {
-            target.gameObject.SendMessage("OnButtonClick", button, SendMessageOptions.RequireReceiver);
-        }
-
-        static void Click(Component target, string strButton)
-        {
-            Click(target, new GameObject(strButton));
-        }
-
         // Picks the stage's row and starts; true once the game is in the boss battle.
         bool Enter(uint uiBossStageId)
         {
-            Click(m_Screen, Row(uiBossStageId).gameObject);
-            Click(m_Screen, "Button_Start");
+            Screens.Click(m_Screen, Row(uiBossStageId));
+            Screens.Click(m_Screen, "Button_Start");
             return TestClient.RunUntil(() => m_Game.CurrentGameMode == LMHSceneGame.eGameMode.Battle_Boss);
         }
 
@@ -92,8 +61,8 @@ namespace Tests
             OpenBossModeReady();
             Assert.Equal(new uint[] { 3, 2, 1 }, m_Screen.m_BossUI.m_BossUIList.StageInfoList.Select(s => s.boss_stage_id));
 
-            Click(LMHSubSceneGameUI.Instance.m_CharacterStatus, "BTN_Character_1");
-            Click(m_Screen, "SetButton_1");
+            Screens.Click(LMHSubSceneGameUI.Instance.m_CharacterStatus, "BTN_Character_1");
+            Screens.Click(m_Screen, "SetButton_1");
             Assert.True(Enter(1));
 
             GameServerAccount.BossInstance instance = server.BossInstances.Single();
@@ -118,8 +87,8 @@ namespace Tests
             OpenBossModeReady();
 
             // Stage 3 asks for more mana than the character has; its row can still be picked.
-            Click(m_Screen, Row(3).gameObject);
-            Click(m_Screen, "Button_Start");
+            Screens.Click(m_Screen, Row(3));
+            Screens.Click(m_Screen, "Button_Start");
             Assert.True(TestClient.RunUntil(() => PAGlobalUI.Instance.m_Messagebox.IsShow));
 
             Assert.Equal(ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_NOT_ENOUGH_MANA_POINT.ToString(), PAGlobalUI.Instance.m_Messagebox.m_UILabel_Message.text);
@@ -168,7 +137,7 @@ namespace Tests
             // Replay: back on the screen, the new list's stage 1 is selected again.
             LMHBossUI_Cell selected = m_Screen.m_BossUI.m_BossUIList.m_GO_SelectedBossUICell;
             BossStageInfo before = selected.BossStageInfo;
-            Click(LMHBattle.Instance.m_BattleUI_Boss, "Replay");
+            Screens.Click(LMHBattle.Instance.m_BattleUI_Boss, "Replay");
             Assert.True(TestClient.RunUntil(() => selected.BossStageInfo != before));
             Assert.Equal((LMHSceneGame.eGameMode.BossModeReady, LMHGameUI_BossModeReady.eBossReadyMenuMode.MenuMode_BossSelected, 1u),
                 (m_Game.CurrentGameMode, m_Screen.CurrentBossReadyMode, selected.BossStageInfo.boss_stage_id));

@@ -4,20 +4,8 @@ using Xunit;
 
 namespace Tests
 {
-    public class ConnectionTests : IDisposable
+    public class ConnectionTests : ServerTest
     {
-        readonly TestServer m_Server = new TestServer();
-
-        public ConnectionTests()
-        {
-            TestClient.Start();
-        }
-
-        public void Dispose()
-        {
-            m_Server.Dispose();
-        }
-
         [Fact]
         public void Connect_HandshakesThenEveryFrameIsAes_KeepsAlive_DroppedGoesToRetry()
         {

@@ -23,7 +23,7 @@ namespace Tests
             List<string> errors = new List<string>();
             Host.Logged = (text, isError) => { if (isError) errors.Add(text); };
 
-            LMHDataTableManager tables = BattleScene.Tables();
+            LMHDataTableManager tables = TestClient.MakeDataTables();
 
             Assert.Empty(errors);
             Assert.Same(tables, LMHDataTableManager.Instance);

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using dranotra;
 using Tests.Support;
 using UnityEngine;
@@ -8,9 +7,8 @@ using Xunit;
 
 namespace Tests
 {
-    public class EventTests : IDisposable
+    public class EventTests : ServerTest
     {
-        readonly TestServer m_Server = new TestServer();
         readonly long m_lNow = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         LMHBattleUI_Normal m_BattleUI;
         readonly BossStageInfo m_Stage = new BossStageInfo { boss_stage_id = 1, boss_stage_level = BossStageInfo.eBossStageLevel.EASY, boss_monster_id = 1, required_mana_point = 250000 };
@@ -20,21 +18,12 @@ namespace Tests
         // the boss-ready screen's list gives it.
         public EventTests()
         {
-            TestClient.Start();
-            int nResult = -1;
-            PANetwork.Instance.DoLogin(TestServer.LOGIN, TestServer.PASSWORD, (code, captcha, errorNo) => nResult = code);
-            Assert.True(TestClient.RunUntil(() => nResult == 0));
-
+            LoadedGame.Login();
             GameScene.Make();
             m_BattleUI = LMHBattle.Instance.m_BattleUI_Normal;
             m_BattleUI.m_GO_Event_Boss.SetActive(false);
             m_BattleUI.m_GO_Event_Raffle.SetActive(false);
             Scene.Make<LMHBossUI_Cell>().Initialize(m_Stage);
-        }
-
-        public void Dispose()
-        {
-            m_Server.Dispose();
         }
 
         // The server's event list, asked for as LMHBattleUI_Normal.OnQuestListCompleted asks for it.
@@ -80,10 +69,11 @@ namespace Tests
             Assert.True(m_BattleUI.m_GO_Event_Raffle.activeSelf);
 
             // The lucky paper's tip, opened while the raffle runs, shows the event's multiple and
-            // amounts. Its texts come from the text bundle (PADataManager's TipText): here each holds
-            // only the value it shows. Its tip button is wired to the screen as its scene does it.
-            typeof(PADataManager).GetField("TipText", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(PADataManager.Instance,
-                new Dictionary<string, string> { { "STR_038", "" }, { "STR_039", "" }, { "STR_043", "{0}" }, { "STR_044", "" }, { "STR_045", "{1}" } });
+            // amounts. Its texts come from the text bundle (PADataManager's TipText): here the two
+            // it shows hold only the value. Its tip button is wired to the screen as its scene does it.
+            Dictionary<string, string> tips = LoadedGame.Texts(PADataManager.PADataType.TipText, "STR_038", "STR_039", "STR_044");
+            tips["STR_043"] = "{0}";
+            tips["STR_045"] = "{1}";
             LMHGameUI_LuckyPaper luckyPaper = Scene.Make<LMHGameUI_LuckyPaper>();
             LMUIButtonMessage tip = Scene.Child<LMUIButtonMessage>(luckyPaper.transform, "Tip");
             tip.m_objButtonTarget = luckyPaper.gameObject;

@@ -1,23 +1,10 @@
-using System;
 using Tests.Support;
 using Xunit;
 
 namespace Tests
 {
-    public class FramingTests : IDisposable
+    public class FramingTests : ServerTest
     {
-        readonly TestServer m_Server = new TestServer();
-
-        public FramingTests()
-        {
-            TestClient.Start();
-        }
-
-        public void Dispose()
-        {
-            m_Server.Dispose();
-        }
-
         [Fact]
         public void Replies_SplitOverTwoReadsOrSharingOne_AreEachPutTogether()
         {

@@ -5,20 +5,8 @@ using Xunit;
 
 namespace Tests
 {
-    public class LoginTests : IDisposable
+    public class LoginTests : ServerTest
     {
-        readonly TestServer m_Server = new TestServer();
-
-        public LoginTests()
-        {
-            TestClient.Start();
-        }
-
-        public void Dispose()
-        {
-            m_Server.Dispose();
-        }
-
         [Fact]
         public void GameConfig_LandsInTheGameData()
         {

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using Tests.Support;
 using UnityEngine;
@@ -6,16 +5,14 @@ using Xunit;
 
 namespace Tests
 {
-    public class LuckyPaperTests : IDisposable
+    public class LuckyPaperTests : ServerTest
     {
-        readonly TestServer m_Server = new TestServer();
         readonly LMHSceneGame m_Game;
         readonly LMHGameUI_LuckyPaper m_LuckyPaper;
         readonly List<LMHRaffleUI_Cell> m_Cells = new List<LMHRaffleUI_Cell>();
 
         public LuckyPaperTests()
         {
-            TestClient.Start();
             m_Game = LoadedGame.Make();
 
             // The lucky paper screen as its scene gives it: its labels, six ticket cells in the
@@ -37,11 +34,6 @@ namespace Tests
             l.m_LMUIButtonScale_BackButton = Scene.Child<LMUIButtonScale>(l.transform, "LMUI_Back");
             LoadedGame.Texts(PADataManager.PADataType.TipText, "STR_038", "STR_039", "STR_045");
             LoadedGame.Texts(PADataManager.PADataType.CommonText, "Text_Raffle_3_1", "Text_Raffle_3_2", "Text_Raffle_3_3");
-        }
-
-        public void Dispose()
-        {
-            m_Server.Dispose();
         }
 
         // The screen asks for its banner bundles when it starts; with no bundle content (the

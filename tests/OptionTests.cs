@@ -1,4 +1,3 @@
-using System;
 using Tests.Support;
 using UnityEngine;
 using Xunit;
@@ -9,20 +8,8 @@ namespace Tests
     /// The screens that make no requests: options and the tutorial flag (jobs 17, 18), whose
     /// settings go to the local save, and the character status panel (job 16).
     /// </summary>
-    public class OptionTests : IDisposable
+    public class OptionTests : ServerTest
     {
-        readonly TestServer m_Server = new TestServer();
-
-        public OptionTests()
-        {
-            TestClient.Start();
-        }
-
-        public void Dispose()
-        {
-            m_Server.Dispose();
-        }
-
         [Fact]
         public void Options_VolumesNotificationAndTheTutorialFlag_ReachTheLocalSave()
         {
@@ -58,7 +45,8 @@ namespace Tests
         [Fact]
         public void CharacterStatus_ShowsTheSelectedHeroAndSwitchesHeroes()
         {
-            LMHSubSceneGameUI sub = Screens.GameWithAccount();
+            LoadedGame.Make();
+            LMHSubSceneGameUI sub = LMHSubSceneGameUI.Instance;
             LMHGameUI_CharacterStatus status = Screens.Wire(sub.m_CharacterStatus);
             status.m_CharacterSelectButton = Screens.Parts<LMUIButtonImage>(status.transform, "BTN_Character_", 3);
             sub.OpenCharacterStatus();

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using Tests.Support;
 using UnityEngine;
@@ -6,19 +5,17 @@ using Xunit;
 
 namespace Tests
 {
-    public class QuestTests : IDisposable
+    public class QuestTests : ServerTest
     {
-        readonly TestServer m_Server = new TestServer();
         readonly LMHUI_QuestAchievement m_Panel;
 
         public QuestTests()
         {
-            TestClient.Start();
             LoadedGame.Make();
 
             // The normal battle UI's quest and achievement panel as its scene makes it: the books'
             // template cells (the quest cell's finish button two levels down), the result panel, the
-            // tab buttons with their colliders.
+            // tab buttons with their colliders; the UI's labels; the battle's three players.
             m_Panel = Scene.Make<LMHUI_QuestAchievement>(p =>
             {
                 p.m_QuestBook.m_QuestCell = Cell(p.m_QuestBook.transform);
@@ -29,11 +26,8 @@ namespace Tests
                 p.m_Button_Achievement.gameObject.AddComponent<BoxCollider>();
             });
             LMHBattle.Instance.m_BattleUI_Normal.m_QuestAchievement = m_Panel;
-        }
-
-        public void Dispose()
-        {
-            m_Server.Dispose();
+            LoadedGame.Labels(LMHBattle.Instance.m_BattleUI_Normal);
+            BossScene.Players();
         }
 
         static LMHQuestUI_Cell Cell(Transform book)
@@ -44,12 +38,14 @@ namespace Tests
             return cell;
         }
 
-        // The quest list as the panel's reply handler gives it to the quest book, then the book shown.
+        // The panel's own chain, as the normal battle UI's start runs it: the quest list to the quest
+        // book, the achievement list to the achievement book, then the battle's normal start (with its
+        // three players) and the event list; then the book shown.
         List<LMHQuestUI_Cell> OpenQuestBook()
         {
-            bool bListed = false;
-            PANetwork.Instance.GetQuestNetwork().DoRequestQuestList(ack => { m_Panel.m_QuestBook.Initialize(ack.quests); bListed = true; });
-            Assert.True(TestClient.RunUntil(() => bListed));
+            m_Panel.DoRequestQuestList();
+            Assert.True(TestClient.RunUntil(() => !PAGlobalUI.Instance.IsShowingNetworkIndicator()));
+            Assert.Equal(PAProtocols.ARCACLIENT_EVENT_LIST_REQ, m_Server.Server.Received[^1]);
             m_Panel.ShowUI();
             return m_Panel.m_QuestBook.m_QuestCells;
         }
@@ -98,15 +94,12 @@ namespace Tests
             Assert.Empty(TestClient.Errors);
         }
 
-        // The achievement list as the panel's reply handler gives it to the achievement book; the
-        // grade achievement counts the account's grade.
+        // The achievement list as the panel's chain gives it to the achievement book; the grade
+        // achievement counts the account's grade.
         [Fact]
         public void AchievementList_FillsTheAchievementBook()
         {
-            bool bListed = false;
-            PANetwork.Instance.GetAchievementNetwork().DoRequestAchievementList(ack => { m_Panel.m_AchievementBook.Initialize(ack.achievements); bListed = true; });
-            Assert.True(TestClient.RunUntil(() => bListed));
-            m_Panel.ShowUI();
+            OpenQuestBook();
             LoadedGame.Button(m_Panel.transform, "Button_Instance_Achienment_Book", m_Panel).OnClick();
 
             List<LMHQuestUI_Cell> cells = m_Panel.m_AchievementBook.m_AchievementCells;

@@ -1,4 +1,3 @@
-using System;
 using dranotra;
 using Tests.Support;
 using Xunit;
@@ -9,25 +8,13 @@ namespace Tests
     /// The skill books (job 14) as the player uses them, against the game server stand-in: the
     /// screens are made as their scene would (Screens), their buttons clicked.
     /// </summary>
-    public class SkillTests : IDisposable
+    public class SkillTests : ServerTest
     {
-        readonly TestServer m_Server = new TestServer();
-
-        public SkillTests()
-        {
-            TestClient.Start();
-        }
-
-        public void Dispose()
-        {
-            m_Server.Dispose();
-        }
-
         [Fact]
         public void SkillBook_LearnsTheNextLevelWithCrystals_AndSavesTheSkillSet()
         {
-            LMHSubSceneGameUI sub = Screens.GameWithAccount();
-            LMHGameUI_SkillBook book = Screens.SkillBook(sub);
+            LoadedGame.Make();
+            LMHGameUI_SkillBook book = Screens.SkillBook();
             Screens.ChangeGameMode(LMHSceneGame.eGameMode.SkillBook);
             PAGameData_Account account = PAGameDataManager.instance.GetCurrentAccount();
 
@@ -71,8 +58,8 @@ namespace Tests
         [Fact]
         public void NewSkillBook_PutsASkillInASet_AndWithTooFewCrystals_IsRefusedWithItsCode()
         {
-            LMHSubSceneGameUI sub = Screens.GameWithAccount();
-            LMHGameUI_NewSkillBook book = Screens.NewSkillBook(sub);
+            LoadedGame.Make();
+            LMHGameUI_NewSkillBook book = Screens.NewSkillBook();
             Screens.ChangeGameMode(LMHSceneGame.eGameMode.NewSkillBook);
             PAGameData_Account account = PAGameDataManager.instance.GetCurrentAccount();
 

@@ -5,15 +5,13 @@ using Xunit;
 
 namespace Tests
 {
-    public class TamGameTests : IDisposable
+    public class TamGameTests : ServerTest
     {
-        readonly TestServer m_Server = new TestServer();
         readonly LMHSceneGame m_Game;
         readonly LMHGameUI_TamGame m_TamGame;
 
         public TamGameTests()
         {
-            TestClient.Start();
             m_Game = LoadedGame.Make();
 
             // The tam game screen as its scene gives it: its audio source, the cage's three balls
@@ -46,11 +44,6 @@ namespace Tests
             cell.gameObject.AddComponent<BoxCollider>();
             reward.m_GO_RewardCell = cell.gameObject;
             t.m_GO_Popup_Result = reward.gameObject;
-        }
-
-        public void Dispose()
-        {
-            m_Server.Dispose();
         }
 
         // The second card, then start: Lyra's 200000 mana pays for 4 balls of the config's 50000.

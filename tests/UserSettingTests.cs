@@ -1,4 +1,3 @@
-using System;
 using Tests.Support;
 using Xunit;
 
@@ -8,24 +7,12 @@ namespace Tests
     /// The user setting's auto-mode save, through PANetwork_2_UserSetting as the boss battle's auto
     /// button calls it (LMHBattleUI_Boss), against the game server stand-in.
     /// </summary>
-    public class UserSettingTests : IDisposable
+    public class UserSettingTests : ServerTest
     {
-        readonly TestServer m_Server = new TestServer();
-
-        public UserSettingTests()
-        {
-            TestClient.Start();
-        }
-
-        public void Dispose()
-        {
-            m_Server.Dispose();
-        }
-
         [Fact]
         public void AutoModeSave_StoresTheFlag_WithTheRestOfTheLoadedSetting()
         {
-            Screens.GameWithAccount();
+            LoadedGame.Make();
 
             bool bSaved = false;
             PANetwork.Instance.GetUserSettingNetwork().DoRequestSaveUserSetting_AutoMode(true, () => bSaved = true);

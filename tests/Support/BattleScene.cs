@@ -3,9 +3,7 @@
 // with the effect prefabs and the effect sprite bundle that its own bundle loads would fill in,
 // the sound manager, the character prefab the battle instantiates, and the account data the
 // startup chain would have loaded.
-using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Reflection;
 using UnityEngine;
 
@@ -13,16 +11,6 @@ namespace Tests.Support
 {
     static class BattleScene
     {
-        public static readonly string DataFolder = FindData();
-
-        static string FindData()
-        {
-            for (var dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
-                if (File.Exists(Path.Combine(dir.FullName, "Client.slnx")))
-                    return Path.Combine(dir.FullName, "003_f", "data");
-            throw new DirectoryNotFoundException("003_f/data");
-        }
-
         // The engine's one scene and the client's singletons this file touches.
         public static void Reset()
         {
@@ -36,29 +24,12 @@ namespace Tests.Support
             f.StoreHelper.messageAvailable = new f.StoreHelper();
         }
 
-        // The managers scene: the manager's six TextAssets are set in the scene, so they are there
-        // before its Awake loads them.
-        public static LMHDataTableManager Tables()
-        {
-            GameObject go = new GameObject("Managers");
-            go.SetActive(false);
-            LMHDataTableManager manager = go.AddComponent<LMHDataTableManager>();
-            manager.m_TextAssetCharacterSpriteTable = Host.LoadTextAsset(Path.Combine(DataFolder, "LMHCharacterSprite.csv"));
-            manager.m_TextAssetPlayerTable = Host.LoadTextAsset(Path.Combine(DataFolder, "LMHPlayer.csv"));
-            manager.m_TextAssetEnemyTable = Host.LoadTextAsset(Path.Combine(DataFolder, "LMHEnemy.csv"));
-            manager.m_TextAssetSkillTable = Host.LoadTextAsset(Path.Combine(DataFolder, "LMHSkill.csv"));
-            manager.m_TextAssetItemTable = Host.LoadTextAsset(Path.Combine(DataFolder, "LMHItem.csv"));
-            manager.m_TextAssetEffectTable = Host.LoadTextAsset(Path.Combine(DataFolder, "LMHEffect.csv"));
-            go.SetActive(true);
-            return manager;
-        }
-
         // The tables, the sound manager (its scene's camera holds the listener) and the battle.
         // The battle's effect prefabs and effect sprite bundle are private fields that its bundle
         // loads fill in; a prefab stands under an inactive holder, as an asset that never runs.
         public static LMHBattle Battle()
         {
-            Tables();
+            TestClient.MakeDataTables();
             GameObject sound = new GameObject("Sound");
             sound.AddComponent<AudioListener>();
             sound.AddComponent<PASoundManager>();
@@ -68,13 +39,13 @@ namespace Tests.Support
             battle.m_GO_Enemies = new GameObject("Enemies");
             LMHEffect_Missile missile = Prefab<LMHEffect_Missile>("Missile");
             missile.gameObject.AddComponent<AudioSource>();
-            missile.m_SpriteRenderer = Child<SpriteRenderer>(missile, "Sprite");
+            missile.m_SpriteRenderer = Scene.Child<SpriteRenderer>(missile.transform, "Sprite");
             LMHEffect_Burst burst = Prefab<LMHEffect_Burst>("Burst");
-            burst.m_SpriteRenderer_Mul = Child<SpriteRenderer>(burst, "Mul");
-            burst.m_SpriteRenderer_Scr = Child<SpriteRenderer>(burst, "Scr");
+            burst.m_SpriteRenderer_Mul = Scene.Child<SpriteRenderer>(burst.transform, "Mul");
+            burst.m_SpriteRenderer_Scr = Scene.Child<SpriteRenderer>(burst.transform, "Scr");
             LMHEffect_Buff buff = Prefab<LMHEffect_Buff>("Buff");
-            buff.m_SpriteRenderer_Buff = Child<SpriteRenderer>(buff, "Buff");
-            buff.m_SpriteRenderer_Text = Child<SpriteRenderer>(buff, "Text");
+            buff.m_SpriteRenderer_Buff = Scene.Child<SpriteRenderer>(buff.transform, "Buff");
+            buff.m_SpriteRenderer_Text = Scene.Child<SpriteRenderer>(buff.transform, "Text");
             SetPrivate(battle, "m_Pref_RALTENOREffect_Missile", missile.gameObject);
             SetPrivate(battle, "m_Pref_RALTENOREffect_Burst", burst.gameObject);
             SetPrivate(battle, "m_Pref_RALTENOREffect_Buff", buff.gameObject);
@@ -158,13 +129,6 @@ namespace Tests.Support
             GameObject prefab = new GameObject(name);
             prefab.transform.parent = holder.transform;
             return prefab;
-        }
-
-        static T Child<T>(Component parent, string name) where T : Component
-        {
-            GameObject child = new GameObject(name);
-            child.transform.parent = parent.transform;
-            return child.AddComponent<T>();
         }
 
         static void SetPrivate(object target, string field, object value)

@@ -10,10 +10,10 @@ namespace Tests.Support
     /// list of row cells and the selected row apart, each row with its four background sprites and
     /// the sprites of its mana and guest cost groups; the skill-set panel with its three cells; the
     /// weapon cell; the back button; the guest's maximum chances, an inspector value), the panel of
-    /// the character status it opens, the boss battle UI's skill buttons, buff icons, mission tweens
-    /// and result popup (LMHBattleUI_BattleReward with its reward cell), the battle's damage text,
-    /// dropped item and firework templates, and the battle's three players as its player-prefab
-    /// bundle callback (LMHBattle.onPlayerPrefLoadAssetBundleComplete) makes them.
+    /// the character status it opens, the boss battle UI's skill buttons, mission tweens and result
+    /// popup (LMHBattleUI_BattleReward with its reward cell), the battle's damage text and dropped
+    /// item templates, and the battle's three players as its player-prefab bundle callback
+    /// (LMHBattle.onPlayerPrefLoadAssetBundleComplete) makes them (Players).
     /// </summary>
     public static class BossScene
     {
@@ -45,12 +45,6 @@ namespace Tests.Support
             battleUI.m_Tween_MissionClear = Scene.Child<TweenScale>(battleUI.transform, "MissionClear");
             battleUI.m_Tween_MissionFail = Scene.Child<TweenScale>(battleUI.transform, "MissionFail");
             battleUI.m_Tween_FeverText = Scene.Child<TweenScale>(battleUI.transform, "FeverText");
-            GameObject icons = new GameObject("BuffIcons");
-            icons.SetActive(false);
-            icons.transform.parent = battleUI.transform;
-            battleUI.m_BuffIconManager = icons.AddComponent<LMHBuffIconManager>();
-            battleUI.m_BuffIconManager.m_BuffIcon = Scene.Child<LMHBuffIcon>(icons.transform, "BuffIcon");
-            icons.SetActive(true);
             battleUI.m_SkillButtons = new LMHBattleUI_Boss.cSkillButton[3];
             for (int i = 0; i < 3; i++)
             {
@@ -78,11 +72,7 @@ namespace Tests.Support
             damageText.gameObject.SetActive(false);
             LMHBattle.Instance.m_InGameUI.m_GO_GetItem.gameObject.AddComponent<SpriteRenderer>();
             LMHBattle.Instance.m_InGameUI.m_GO_GetItem.gameObject.SetActive(false);
-            // The win's firework template.
-            LMHBattle.Instance.m_Emitter2.m_ColorList = new[] { Color.white };
-            LMHBattle.Instance.m_Emitter2.m_GO_Particle.AddComponent<SpriteRenderer>();
-            for (int i = 0; i < 3; i++)
-                Player(i);
+            Players();
             return screen;
         }
 
@@ -136,19 +126,25 @@ namespace Tests.Support
             return cell;
         }
 
-        // As the player bundle's callback: an instance of the player prefab under the players' root,
-        // initialised, with the normal mode's controller, in the battle's player and sort lists.
-        static void Player(int nIdx)
+        /// <summary>
+        /// The battle's three players as its player bundle's callback makes them: each an instance of
+        /// the player prefab under the players' root, initialised, with the normal mode's controller,
+        /// in the battle's (private) player list and its sort list.
+        /// </summary>
+        public static void Players()
         {
             LMHBattle battle = LMHBattle.Instance;
-            LMHCharacter player = BattleScene.Character("Player", true);
-            player.transform.parent = battle.m_GO_Players.transform;
-            ((List<LMHCharacter>)typeof(LMHBattle).GetField("m_PlayerList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(battle)).Add(player);
-            battle.SpriteSortList.Add(player);
-            player.InitializePlayer(nIdx, new LMHAssetBundleData());
-            LMHController controller = new LMHController_PlayerNormalMode();
-            controller.Initialize(player);
-            player.SetController(controller);
+            for (int i = 0; i < 3; i++)
+            {
+                LMHCharacter player = BattleScene.Character("Player", true);
+                player.transform.parent = battle.m_GO_Players.transform;
+                ((List<LMHCharacter>)typeof(LMHBattle).GetField("m_PlayerList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(battle)).Add(player);
+                battle.SpriteSortList.Add(player);
+                player.InitializePlayer(i, new LMHAssetBundleData());
+                LMHController controller = new LMHController_PlayerNormalMode();
+                controller.Initialize(player);
+                player.SetController(controller);
+            }
         }
     }
 }

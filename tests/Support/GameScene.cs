@@ -6,8 +6,9 @@ namespace Tests.Support
     /// The game scene (v2Scene100_Game with GameSubUI) as its bundle scenes would make it, with blank
     /// widgets: LMHSceneGame, LMHSubSceneGameUI with its screens (each on its own UIPanel; its object is its
     /// m_GO_SubUI, under the sub scene's root), LMHBattle with its battle UIs (the normal one, with its
-    /// three character buttons, hidden until its battle starts; the level-up emitters are inactive
-    /// templates), PASoundManager with the camera's AudioListener, and LMHDataTableManager
+    /// three character buttons, hidden until its battle starts; the boss one's buff icon row with its
+    /// icon template; the level-up emitters are inactive templates, the firework one with a colour
+    /// and a sprite particle), PASoundManager with the camera's AudioListener, and LMHDataTableManager
     /// with the shipped tables.
     /// LMHSceneGame's and LMHSubSceneGameUI's Starts are left off: they join the scene to PAPersistent's
     /// scene loading, which starts the battle's bundle loads (LMHSceneGame.OnLoadedSubSceneGameUI). The
@@ -30,6 +31,10 @@ namespace Tests.Support
                     b.m_BattleUI_Normal.m_CharacterButtons[i] = new LMHBattleUI_Normal.cCharacterButton { m_UISprite_Character = Scene.Child<UISprite>(b.m_BattleUI_Normal.transform, "Character" + i), m_UISprite_Selected = Scene.Child<UISprite>(b.m_BattleUI_Normal.transform, "Selected" + i) };
                 b.m_Emitter.gameObject.SetActive(false);
                 b.m_Emitter2.gameObject.SetActive(false);
+                b.m_Emitter2.m_ColorList = new[] { Color.white };
+                b.m_Emitter2.m_GO_Particle.AddComponent<SpriteRenderer>();
+                b.m_BattleUI_Boss.m_BuffIconManager = Scene.Child<LMHBuffIconManager>(b.m_BattleUI_Boss.transform, "BuffIcons");
+                b.m_BattleUI_Boss.m_BuffIconManager.m_BuffIcon = Scene.Child<LMHBuffIcon>(b.m_BattleUI_Boss.m_BuffIconManager.transform, "BuffIcon");
             });
             battle.m_BattleUI_Normal.HideUI();
 

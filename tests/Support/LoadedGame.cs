@@ -7,27 +7,28 @@ namespace Tests.Support
 {
     /// <summary>
     /// The game scene (GameScene.Make) after a login, with the account's data loaded by the scene's
-    /// own chain (ProcessBattleNetworkInit, as it runs after its login check and on an account
-    /// change), and no game mode yet: the test changes to the mode of its screen.
+    /// own chain (ProcessBattleNetworkInit, as the login screen runs it after a login, in
+    /// LMHGameUI_Login.OnRegisterDeviceComplete, and the scene after its login check and on an
+    /// account change), and no game mode yet: the test changes to the mode of its screen.
     /// </summary>
     public static class LoadedGame
     {
         public static LMHSceneGame Make()
         {
-            int nResult = -1;
-            PANetwork.Instance.DoLogin(TestServer.LOGIN, TestServer.PASSWORD, (code, captcha, errorNo) => nResult = code);
-            Assert.True(TestClient.RunUntil(() => nResult == 0));
-
+            Login();
             LMHSceneGame game = GameScene.Make();
-            // The battle's firework emitter (shown with a reward) as its scene gives it: a colour and
-            // a sprite particle.
-            LMHBattle.Instance.m_Emitter2.m_ColorList = new[] { Color.white };
-            LMHBattle.Instance.m_Emitter2.m_GO_Particle.AddComponent<SpriteRenderer>();
             bool bLoaded = false;
-            PAGameDataManager.instance.MakeSureHaveCurrentAccount();
             game.ProcessBattleNetworkInit(() => bLoaded = true);
             Assert.True(TestClient.RunUntil(() => bLoaded));
             return game;
+        }
+
+        /// <summary>Logs in to the stand-in server's account, which becomes the current one.</summary>
+        public static void Login()
+        {
+            int nResult = -1;
+            PANetwork.Instance.DoLogin(TestServer.LOGIN, TestServer.PASSWORD, (code, captcha, errorNo) => nResult = code);
+            Assert.True(TestClient.RunUntil(() => nResult == 0));
         }
 
         /// <summary>A button under `parent` that sends OnButtonClick to `target`, as the scene's buttons do.</summary>
@@ -52,13 +53,15 @@ namespace Tests.Support
         /// <summary>
         /// The text bundle is past the boundary, so the data manager's tables are empty and a screen's
         /// format of a text it looks up has none: the table of the type gets a placeholder for each
-        /// of the keys, the key itself.
+        /// of the keys, the key itself, as its onLocalizationTextLoaded would read the text. The table
+        /// is returned for a text a test gives as a format.
         /// </summary>
-        public static void Texts(PADataManager.PADataType type, params string[] keys)
+        public static Dictionary<string, string> Texts(PADataManager.PADataType type, params string[] keys)
         {
             Dictionary<string, string> table = (Dictionary<string, string>)typeof(PADataManager).GetField(type.ToString(), BindingFlags.Instance | BindingFlags.NonPublic).GetValue(PADataManager.Instance);
             foreach (string key in keys)
                 table[key] = key;
+            return table;
         }
 
         /// <summary>The message the global message box shows.</summary>

@@ -1,7 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
+using Xunit;
 
 namespace Tests.Support
 {
@@ -15,27 +15,11 @@ namespace Tests.Support
     {
         static readonly MethodInfo s_Child = typeof(Scene).GetMethod("Child");
 
-        /// <summary>
-        /// Logs in and loads the account's data through the game scene's chain, as the login screen
-        /// does after a login (LMHGameUI_Login.OnRegisterDeviceComplete); the game stays in no mode
-        /// until the test opens a screen.
-        /// </summary>
-        public static LMHSubSceneGameUI GameWithAccount()
-        {
-            int nResult = -1;
-            PANetwork.Instance.DoLogin(TestServer.LOGIN, TestServer.PASSWORD, (code, captcha, errorNo) => nResult = code);
-            Check(TestClient.RunUntil(() => nResult == 0), "login");
-            bool bLoaded = false;
-            GameScene.Make().ProcessBattleNetworkInit(() => bLoaded = true);
-            Check(TestClient.RunUntil(() => bLoaded), "account data");
-            return LMHSubSceneGameUI.Instance;
-        }
-
         /// <summary>Changes the game mode as the HUD's buttons do, and runs until the screen is up.</summary>
         public static void ChangeGameMode(LMHSceneGame.eGameMode mode)
         {
             LMHSceneGame.Instance.ChangeGameMode(mode);
-            Check(TestClient.RunUntil(() => LMHSceneGame.Instance.CurrentGameMode == mode), mode.ToString());
+            Assert.True(TestClient.RunUntil(() => LMHSceneGame.Instance.CurrentGameMode == mode));
         }
 
         /// <summary>Each unset field (public or serialized) of a client part type gets a blank one, wired in turn; screens are left to the scene.</summary>
@@ -105,9 +89,9 @@ namespace Tests.Support
         /// backgrounds and equipped marks, and its set panel's three set buttons (SetButton_n) and
         /// cells (SkillSlot_n).
         /// </summary>
-        public static LMHGameUI_SkillBook SkillBook(LMHSubSceneGameUI sub)
+        public static LMHGameUI_SkillBook SkillBook()
         {
-            LMHGameUI_SkillBook book = Wire(sub.m_SkillBook);
+            LMHGameUI_SkillBook book = Wire(LMHSubSceneGameUI.Instance.m_SkillBook);
             for (int i = 0; i < 20; i++)
                 SkillRow(book.m_Panel_SkillCellList.transform, "SkillCell_" + i);
             SkillSet(book.m_SkillSet);
@@ -115,9 +99,9 @@ namespace Tests.Support
         }
 
         /// <summary>The new skill book's row template (cloned for its list), set panel (in its own frame, which the book hides) and popup.</summary>
-        public static LMHGameUI_NewSkillBook NewSkillBook(LMHSubSceneGameUI sub)
+        public static LMHGameUI_NewSkillBook NewSkillBook()
         {
-            LMHGameUI_NewSkillBook book = Wire(sub.m_NewSkillBook);
+            LMHGameUI_NewSkillBook book = Wire(LMHSubSceneGameUI.Instance.m_NewSkillBook);
             book.m_skillMolecule = SkillRow(book.m_Panel_SkillCellList.transform, "SkillMolecule");
             SkillSet(book.m_SkillSet);
             book.m_SkillSet.transform.parent = Scene.Child<Transform>(book.transform, "SkillSetFrame");
@@ -144,10 +128,10 @@ namespace Tests.Support
         /// The inventory, first child of its panel: its grid (in a scroll view) of two rows of five cells
         /// (itemcell_0n), the owner the grid reports to, and the popups' item cells and tooltip balloons.
         /// </summary>
-        public static LMHGameUI_Inventory Inventory(LMHSubSceneGameUI sub)
+        public static LMHGameUI_Inventory Inventory()
         {
-            LMHGameUI_Inventory inventory = Wire(sub.m_Inventory);
-            inventory.transform.parent = sub.m_Panel_Inventory.transform;
+            LMHGameUI_Inventory inventory = Wire(LMHSubSceneGameUI.Instance.m_Inventory);
+            inventory.transform.parent = LMHSubSceneGameUI.Instance.m_Panel_Inventory.transform;
             LMHInvenUI grid = inventory.m_InvenUI;
             grid.m_OwnerGameUI = inventory;
             grid.m_ParentPanel = Scene.Child<UIPanel>(inventory.transform, "Scroll");
@@ -162,23 +146,22 @@ namespace Tests.Support
         }
 
         /// <summary>The old blacksmith, with the inventory it shares and its five material cells.</summary>
-        public static LMHGameUI_Blacksmith Blacksmith(LMHSubSceneGameUI sub)
+        public static LMHGameUI_Blacksmith Blacksmith()
         {
-            LMHGameUI_Blacksmith smith = Wire(sub.m_Blacksmith);
-            smith.m_Inventory = sub.m_Inventory;
+            LMHGameUI_Blacksmith smith = Wire(LMHSubSceneGameUI.Instance.m_Blacksmith);
+            smith.m_Inventory = LMHSubSceneGameUI.Instance.m_Inventory;
             smith.m_MaterialsEnchant.m_MaterialCells = Parts<LMHInvenUI_Cell>(smith.m_MaterialsEnchant.transform, "mat_", 5);
             return smith;
         }
 
         /// <summary>
         /// The new blacksmith, with its enchant and sell panels' five material cells and their popups
-        /// closed; its crystal count is a format from the text bundle (not made here), given as its one
-        /// placeholder.
+        /// closed; its crystal count is a format from the text bundle (LoadedGame.Texts).
         /// </summary>
-        public static LMHGameUI_NewBlacksmith NewBlacksmith(LMHSubSceneGameUI sub)
+        public static LMHGameUI_NewBlacksmith NewBlacksmith()
         {
-            ((Dictionary<string, string>)typeof(PADataManager).GetField("CommonText", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(PADataManager.Instance))["S_06008"] = "{0}";
-            LMHGameUI_NewBlacksmith smith = Wire(sub.m_NewBlacksmith);
+            LoadedGame.Texts(PADataManager.PADataType.CommonText, "S_06008");
+            LMHGameUI_NewBlacksmith smith = Wire(LMHSubSceneGameUI.Instance.m_NewBlacksmith);
             smith.m_SmithUI_Enchant.m_MaterialCells = Parts<LMHInvenUI_Cell>(smith.m_SmithUI_Enchant.transform, "material_cell", 5);
             smith.m_SmithUI_Sell.m_MaterialCells = Parts<LMHInvenUI_Cell>(smith.m_SmithUI_Sell.transform, "btn_Material_Cell", 5);
             smith.m_SmithUI_Enchant.m_PopUp_EnchantConfirm.gameObject.SetActive(false);
@@ -191,12 +174,6 @@ namespace Tests.Support
         public static LMHInvenUI_Cell Cell(LMHGameUI_Inventory inventory, ulong ulItemId)
         {
             return Array.Find(inventory.m_InvenUI.GetComponentsInChildren<LMHInvenUI_Cell>(), c => c.ItemId == ulItemId && c.RealIndex >= 0);
-        }
-
-        static void Check(bool bCondition, string what)
-        {
-            if (!bCondition)
-                throw new TimeoutException(what + ": " + string.Join(" | ", TestClient.Errors));
         }
     }
 }
