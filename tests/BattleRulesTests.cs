@@ -17,7 +17,7 @@ namespace Tests
 
         public BattleRulesTests()
         {
-            BattleScene.Reset();
+            TestClient.Reset();
             Host.SetRandomSeed(7);
             Host.Logged = (text, isError) => { if (isError) m_Errors.Add(text); };
         }

@@ -29,13 +29,6 @@ namespace Tests
             Assert.True(TestClient.RunUntil(() => Row(1) != null && Row(1).Selectable));
         }
 
-        // The errors logged, less the bundle loader's: past the bundle boundary the battle's map
-        // bundle and the loader's shared bundles fail to load, which it logs every frame from then on.
-        static List<string> Errors()
-        {
-            return TestClient.Errors.FindAll(e => !e.StartsWith("NoFile") && !e.Contains("LMHAssetBundleManager."));
-        }
-
         LMHBossUI_Cell Row(uint uiBossStageId)
         {
             return m_Screen.m_BossUI.m_BossUIList.GetComponentsInChildren<LMHBossUI_Cell>().FirstOrDefault(c => c.BossStageInfo != null && c.BossStageInfo.boss_stage_id == uiBossStageId);
@@ -78,7 +71,7 @@ namespace Tests
             LMHCharacter player = LMHBattle.Instance.GetBossModePlayer();
             Assert.IsType<LMHController_PlayerBossMode_Manual>(player.GetController());
             Assert.Equal((20u, null, 1u), (player.GetSkill(0).GetSkillData().m_ID, player.GetSkill(1).GetSkillData(), player.GetSkill(2).GetSkillData().m_ID));
-            Assert.Empty(Errors());
+            Assert.Empty(TestClient.NonBundleErrors());
         }
 
         [Fact]
@@ -95,7 +88,7 @@ namespace Tests
             Assert.Equal(PAProtocols.ARCACLIENT_ENTER_BOSS_STAGE_REQ, m_Server.Server.Received.Last());
             Assert.Empty(m_Server.Account.BossInstances);
             Assert.Equal((LMHSceneGame.eGameMode.BossModeReady, LMHGameUI_BossModeReady.eBossReadyMenuMode.MenuMode_BossSelected), (m_Game.CurrentGameMode, m_Screen.CurrentBossReadyMode));
-            Assert.Empty(Errors());
+            Assert.Empty(TestClient.NonBundleErrors());
         }
 
         // The battle of the entered stage from where the bundles' callbacks leave it: the battle UI
@@ -141,7 +134,7 @@ namespace Tests
             Assert.True(TestClient.RunUntil(() => selected.BossStageInfo != before));
             Assert.Equal((LMHSceneGame.eGameMode.BossModeReady, LMHGameUI_BossModeReady.eBossReadyMenuMode.MenuMode_BossSelected, 1u),
                 (m_Game.CurrentGameMode, m_Screen.CurrentBossReadyMode, selected.BossStageInfo.boss_stage_id));
-            Assert.Empty(Errors());
+            Assert.Empty(TestClient.NonBundleErrors());
         }
 
         [Fact]
@@ -162,7 +155,7 @@ namespace Tests
             Assert.True(TestClient.RunUntil(() => PAGameDataManager.instance.GetCurrentAccount().AccountCrystal != ulCrystals));
             Assert.Equal(PAProtocols.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_REQ, m_Server.Server.Received.Last());
             Assert.Equal((0uL, 32uL), (m_Server.Account.BossInstances.Single().Reward.hunting_point, PAGameDataManager.instance.GetCurrentAccount().AccountCrystal - ulCrystals));
-            Assert.Empty(Errors());
+            Assert.Empty(TestClient.NonBundleErrors());
         }
 
         [Fact]
@@ -190,7 +183,7 @@ namespace Tests
             Assert.Equal((300000uL, false), (Row(2).BossStageInfo.required_mana_point, Row(2).m_GO_BasicMpUI.activeSelf));
             Assert.Equal((250000uL, 450000uL), (Row(1).BossStageInfo.required_mana_point, Row(3).BossStageInfo.required_mana_point));
             Assert.False(Row(1).m_GO_Event_MpUI.activeSelf || Row(3).m_GO_Event_MpUI.activeSelf || Row(1).m_GO_2DSpriteEvent.activeSelf);
-            Assert.Empty(Errors());
+            Assert.Empty(TestClient.NonBundleErrors());
         }
     }
 }

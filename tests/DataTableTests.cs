@@ -14,7 +14,7 @@ namespace Tests
     {
         public DataTableTests()
         {
-            BattleScene.Reset();
+            TestClient.Reset();
         }
 
         [Fact]

@@ -15,7 +15,7 @@ namespace Tests
     {
         public HuntingGaugeTests()
         {
-            BattleScene.Reset();
+            TestClient.Reset();
         }
 
         static HuntingInfo Info(ulong characterID, ulong huntingPoint, uint manaPoint, long evaluationTime)

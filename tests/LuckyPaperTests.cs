@@ -36,25 +36,12 @@ namespace Tests
             LoadedGame.Texts(PADataManager.PADataType.CommonText, "Text_Raffle_3_1", "Text_Raffle_3_2", "Text_Raffle_3_3");
         }
 
-        // The screen asks for its banner bundles when it starts; with no bundle content (the
-        // boundary) their loader logs its errors, and only those.
-        void AssertOnlyBundleErrors()
-        {
-            Assert.All(TestClient.Errors, e => Assert.True(e.StartsWith("NoFile") || e.Contains("LMHAssetBundleManager"), e));
-        }
-
         // The ticket book, its last ticket in the first cell: tickets 5 (issued), 4 and 3 (drawn,
         // no prize and grade 3), 2 and 1 (received).
         void OpenBook()
         {
             m_Game.ChangeGameMode(LMHSceneGame.eGameMode.LuckyPaper);
             Assert.True(TestClient.RunUntil(() => m_Cells[0].TicketId != 0 && !PAGlobalUI.Instance.IsShowingNetworkIndicator()));
-        }
-
-        void Claim(LMHRaffleUI_Cell cell)
-        {
-            cell.GetComponentInChildren<LMUIButtonMessage>().OnClick();
-            Assert.True(TestClient.RunUntil(() => !PAGlobalUI.Instance.IsShowingNetworkIndicator()));
         }
 
         [Fact]
@@ -68,7 +55,7 @@ namespace Tests
             PAGameData_Account account = PAGameDataManager.instance.GetCurrentAccount();
             ulong ulTamBefore = account.GetTam();
 
-            Claim(m_Cells[2]);
+            LoadedGame.Press(m_Cells[2]);
 
             Assert.True(m_LuckyPaper.m_ResultPopUp.gameObject.activeSelf);
             Assert.Equal("5000TAM", m_LuckyPaper.m_ResultPopUp.m_Label_Tam.text);
@@ -77,7 +64,7 @@ namespace Tests
             Assert.True(m_Cells[2].m_GO_Received.activeSelf);
             Assert.True(m_Cells[2].m_GO_Win.activeSelf);
             Assert.Equal("5000TAM", m_Cells[2].m_Label_Tam.text);
-            AssertOnlyBundleErrors();
+            Assert.Empty(TestClient.NonBundleErrors()); // the screen's banner bundles are past the boundary
         }
 
         [Fact]
@@ -87,15 +74,15 @@ namespace Tests
             PAGameData_Account account = PAGameDataManager.instance.GetCurrentAccount();
             ulong ulTamBefore = account.GetTam();
 
-            Claim(m_Cells[4]);
+            LoadedGame.Press(m_Cells[4]);
             Assert.EndsWith("(130)", LoadedGame.Message());
             PAGlobalUI.Instance.m_Messagebox.HideMessageBox();
-            Claim(m_Cells[0]);
+            LoadedGame.Press(m_Cells[0]);
             Assert.True(TestClient.RunUntil(() => LoadedGame.Message().EndsWith("(131)")));
 
             Assert.False(m_LuckyPaper.m_ResultPopUp.gameObject.activeSelf);
             Assert.Equal(ulTamBefore, account.GetTam());
-            AssertOnlyBundleErrors();
+            Assert.Empty(TestClient.NonBundleErrors()); // the screen's banner bundles are past the boundary
         }
 
         // The tip (the prize table) opens from its button and the back button closes it.

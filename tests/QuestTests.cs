@@ -50,12 +50,6 @@ namespace Tests
             return m_Panel.m_QuestBook.m_QuestCells;
         }
 
-        void Finish(LMHQuestUI_Cell cell)
-        {
-            cell.GetComponentInChildren<LMUIButtonMessage>().OnClick();
-            Assert.True(TestClient.RunUntil(() => !PAGlobalUI.Instance.IsShowingNetworkIndicator()));
-        }
-
         // Quest 1 (done) gives 20 crystals; finishing it brings the weekly quest 7 (4 of 5) to its target.
         [Fact]
         public void FinishingADoneQuest_GivesItsCrystals_AndTheBookShowsItRewarded()
@@ -68,7 +62,7 @@ namespace Tests
             Assert.True(done.IsProgressComplete);
             Assert.False(weekly.IsProgressComplete);
 
-            Finish(done);
+            LoadedGame.Press(done);
 
             Assert.Equal(170ul, PAGameDataManager.instance.GetCurrentAccount().AccountCrystal);
             Assert.Equal(dranotra.Quest.eQuestStatus.QUEST_STATUS_REWARDED, done.QuestInfo.status);
@@ -84,7 +78,7 @@ namespace Tests
         {
             LMHQuestUI_Cell unfinished = OpenQuestBook().Find(c => c.QuestInfo.quest_id == 2);
 
-            Finish(unfinished);
+            LoadedGame.Press(unfinished);
 
             Assert.Equal("FINISH_FAIL_NOT_ENOUGH_COUNTS", LoadedGame.Message());
             Assert.Equal(dranotra.Quest.eQuestStatus.QUEST_STATUS_IN_PROGRESS, unfinished.QuestInfo.status);

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using Tests.Support;
 using UnityEngine;
 using Xunit;
 
@@ -49,7 +50,7 @@ namespace Tests
             Assert.Equal("\"" + string.Format(update.String_UpdateConfirm, 0.01) + "\" [Quit] [Download]", Scenes.Shows(box));
 
             // The player presses Download (NGUI's button message to the box).
-            box.gameObject.SendMessage("OnButtonClick", box.m_GO_ButtonRight, SendMessageOptions.RequireReceiver);
+            Screens.Click(box, box.m_GO_ButtonRight.transform);
             Assert.True(RunUntil(() => update.m_UILabel_UpdateProcessing.text.StartsWith("Downloading the update")));
             Assert.True(RunUntil(() => box.IsShow));
 

@@ -11,19 +11,6 @@ namespace Tests.Support
 {
     static class BattleScene
     {
-        // The engine's one scene and the client's singletons this file touches.
-        public static void Reset()
-        {
-            Host.Reset();
-            LMHBattle.Instance = null;
-            LMHDataTableManager.Instance = null;
-            PASoundManager.Instance = null;
-            PANetwork.Instance = null;
-            PAPersistent.Instance = null;
-            PAGameDataManager.instance = new PAGameDataManager();
-            f.StoreHelper.messageAvailable = new f.StoreHelper();
-        }
-
         // The tables, the sound manager (its scene's camera holds the listener) and the battle.
         // The battle's effect prefabs and effect sprite bundle are private fields that its bundle
         // loads fill in; a prefab stands under an inactive holder, as an asset that never runs.

@@ -31,6 +31,13 @@ namespace Tests.Support
             Assert.True(TestClient.RunUntil(() => nResult == 0));
         }
 
+        /// <summary>Clicks the cell's button (the LMUIButtonMessage under it) and runs until the request it sends has its reply.</summary>
+        public static void Press(Component cell)
+        {
+            cell.GetComponentInChildren<LMUIButtonMessage>().OnClick();
+            Assert.True(TestClient.RunUntil(() => !PAGlobalUI.Instance.IsShowingNetworkIndicator()));
+        }
+
         /// <summary>A button under `parent` that sends OnButtonClick to `target`, as the scene's buttons do.</summary>
         public static LMUIButtonMessage Button(Transform parent, string name, Component target)
         {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 
@@ -28,22 +29,30 @@ namespace Tests.Support
         /// <summary>A blank GameObject under `parent` holding a T (its widgets blank too).</summary>
         public static T Child<T>(Transform parent, string name) where T : Component
         {
-            return (T)Blank(typeof(T), parent, name, true);
+            return (T)Child(typeof(T), parent, name);
+        }
+
+        public static Component Child(Type type, Transform parent, string name)
+        {
+            return (Component)Blank(type, parent, name, true);
+        }
+
+        /// <summary>The fields of the target that its scene wires (public or [SerializeField]) and that are still unset.</summary>
+        public static IEnumerable<FieldInfo> Unset(object target)
+        {
+            for (Type type = target.GetType(); type != typeof(MonoBehaviour) && type != typeof(object); type = type.BaseType)
+                foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if ((field.IsPublic || field.IsDefined(typeof(SerializeField))) && (object)field.GetValue(target) == null)
+                        yield return field;
         }
 
         static void Fill(object target, Transform parent, bool bClientComponents)
         {
-            for (Type type = target.GetType(); type != typeof(MonoBehaviour) && type != typeof(object); type = type.BaseType)
+            foreach (FieldInfo field in Unset(target))
             {
-                foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                {
-                    if ((field.IsPublic || field.IsDefined(typeof(SerializeField))) && (object)field.GetValue(target) == null)
-                    {
-                        object value = Blank(field.FieldType, parent, field.Name, bClientComponents);
-                        if (value != null)
-                            field.SetValue(target, value);
-                    }
-                }
+                object value = Blank(field.FieldType, parent, field.Name, bClientComponents);
+                if (value != null)
+                    field.SetValue(target, value);
             }
         }
 

@@ -13,8 +13,6 @@ namespace Tests.Support
     /// </summary>
     public static class Screens
     {
-        static readonly MethodInfo s_Child = typeof(Scene).GetMethod("Child");
-
         /// <summary>Changes the game mode as the HUD's buttons do, and runs until the screen is up.</summary>
         public static void ChangeGameMode(LMHSceneGame.eGameMode mode)
         {
@@ -25,15 +23,9 @@ namespace Tests.Support
         /// <summary>Each unset field (public or serialized) of a client part type gets a blank one, wired in turn; screens are left to the scene.</summary>
         public static T Wire<T>(T component, int nDepth = 0) where T : Component
         {
-            for (Type type = component.GetType(); type != typeof(MonoBehaviour); type = type.BaseType)
-            {
-                foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                {
-                    if ((field.IsPublic || field.IsDefined(typeof(SerializeField))) && (object)field.GetValue(component) == null && nDepth < 4
-                        && typeof(Component).IsAssignableFrom(field.FieldType) && field.FieldType.Assembly == typeof(LMHGameUI).Assembly && !typeof(LMHGameUI).IsAssignableFrom(field.FieldType))
-                        field.SetValue(component, Wire(Part(field.FieldType, component.transform, field.Name), nDepth + 1));
-                }
-            }
+            foreach (FieldInfo field in Scene.Unset(component))
+                if (nDepth < 4 && typeof(Component).IsAssignableFrom(field.FieldType) && field.FieldType.Assembly == typeof(LMHGameUI).Assembly && !typeof(LMHGameUI).IsAssignableFrom(field.FieldType))
+                    field.SetValue(component, Wire(Part(field.FieldType, component.transform, field.Name), nDepth + 1));
             return component;
         }
 
@@ -43,7 +35,7 @@ namespace Tests.Support
         /// </summary>
         public static Component Part(Type type, Transform parent, string name)
         {
-            Component part = (Component)s_Child.MakeGenericMethod(type).Invoke(null, new object[] { parent, name });
+            Component part = Scene.Child(type, parent, name);
             if (part is LMUIButtonImage)
             {
                 part.gameObject.AddComponent<BoxCollider>();

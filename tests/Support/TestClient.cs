@@ -10,7 +10,7 @@ namespace Tests.Support
 {
     /// <summary>
     /// The client as its scenes make it, for tests of its jobs past the bundle boundary. Start clears
-    /// the engine stand-in's scene and the client's singletons, then makes the managers' PADataManager
+    /// the engine stand-in's scene and the client's singletons (Reset), then makes the managers' PADataManager
     /// and the global UI's PAGlobalUI as their bundle-loaded scenes would, and the first scene's
     /// PAPersistent and PAGCM; PAPersistent.Start makes PANetwork and its LateUpdate ticks it every
     /// frame, as in the game.
@@ -20,21 +20,19 @@ namespace Tests.Support
         /// <summary>Every error logged since Start (Debug.LogError, exceptions the frame loop caught).</summary>
         public static readonly List<string> Errors = new List<string>();
 
+        /// <summary>
+        /// The errors less the bundle loader's own: past the bundle boundary the bundles a scene asks
+        /// for (a screen's banners, the battle's map, the loader's shared bundles) fail to load, which
+        /// the loader logs, some every frame from then on.
+        /// </summary>
+        public static List<string> NonBundleErrors()
+        {
+            return Errors.FindAll(e => !e.StartsWith("NoFile") && !e.Contains("LMHAssetBundleManager."));
+        }
+
         public static void Start()
         {
-            Host.Reset();
-            Host.PersistentDataPath = Directory.CreateTempSubdirectory("client").FullName;
-            PAGameDataManager.instance = new PAGameDataManager();
-            f.StoreHelper.messageAvailable = new f.StoreHelper();
-            new LMNetworkManager();
-            PAGlobalUI.Instance = null;
-            PAPersistent.Instance = null;
-            LMHSceneGame.Instance = null;
-            LMHSubSceneGameUI.Instance = null;
-            LMHBattle.Instance = null;
-            PASoundManager.Instance = null;
-            typeof(LMHEventScheduler).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-
+            Reset();
             Errors.Clear();
             Host.Logged = (text, isError) => { if (isError) Errors.Add(text); };
             MakeDataManager();
@@ -43,6 +41,25 @@ namespace Tests.Support
             Scene.Make<PAGCM>();
             Scene.Make<PAPersistent>(p => p.m_TextAsset_BundleConfig = Host.LoadTextAsset(DataFile("BundleConfig.txt")));
             Host.RunFrame(); // PAPersistent.Start: server config, PANetwork
+        }
+
+        /// <summary>The engine stand-in's scene cleared, a new local save folder, the client's singletons reset.</summary>
+        public static void Reset()
+        {
+            Host.Reset();
+            Host.PersistentDataPath = Directory.CreateTempSubdirectory("client").FullName;
+            PAGameDataManager.instance = new PAGameDataManager();
+            f.StoreHelper.messageAvailable = new f.StoreHelper();
+            new LMNetworkManager();
+            PAGlobalUI.Instance = null;
+            PAPersistent.Instance = null;
+            PANetwork.Instance = null;
+            LMHDataTableManager.Instance = null;
+            LMHSceneGame.Instance = null;
+            LMHSubSceneGameUI.Instance = null;
+            LMHBattle.Instance = null;
+            PASoundManager.Instance = null;
+            typeof(LMHEventScheduler).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
         }
 
         /// <summary>
@@ -71,7 +88,7 @@ namespace Tests.Support
             }
         }
 
-        /// <summary>The data tables' CSV files, as LMHDataTableManager's TextAssets.</summary>
+        /// <summary>The managers scene's LMHDataTableManager, its TextAssets the shipped tables, set before its Awake loads them.</summary>
         public static LMHDataTableManager MakeDataTables()
         {
             return Scene.Make<LMHDataTableManager>(m =>
