@@ -15,7 +15,7 @@ namespace Tests
 
             // The normal battle UI's quest and achievement panel as its scene makes it: the books'
             // template cells (the quest cell's finish button two levels down), the result panel, the
-            // tab buttons with their colliders; the UI's labels; the battle's three players.
+            // tab buttons with their colliders.
             m_Panel = Scene.Make<LMHUI_QuestAchievement>(p =>
             {
                 p.m_QuestBook.m_QuestCell = Cell(p.m_QuestBook.transform);
@@ -26,6 +26,8 @@ namespace Tests
                 p.m_Button_Achievement.gameObject.AddComponent<BoxCollider>();
             });
             LMHBattle.Instance.m_BattleUI_Normal.m_QuestAchievement = m_Panel;
+            // The battle's normal start, at the end of the panel's chain, selects the current player:
+            // the battle UI's labels as its scene gives them, the players as the player bundle does.
             LoadedGame.Labels(LMHBattle.Instance.m_BattleUI_Normal);
             BossScene.Players();
         }
