@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using dranotra;
 using Tests.Support;
-using UnityEngine;
 using Xunit;
 
 namespace Tests
@@ -15,45 +14,19 @@ namespace Tests
     /// the replay back to the screen, and boss-stage events in the list's rows. The map's and the
     /// monsters' bundles are past the bundle boundary: a test goes on from where their callbacks do.
     /// </summary>
-    public class BossModeTests : IDisposable
+    public class BossModeTests : ServerTest
     {
-        readonly TestServer m_Server = new TestServer();
         LMHSceneGame m_Game;
         LMHGameUI_BossModeReady m_Screen;
-
-        public BossModeTests()
-        {
-            TestClient.Start();
-        }
-
-        public void Dispose()
-        {
-            m_Server.Dispose();
-        }
 
         // Logs in, loads the account data as the game scene's chain does, then opens the boss-ready
         // screen, which asks for the stage list; the list's rows take it in on the next frame.
         void OpenBossModeReady()
         {
-            int nResult = -1;
-            PANetwork.Instance.DoLogin(TestServer.LOGIN, TestServer.PASSWORD, (code, captcha, errorNo) => nResult = code);
-            Assert.True(TestClient.RunUntil(() => nResult == 0));
-
-            m_Game = GameScene.Make();
+            m_Game = LoadedGame.Make();
             m_Screen = BossScene.Make(3);
-            bool bLoaded = false;
-            m_Game.ProcessBattleNetworkInit(() => bLoaded = true);
-            Assert.True(TestClient.RunUntil(() => bLoaded));
-
             m_Game.ChangeGameMode(LMHSceneGame.eGameMode.BossModeReady);
             Assert.True(TestClient.RunUntil(() => Row(1) != null && Row(1).Selectable));
-        }
-
-        // The errors logged, less the bundle loader's: past the bundle boundary the battle's map
-        // bundle and the loader's shared bundles fail to load, which it logs every frame from then on.
-        static List<string> Errors()
-        {
-            return TestClient.Errors.FindAll(e => !e.StartsWith("NoFile") && !e.Contains("LMHAssetBundleManager."));
         }
 
         LMHBossUI_Cell Row(uint uiBossStageId)
@@ -61,22 +34,11 @@ namespace Tests
             return m_Screen.m_BossUI.m_BossUIList.GetComponentsInChildren<LMHBossUI_Cell>().FirstOrDefault(c => c.BossStageInfo != null && c.BossStageInfo.boss_stage_id == uiBossStageId);
         }
 
-        // A click as the scene's LMUIButtonMessage sends it: the button's object to its target.
-        static void Click(Component target, GameObject button)
-        {
-            target.gameObject.SendMessage("OnButtonClick", button, SendMessageOptions.RequireReceiver);
-        }
-
-        static void Click(Component target, string strButton)
-        {
-            Click(target, new GameObject(strButton));
-        }
-
         // Picks the stage's row and starts; true once the game is in the boss battle.
         bool Enter(uint uiBossStageId)
         {
-            Click(m_Screen, Row(uiBossStageId).gameObject);
-            Click(m_Screen, "Button_Start");
+            Screens.Click(m_Screen, Row(uiBossStageId));
+            Screens.Click(m_Screen, "Button_Start");
             return TestClient.RunUntil(() => m_Game.CurrentGameMode == LMHSceneGame.eGameMode.Battle_Boss);
         }
 
@@ -92,8 +54,8 @@ namespace Tests
             OpenBossModeReady();
             Assert.Equal(new uint[] { 3, 2, 1 }, m_Screen.m_BossUI.m_BossUIList.StageInfoList.Select(s => s.boss_stage_id));
 
-            Click(LMHSubSceneGameUI.Instance.m_CharacterStatus, "BTN_Character_1");
-            Click(m_Screen, "SetButton_1");
+            Screens.Click(LMHSubSceneGameUI.Instance.m_CharacterStatus, "BTN_Character_1");
+            Screens.Click(m_Screen, "SetButton_1");
             Assert.True(Enter(1));
 
             GameServerAccount.BossInstance instance = server.BossInstances.Single();
@@ -109,7 +71,7 @@ namespace Tests
             LMHCharacter player = LMHBattle.Instance.GetBossModePlayer();
             Assert.IsType<LMHController_PlayerBossMode_Manual>(player.GetController());
             Assert.Equal((20u, null, 1u), (player.GetSkill(0).GetSkillData().m_ID, player.GetSkill(1).GetSkillData(), player.GetSkill(2).GetSkillData().m_ID));
-            Assert.Empty(Errors());
+            Assert.Empty(TestClient.NonBundleErrors());
         }
 
         [Fact]
@@ -118,15 +80,15 @@ namespace Tests
             OpenBossModeReady();
 
             // Stage 3 asks for more mana than the character has; its row can still be picked.
-            Click(m_Screen, Row(3).gameObject);
-            Click(m_Screen, "Button_Start");
+            Screens.Click(m_Screen, Row(3));
+            Screens.Click(m_Screen, "Button_Start");
             Assert.True(TestClient.RunUntil(() => PAGlobalUI.Instance.m_Messagebox.IsShow));
 
             Assert.Equal(ARCACLIENT_ENTER_BOSS_STAGE_ACK_PACKET.eResultCode.ENTER_FAIL_NOT_ENOUGH_MANA_POINT.ToString(), PAGlobalUI.Instance.m_Messagebox.m_UILabel_Message.text);
             Assert.Equal(PAProtocols.ARCACLIENT_ENTER_BOSS_STAGE_REQ, m_Server.Server.Received.Last());
             Assert.Empty(m_Server.Account.BossInstances);
             Assert.Equal((LMHSceneGame.eGameMode.BossModeReady, LMHGameUI_BossModeReady.eBossReadyMenuMode.MenuMode_BossSelected), (m_Game.CurrentGameMode, m_Screen.CurrentBossReadyMode));
-            Assert.Empty(Errors());
+            Assert.Empty(TestClient.NonBundleErrors());
         }
 
         // The battle of the entered stage from where the bundles' callbacks leave it: the battle UI
@@ -168,11 +130,11 @@ namespace Tests
             // Replay: back on the screen, the new list's stage 1 is selected again.
             LMHBossUI_Cell selected = m_Screen.m_BossUI.m_BossUIList.m_GO_SelectedBossUICell;
             BossStageInfo before = selected.BossStageInfo;
-            Click(LMHBattle.Instance.m_BattleUI_Boss, "Replay");
+            Screens.Click(LMHBattle.Instance.m_BattleUI_Boss, "Replay");
             Assert.True(TestClient.RunUntil(() => selected.BossStageInfo != before));
             Assert.Equal((LMHSceneGame.eGameMode.BossModeReady, LMHGameUI_BossModeReady.eBossReadyMenuMode.MenuMode_BossSelected, 1u),
                 (m_Game.CurrentGameMode, m_Screen.CurrentBossReadyMode, selected.BossStageInfo.boss_stage_id));
-            Assert.Empty(Errors());
+            Assert.Empty(TestClient.NonBundleErrors());
         }
 
         [Fact]
@@ -193,7 +155,7 @@ namespace Tests
             Assert.True(TestClient.RunUntil(() => PAGameDataManager.instance.GetCurrentAccount().AccountCrystal != ulCrystals));
             Assert.Equal(PAProtocols.ARCACLIENT_GHOST_FINISH_BOSS_STAGE_REQ, m_Server.Server.Received.Last());
             Assert.Equal((0uL, 32uL), (m_Server.Account.BossInstances.Single().Reward.hunting_point, PAGameDataManager.instance.GetCurrentAccount().AccountCrystal - ulCrystals));
-            Assert.Empty(Errors());
+            Assert.Empty(TestClient.NonBundleErrors());
         }
 
         [Fact]
@@ -221,7 +183,7 @@ namespace Tests
             Assert.Equal((300000uL, false), (Row(2).BossStageInfo.required_mana_point, Row(2).m_GO_BasicMpUI.activeSelf));
             Assert.Equal((250000uL, 450000uL), (Row(1).BossStageInfo.required_mana_point, Row(3).BossStageInfo.required_mana_point));
             Assert.False(Row(1).m_GO_Event_MpUI.activeSelf || Row(3).m_GO_Event_MpUI.activeSelf || Row(1).m_GO_2DSpriteEvent.activeSelf);
-            Assert.Empty(Errors());
+            Assert.Empty(TestClient.NonBundleErrors());
         }
     }
 }
