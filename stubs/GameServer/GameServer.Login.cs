@@ -133,7 +133,7 @@ public partial class GameServer
 		ack.transaction_id = req.transaction_id;
 		ack.arca_protocol_version = ProtocolVersion;
 
-		if (Account.Session == null || req.session != Account.Session)
+		if (!Account.IsSession(req.session))
 		{
 			ack.result = ARCACLIENT_LOGIN_CHECK_ACK_PACKET.eResult.RP_ERROR_SESSION_NOT_FOUND;
 		}
@@ -157,7 +157,7 @@ public partial class GameServer
 		ack.transaction_id = req.transaction_id;
 		ack.arca_protocol_version = ProtocolVersion;
 
-		if (Account.Session == null || req.old_session != Account.Session || req.old_session_secret != Account.SessionSecret)
+		if (!Account.IsSession(req.old_session) || req.old_session_secret != Account.SessionSecret)
 		{
 			ack.result = ARCACLIENT_LOGIN_REFRESH_ACK_PACKET.eResult.RP_ERROR_SESSION_INVALID;
 		}
@@ -176,7 +176,7 @@ public partial class GameServer
 		ARCACLIENT_LOGOUT_ACK_PACKET ack = new ARCACLIENT_LOGOUT_ACK_PACKET();
 		ack.transaction_id = req.transaction_id;
 
-		if (Account.Session == null || req.session != Account.Session)
+		if (!Account.IsSession(req.session))
 		{
 			ack.result = ARCACLIENT_LOGOUT_ACK_PACKET.eResult.RP_ERROR;
 			return ack;
@@ -194,7 +194,7 @@ public partial class GameServer
 		ARCACLIENT_REGISTER_DEVICE_ACK_PACKET ack = new ARCACLIENT_REGISTER_DEVICE_ACK_PACKET();
 		ack.transaction_id = req.transaction_id;
 
-		if (req.user_id != Account.UserId || Account.Session == null || req.session != Account.Session)
+		if (req.user_id != Account.UserId || !Account.IsSession(req.session))
 		{
 			ack.result = ARCACLIENT_REGISTER_DEVICE_ACK_PACKET.eResult.RP_ERROR;
 			return ack;
@@ -211,7 +211,7 @@ public partial class GameServer
 		ARCACLIENT_UNREGISTER_DEVICE_ACK_PACKET ack = new ARCACLIENT_UNREGISTER_DEVICE_ACK_PACKET();
 		ack.transaction_id = req.transaction_id;
 
-		if (req.user_id != Account.UserId || Account.Session == null || req.session != Account.Session)
+		if (req.user_id != Account.UserId || !Account.IsSession(req.session))
 		{
 			ack.result = ARCACLIENT_UNREGISTER_DEVICE_ACK_PACKET.eResult.RP_ERROR;
 			return ack;

@@ -118,6 +118,12 @@ public partial class GameServerAccount
 		ExpireAt = DateTime.UtcNow.AddDays(30);
 	}
 
+	// Whether a request's session is the account's live one.
+	public bool IsSession(string strSession)
+	{
+		return Session != null && strSession == Session;
+	}
+
 	public ArcaAccount AccountInfo()
 	{
 		return new ArcaAccount { user_id = UserId, user_name = UserName, session = Session, session_secret = SessionSecret, expire_at = new DateTimeOffset(ExpireAt).ToUnixTimeSeconds().ToString() };
