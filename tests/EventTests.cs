@@ -83,6 +83,7 @@ namespace Tests
 
             PassTo(601);
             Assert.False(m_BattleUI.m_GO_Event_Boss.activeSelf);
+            Assert.Equal(250000UL, m_Stage.required_mana_point);
             Assert.True(m_BattleUI.m_GO_Event_Raffle.activeSelf);
 
             PassTo(901);

@@ -90,16 +90,34 @@ namespace Tests
             Assert.Empty(TestClient.Errors);
         }
 
-        // The achievement list as the panel's chain gives it to the achievement book; the grade
-        // achievement counts the account's grade.
+        // The quest list's chain starts the normal battle UI's periodic update: a second on, with
+        // the book closed and no toast showing (the battle's start hides it), it shows the demo
+        // toast. Its text is from the text bundle: here the key alone (LoadedGame.Texts).
+        [Fact]
+        public void QuestList_StartsThePeriodicDemoToast()
+        {
+            LoadedGame.Texts(PADataManager.PADataType.CommonText, "cashshop_first_guide");
+            OpenQuestBook();
+            m_Panel.HideUI();
+            LMHBattle.Instance.OnCompleteToastMessage();
+            Assert.True(TestClient.RunUntil(() => LMHBattle.Instance.m_UILabel_ToastMessage.text == "cashshop_first_guide"));
+            Assert.Empty(TestClient.Errors);
+        }
+
+        // The achievement list as the panel's chain gives it to the achievement book, opened again
+        // once the server has one more: a row is added below the others; the grade achievement
+        // counts the account's grade.
         [Fact]
         public void AchievementList_FillsTheAchievementBook()
         {
             OpenQuestBook();
+            m_Server.Account.Achievements.Add(new dranotra.Achievement { achievement_id = 4, achievement_type = dranotra.Achievement.eAchievementType.ACHIEVEMENT_TYPE_ENCHANT_WEAPON, requirement_quantity = 1, max_criteria_level = 5, display_type = dranotra.Achievement.eAchievementDisplayType.ACHIEVEMENT_DISPLAY_TYPE_SINGLE });
+            OpenQuestBook();
             LoadedGame.Button(m_Panel.transform, "Button_Instance_Achienment_Book", m_Panel).OnClick();
 
             List<LMHQuestUI_Cell> cells = m_Panel.m_AchievementBook.m_AchievementCells;
-            Assert.Equal(new uint[] { 1, 2, 3 }, cells.ConvertAll(c => c.AchievementInfo.achievement_id));
+            Assert.Equal(new uint[] { 1, 2, 3, 4 }, cells.ConvertAll(c => c.AchievementInfo.achievement_id));
+            Assert.Equal(new float[] { 0, -128, -256, -384 }, cells.ConvertAll(c => c.transform.localPosition.y));
             Assert.True(cells.TrueForAll(c => c.gameObject.activeSelf));
             dranotra.Achievement grade = cells.Find(c => c.AchievementInfo.achievement_type == dranotra.Achievement.eAchievementType.ACHIEVEMENT_TYPE_REACH_ACCOUNT_GRADE).AchievementInfo;
             Assert.Equal(PAGameDataManager.instance.GetCurrentAccount().AccountGrade.grade, grade.quantity);

@@ -90,6 +90,10 @@ namespace Tests
             Assert.Equal(0, account.GetSkillGroupBySkillId(30).m_nCurrentLevel);
             Assert.False(m_Server.Account.Skills.Find(s => s.skill_id == 30).is_learned);
             Assert.Equal(5ul, m_Server.Account.Crystals);
+
+            // Leaving the book saves the sets: set 1, emptied above, is empty on the server too.
+            Screens.Click(book, "ButtonSubmitBack");
+            Assert.True(TestClient.RunUntil(() => m_Server.Account.UserSetting.skill_set_list[1] is { set_1: 0, set_2: 0, set_3: 0 }));
             Assert.Empty(TestClient.Errors);
         }
     }

@@ -29,11 +29,11 @@ public class LMHBattleUI_Achievement : MonoBehaviour
         m_achievementList = achievementList;
         m_AchievementCell.gameObject.SetActive(true);
         LMHQuestUI_Cell cell = null;
-        // Cells are created only when there are too few, and then one per achievement is added on
-        // top of the existing ones, so the pool can grow beyond what is needed.
+        // Only the missing cells are cloned, starting from the current count, so a longer list
+        // keeps the existing cells.
         if (m_AchievementCells.Count < achievementList.Count)
         {
-            for (int i = 0; i < m_achievementList.Count; ++i)
+            for (int i = m_AchievementCells.Count; i < m_achievementList.Count; ++i)
             {
                 cell = Instantiate(m_AchievementCell) as LMHQuestUI_Cell;
                 cell.transform.parent = m_AchievementCell.transform.parent;

@@ -184,6 +184,10 @@ public class LMHBattleUI_Normal : MonoBehaviour , LMHIEventObserver
         }
         return false;
     }
+    private void OnProc_Update()
+    {
+        showDemoToastMessage();
+    }
     private void showDemoToastMessage()
     {
         if (LMHBattle.Instance.IsShowingToastMessage() == false && m_QuestAchievement.m_GO_BookBg.activeSelf == false)

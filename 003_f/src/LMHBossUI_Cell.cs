@@ -57,8 +57,8 @@ public class LMHBossUI_Cell : LMUIWrapList_Molecule, LMHIEventObserver
     static ulong MP_DISPLAY_DENOMINATOR = 10000;
 
     /// <summary>
-    /// Only Start for BOSS_STAGE is handled, and only for non-guest accounts. Update and End change
-    /// nothing, so an event cost written into the stage info stays after the event ends.
+    /// Only Start and End for BOSS_STAGE are handled, and only for non-guest accounts; End puts back
+    /// the stage's own cost and layout. Update changes nothing.
     /// </summary>
     void LMHIEventObserver.Receive(LMHEventScheduler.State state, Contents contents, List<EventData> dataList)
     {
@@ -93,7 +93,7 @@ public class LMHBossUI_Cell : LMUIWrapList_Molecule, LMHIEventObserver
 
                         // This writes into the shared BossStageInfo object, so anything else
                         // reading required_mana_point, including the list's affordability check,
-                        // sees the event cost from then on.
+                        // sees the event cost until the event ends.
                         updateNeededManaPointToEventPoint();
                         updatetMpUIGroupToEventUI();
                     }
@@ -102,6 +102,13 @@ public class LMHBossUI_Cell : LMUIWrapList_Molecule, LMHIEventObserver
             case LMHEventScheduler.State.Update:
                 break;
             case LMHEventScheduler.State.End:
+                if (contents == Contents.BOSS_STAGE && m_isEvent)
+                {
+                    m_isEvent = false;
+                    m_GO_2DSpriteEvent.SetActive(false);
+                    updateNeededManaPointToBasicPoint();
+                    updateMpUIGroupToBasicUI();
+                }
                 break;
             default:
                 break;

@@ -155,6 +155,7 @@ public class LMHGameUI_NewSkillBook : LMHGameUI
                 case eSkillBookMode.Submit_Passive_Ready:
                 case eSkillBookMode.Enchant_Active_Ready:
                 case eSkillBookMode.Enchant_Passive_Ready:
+                    PAGameDataManager.instance.GetCurrentAccount().SaveChangedSkillSlot();
                     LMHSceneGame.Instance.ChangeGameMode(LMHSceneGame.eGameMode.Battle_Normal);
                     break;
                 case eSkillBookMode.Submit_Active:
