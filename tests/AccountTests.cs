@@ -117,6 +117,30 @@ namespace Tests
         }
 
         /// <summary>
+        /// The live account (current) and one whose session has ended: its check fails and drops it,
+        /// the screen starts again and lists the live one; a character slot's button on its card
+        /// switches the account to that character.
+        /// </summary>
+        [Fact]
+        public void AccountScreen_DropsAnEndedAccount_ListsTheLiveOne_AndASlotSelectsItsCharacter()
+        {
+            LoadedGame.Login();
+            PAGameDataManager.instance.MakeNewAccount().Session = "ended";
+            LMHSceneGame game = GameScene.Make();
+            WireAccountScreen();
+
+            game.ChangeGameMode(LMHSceneGame.eGameMode.Account);
+            Assert.True(TestClient.RunUntil(() => GameObject.Find("Account_0") != null));
+            PAGameData_Account live = PAGameDataManager.instance.GetCurrentAccount();
+            Assert.Equal((1, m_Server.Account.Session), (PAGameDataManager.instance.GetAccountCount(), live.Session));
+
+            Transform lyra = GameObject.Find("Account_0").transform.FindChild(PADataTableManager.LMHFactoryText.GetTranslateString(21806) + 1);
+            LoadedGame.Button(lyra, "Button_SelectCharacterSlot1", LMHSubSceneGameUI.Instance.m_Account).OnClick();
+            Assert.Equal(1002ul, live.GetLastSelectedCharacter_ArcaID());
+            Assert.Empty(TestClient.Errors);
+        }
+
+        /// <summary>
         /// The account screen's widgets its scene wires: the card template (with its character card
         /// and, three levels down, its delete button sending to the screen), the add button and the
         /// scroll area, each with its collider; and the login screen's back button.

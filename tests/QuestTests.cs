@@ -53,10 +53,11 @@ namespace Tests
         }
 
         // Quest 1 (done) gives 20 crystals; finishing it brings the weekly quest 7 (4 of 5) to its target.
+        // Quest 6 (done) gives 50 exp: from 480 of 500 the grade rises.
         [Fact]
         public void FinishingADoneQuest_GivesItsCrystals_AndTheBookShowsItRewarded()
         {
-            LoadedGame.Texts(PADataManager.PADataType.CommonText, "TUTO_MSG2");
+            LoadedGame.Texts(PADataManager.PADataType.CommonText, "TUTO_MSG2", "TUTO_MSG3");
             List<LMHQuestUI_Cell> cells = OpenQuestBook();
             Assert.Equal(m_Server.Account.Quests.Count, cells.Count);
             LMHQuestUI_Cell done = cells.Find(c => c.QuestInfo.quest_id == 1);
@@ -71,6 +72,10 @@ namespace Tests
             Assert.True(done.m_GO_RewardComplete.activeSelf);
             Assert.True(weekly.IsProgressComplete);
             Assert.True(m_Panel.m_QuestBook.IsShowingResult());
+
+            m_Server.Account.Grade.exp = 480;
+            LoadedGame.Press(cells.Find(c => c.QuestInfo.quest_id == 6));
+            Assert.Equal(4u, PAGameDataManager.instance.GetCurrentAccount().AccountGrade.grade);
             Assert.Empty(TestClient.Errors);
         }
 

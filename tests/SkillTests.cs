@@ -19,16 +19,19 @@ namespace Tests
             PAGameData_Account account = PAGameDataManager.instance.GetCurrentAccount();
 
             // Fire Bolt (group 20, second of the active rows) is learned at level 1: enchanting
-            // learns level 2 (skill 21), for its 20 crystals from the skill table.
+            // learns level 2 (skill 21), for its 20 crystals from the skill table, as the popup
+            // offers it; learned, level 2 (the last) has no next price.
             LMHSkillUI_Molecule fireBolt = book.m_Panel_SkillCellList.transform.GetChild(1).GetComponent<LMHSkillUI_Molecule>();
             Screens.Click(book, fireBolt);
             Screens.Click(book, fireBolt.m_Button_Enchant, "Enchant");
+            Assert.Equal("20", book.m_SkillEnchantPopUp.m_Label_RequiredCrystal.text);
             Screens.Click(book, book.m_SkillEnchantPopUp.m_Button_Enchant, "B_EnchantDo");
             Assert.True(TestClient.RunUntil(() => account.GetSkillGroupBySkillId(21) != null));
 
             LMHGameData_Skill.cSkillGroup group = account.GetSkillGroupBySkillId(21);
             Assert.Equal(20u, group.m_uiGroupID);
             Assert.Equal(2, group.m_nCurrentLevel);
+            Assert.Equal(0ul, group.m_arcaSkillInfo.crystal);
             Assert.Equal(130ul, account.AccountCrystal);
             Assert.Equal(130ul, m_Server.Account.Crystals);
             Assert.Equal("130", book.m_Label_CrystalCount.text);

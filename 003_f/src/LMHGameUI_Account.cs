@@ -75,6 +75,7 @@ public class LMHGameUI_Account : LMHGameUI
 
 		int nCurrentAccountIdx = PAGameDataManager.instance.GetCurrentAccountIdx();
 
+		m_listLoginIndex.Clear();
 		for ( int i = 0; i < PAGameDataManager.instance.GetAccountCount(); i++ )
 		{
 			if ( i != nCurrentAccountIdx )
@@ -143,7 +144,7 @@ TAG_LoadLoginScene:
 
 			if ( sender.name.StartsWith( "Button_SelectCharacterSlot" ) )
 			{
-				int charIdx = int.Parse( sender.name.Substring( 10 ) );
+				int charIdx = int.Parse( sender.name.Substring( "Button_SelectCharacterSlot".Length ) );
 
 				PAGameDataManager.instance.GetAccountByIdx( accountIdx ).SetLastSelectedCharIdx( charIdx );
 			}

@@ -252,12 +252,7 @@ public partial class GameServer
 		}
 
 		Account.Crystals += reward.crystal + reward.bonus_crystal;
-		Account.Grade.exp += reward.account_exp;
-		if (Account.Grade.exp >= Account.Grade.exp_for_next_grade)
-		{
-			Account.Grade.exp -= Account.Grade.exp_for_next_grade;
-			Account.Grade.grade++;
-		}
+		Account.AddExp(reward.account_exp);
 
 		instance.Finished = true;
 		instance.PlayResult = playResult;

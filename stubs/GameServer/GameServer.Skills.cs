@@ -2,7 +2,8 @@
 // through PAGameData_Account.LearnSkill). What a skill needs and costs comes from the shipped skill
 // table (003_f/data/LMHSkill.csv, read by the client's own LMHDataTable_Skill): its group, step,
 // prev_skl, the level column as the account grade it asks for, and crystal / book as the price in
-// each currency. The account holds one skill per group; the learned skill takes its group's place.
+// each currency. The account holds one skill per group; the learned skill takes its group's place,
+// carrying its next step's price (what the client shows and checks for the next learn).
 // Training books are the supply items of name id 20000 (PAGameData_Inventory.GetTrainingBookCount).
 using System;
 using System.IO;
@@ -72,7 +73,8 @@ public partial class GameServer
 			return ack;
 		}
 
-		Account.Skills[nOwned] = new SkillInfo { skill_id = skill.m_ID, prev_skill_id = (uint)skill.m_PREV_SKL, next_skill_id = (uint)skill.m_NEXT_SKL, account_grade = (uint)skill.m_LEVEL, crystal = (ulong)skill.m_CRYSTAL, training_book = (ulong)skill.m_BOOK, is_learned = true };
+		LMHDataTable_Skill.LMHSkillData next = m_SkillTable.GetSkillData((uint)skill.m_NEXT_SKL);
+		Account.Skills[nOwned] = new SkillInfo { skill_id = skill.m_ID, prev_skill_id = (uint)skill.m_PREV_SKL, next_skill_id = (uint)skill.m_NEXT_SKL, account_grade = (uint)skill.m_LEVEL, crystal = next == null ? 0 : (ulong)next.m_CRYSTAL, training_book = next == null ? 0 : (ulong)next.m_BOOK, is_learned = true };
 		ack.result = ARCACLIENT_LEARN_SKILL_ACK_PACKET.eResultCode.LEARN_SUCCESS;
 		ack.skill_info = Account.Skills[nOwned];
 		ack.crystals = Account.Crystals;

@@ -55,10 +55,10 @@ public partial class GameServerAccount
 		return advanced;
 	}
 
-	// Gives the quest's reward to the account and returns it as the reply carries it: crystals, tam
-	// and account exp are added; a weapon is a new item in the equipment; a scroll adds to its supply
-	// stack (the reply's item holds the amount added, as the client adds it to its stack); a raffle
-	// ticket is a new ticket of the current round.
+	// Gives the quest's reward to the account and returns it as the reply carries it: crystals and
+	// tam are added; account exp goes to the grade (AddExp); a weapon is a new item in the
+	// equipment; a scroll adds to its supply stack (the reply's item holds the amount added, as the
+	// client adds it to its stack); a raffle ticket is a new ticket of the current round.
 	public QuestReward GiveQuestReward(Quest quest)
 	{
 		QuestReward reward = new QuestReward();
@@ -73,7 +73,7 @@ public partial class GameServerAccount
 				reward.tam_point = quest.reward_amount;
 				break;
 			case Quest.eQuestRewardType.QUEST_REWARD_TYPE_ACCOUNT_EXP:
-				Grade.exp += quest.reward_amount;
+				AddExp(quest.reward_amount);
 				reward.account_exp = quest.reward_amount;
 				break;
 			case Quest.eQuestRewardType.QUEST_REWARD_TYPE_WEAPON:

@@ -56,11 +56,12 @@ public partial class GameServerAccount
 	// Inventory: two weapons (one equipped) and enchant stones.
 	public InventoryInfo Inventory = new InventoryInfo();
 
-	// Skills, one per skill group (the group's current step), and the user setting.
+	// Skills, one per skill group (the group's current step; a learned one carries its next step's
+	// price, an unlearned one its own), and the user setting.
 	public List<SkillInfo> Skills = new List<SkillInfo>
 	{
 		new SkillInfo { skill_id = 1, prev_skill_id = 0, next_skill_id = 0, account_grade = 1, crystal = 0, training_book = 0, is_learned = true },
-		new SkillInfo { skill_id = 20, prev_skill_id = 0, next_skill_id = 21, account_grade = 1, crystal = 10, training_book = 1, is_learned = true },
+		new SkillInfo { skill_id = 20, prev_skill_id = 0, next_skill_id = 21, account_grade = 1, crystal = 20, training_book = 2, is_learned = true },
 		new SkillInfo { skill_id = 30, prev_skill_id = 0, next_skill_id = 0, account_grade = 1, crystal = 10, training_book = 1, is_learned = false },
 		new SkillInfo { skill_id = 40, prev_skill_id = 0, next_skill_id = 0, account_grade = 1, crystal = 10, training_book = 1, is_learned = false },
 		new SkillInfo { skill_id = 50, prev_skill_id = 0, next_skill_id = 0, account_grade = 1, crystal = 10, training_book = 1, is_learned = false },
@@ -74,6 +75,17 @@ public partial class GameServerAccount
 	public List<RaffleTicket> RaffleTickets = NewRaffleTickets();
 	public List<BossStageInfo> BossStages = DefaultBossStages();
 	public List<Event> Events = NewEvents();
+
+	// Account exp (boss stage and quest rewards) goes to the grade: a full grade's exp raises it.
+	public void AddExp(ulong ulExp)
+	{
+		Grade.exp += ulExp;
+		if (Grade.exp >= Grade.exp_for_next_grade)
+		{
+			Grade.exp -= Grade.exp_for_next_grade;
+			Grade.grade++;
+		}
+	}
 
 	// The login name and password (up to 16 characters) go through the client's own formula.
 	public GameServerAccount(string strLoginName, string strPassword)
