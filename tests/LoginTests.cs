@@ -105,5 +105,63 @@ namespace Tests
             Assert.Equal(0, nResult);
             Assert.True(PANetwork.Instance.IsLogedIn());
         }
+
+        /// <summary>
+        /// The login screen's start signs in to QQ through the Android bridge; its token logs in, and
+        /// the device check, the account's data and the battle mode follow (a first run's is the
+        /// tutorial). The account is stored with its QQ id: a fresh start's login check asks the
+        /// bridge for a token again and logs in with it.
+        /// </summary>
+        [Fact]
+        public void LoginScreen_SignsInToQQ_AndLogsInByToken_AsDoesTheFreshStartsCheck()
+        {
+            LoginScreen();
+            Assert.True(TestClient.RunUntil(() => LMHSceneGame.Instance.CurrentGameMode == LMHSceneGame.eGameMode.Tutorial));
+            Assert.Equal(m_Server.Account.Session, PAGameDataManager.instance.GetCurrentAccount().Session);
+            Assert.Equal(PAProtocols.ARCACLIENT_USER_SETTING_REQ, m_Server.Server.Received[m_Server.Server.Received.Count - 1]);
+            Assert.Empty(TestClient.Errors);
+
+            string strOldSession = m_Server.Account.Session;
+            string strSaveFolder = UnityEngine.Host.PersistentDataPath;
+            LMNetworkManager.instance.Disconnect();
+            TestClient.Start(strSaveFolder);
+            Assert.Equal("qq-20001", PAGameDataManager.instance.GetCurrentAccount().QQId);
+            Assert.True(TestClient.RunUntil(() => PANetwork.Instance.IsLogedIn()));
+            Assert.NotEqual(strOldSession, m_Server.Account.Session);
+            Assert.Equal(m_Server.Account.Session, PAGameDataManager.instance.GetCurrentAccount().Session);
+            Assert.Equal(PAProtocols.ARCACLIENT_LOGIN_TOKEN_REQ, m_Server.Server.Received[m_Server.Server.Received.Count - 1]);
+            Assert.DoesNotContain(PAProtocols.ARCACLIENT_LOGIN_CHECK_REQ, m_Server.Server.Received);
+            Assert.Empty(TestClient.Errors);
+        }
+
+        [Fact]
+        public void LoginScreen_SignInOfAnotherQQId_IsRefused_WithTheMessageBox()
+        {
+            // The sign-in signs in another QQ id than the one the server (made first) read.
+            Environment.SetEnvironmentVariable("QQ_ID", "20002");
+            try
+            {
+                LoadedGame.Texts(PADataManager.PADataType.CommonText, "LobbyLogInMore1");
+                LoginScreen();
+                Assert.True(TestClient.RunUntil(() => PAGlobalUI.Instance.m_Messagebox.IsShow));
+                Assert.Equal("LobbyLogInMore1", LoadedGame.Message());
+                Assert.Equal(PAProtocols.ARCACLIENT_LOGIN_TOKEN_REQ, m_Server.Server.Received[m_Server.Server.Received.Count - 1]);
+                Assert.Equal(0, PAGameDataManager.instance.GetAccountCount());
+                Assert.False(PANetwork.Instance.IsLogedIn());
+                Assert.Empty(TestClient.Errors);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("QQ_ID", null);
+            }
+        }
+
+        /// <summary>The game scene (its login screen's back button wired, as its scene does) in game mode Login.</summary>
+        static void LoginScreen()
+        {
+            GameScene.Make();
+            LMHSubSceneGameUI.Instance.m_Login.m_LMUIButtonScale_BackButton = Scene.Child<LMUIButtonScale>(LMHSubSceneGameUI.Instance.m_Login.transform, "BackButton");
+            Screens.ChangeGameMode(LMHSceneGame.eGameMode.Login);
+        }
     }
 }

@@ -1,8 +1,11 @@
 // Stands in for the game server: the secure connection, game config, notices, keep-alive, login
-// (ID and password with its captcha form, login check and refresh; no QQ token service here),
-// logout and device registration.
+// (ID and password with its captcha form, QQ token, login check and refresh), logout and device
+// registration. Token rule, shared with the QQ sign-in stand-in (stubs/UnityEngine/Android.cs): the
+// token for a QQ id is the UTF-8 bytes of "qq:" followed by the QQ id.
 using System;
+using System.Linq;
 using System.Security.Cryptography;
+using System.Text;
 using dranotra;
 
 public partial class GameServer
@@ -106,21 +109,35 @@ public partial class GameServer
 		{
 			Account.WrongPasswordCount = 0;
 			Account.CaptchaKey = null;
-			Account.NewSession();
-			ack.result = ARCACLIENT_LOGIN_ACK_PACKET.eResult.RP_OK;
-			ack.account_info = Account.AccountInfo();
+			LoggedIn(ack);
 		}
 		return ack;
 	}
 
+	// A login that passed: a new session and the account.
+	void LoggedIn(ARCACLIENT_LOGIN_ACK_PACKET ack)
+	{
+		Account.NewSession();
+		ack.result = ARCACLIENT_LOGIN_ACK_PACKET.eResult.RP_OK;
+		ack.account_info = Account.AccountInfo();
+	}
+
+	// The token the sign-in issues for the account's QQ id logs in; any other is refused.
 	[Handler(PAProtocols.ARCACLIENT_LOGIN_TOKEN_REQ, PAProtocols.ARCACLIENT_LOGIN_ACK)]
 	ARCACLIENT_LOGIN_ACK_PACKET LoginToken(Connection c, ARCACLIENT_LOGIN_TOKEN_REQ_PACKET req)
 	{
 		ARCACLIENT_LOGIN_ACK_PACKET ack = new ARCACLIENT_LOGIN_ACK_PACKET();
 		ack.transaction_id = req.transaction_id;
 		ack.arca_protocol_version = ProtocolVersion;
-		ack.result = ARCACLIENT_LOGIN_ACK_PACKET.eResult.RP_ERROR;
-		ack.error_text = "no QQ token service";
+
+		if (req.qqid.ToString() == Account.QQId && req.login_token.SequenceEqual(Encoding.UTF8.GetBytes("qq:" + req.qqid)))
+		{
+			LoggedIn(ack);
+		}
+		else
+		{
+			ack.result = ARCACLIENT_LOGIN_ACK_PACKET.eResult.RP_ERROR;
+		}
 		return ack;
 	}
 

@@ -22,6 +22,8 @@ public partial class GameServerAccount
 	public int WrongPasswordCount;
 	public string CaptchaKey;
 	public string CaptchaText;
+	// The QQ id token login accepts: the setting QQ_ID, as the QQ sign-in stand-in reads it.
+	public string QQId = Environment.GetEnvironmentVariable("QQ_ID") ?? "20001";
 
 	// The account and its session (ArcaAccount).
 	public string UserId = "10001";

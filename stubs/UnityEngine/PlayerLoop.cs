@@ -1,7 +1,8 @@
 // Stand-in for the Unity player's scene and frame loop (engine internals, not a Unity API): the
 // registry of live GameObjects and MonoBehaviours; Awake / OnEnable / Start / FixedUpdate / Update /
 // LateUpdate / OnDisable / OnDestroy / OnApplicationPause / OnApplicationQuit called by name; the
-// coroutines, Invoke timers, end-of-frame Destroy and level loads; SendMessage by name. An exception
+// coroutines, Invoke timers, end-of-frame Destroy and level loads; SendMessage by name, and the Java
+// side's UnitySendMessage (to an object by name, delivered at the next frame). An exception
 // thrown by one call is printed and the frame goes on, as in Unity. Driven by Host.RunFrame.
 using System;
 using System.Collections;
@@ -19,6 +20,7 @@ namespace UnityEngine
 		static readonly List<InvokeEntry> s_Invokes = new List<InvokeEntry>();
 		static readonly List<Object> s_DestroyQueue = new List<Object>();
 		static readonly List<KeyValuePair<string, bool>> s_LevelQueue = new List<KeyValuePair<string, bool>>();
+		static readonly List<string[]> s_JavaMessages = new List<string[]>();
 		static readonly Dictionary<Type, Dictionary<string, MethodInfo>> s_Methods = new Dictionary<Type, Dictionary<string, MethodInfo>>();
 		static float s_FixedAccumulator;
 		internal static int s_FrameCount;
@@ -143,6 +145,27 @@ namespace UnityEngine
 			}
 			if (!received && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
+		}
+
+		// UnitySendMessage from the Java side: queued, and sent at the next frame's start to the object
+		// of that name found then.
+		internal static void UnitySendMessage(string objectName, string methodName, string message)
+		{
+			s_JavaMessages.Add(new[] { objectName, methodName, message });
+		}
+
+		static void SendJavaMessages()
+		{
+			string[][] queue = s_JavaMessages.ToArray();
+			s_JavaMessages.Clear();
+			foreach (string[] m in queue)
+			{
+				GameObject go = FindGameObject(m[0]);
+				if ((object)go == null)
+					Debug.Log("SendMessage: object " + m[0] + " not found!");
+				else
+					SendMessage(go, m[1], m[2], SendMessageOptions.DontRequireReceiver);
+			}
 		}
 
 		static void CallAll(string message, bool startedOnly, object arg)
@@ -525,6 +548,7 @@ namespace UnityEngine
 			Time.s_DeltaTime = deltaTime;
 			Time.s_Time += deltaTime;
 
+			SendJavaMessages();
 			StartPass();
 			s_FixedAccumulator += deltaTime;
 			while (Time.fixedDeltaTime > 0f && s_FixedAccumulator >= Time.fixedDeltaTime)
@@ -574,6 +598,7 @@ namespace UnityEngine
 			s_Invokes.Clear();
 			s_DestroyQueue.Clear();
 			s_LevelQueue.Clear();
+			s_JavaMessages.Clear();
 			s_FixedAccumulator = 0f;
 			s_FrameCount = 0;
 			Rigidbody2D.Reset();

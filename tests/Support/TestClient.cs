@@ -30,9 +30,9 @@ namespace Tests.Support
             return Errors.FindAll(e => !e.StartsWith("NoFile") && !e.Contains("LMHAssetBundleManager."));
         }
 
-        public static void Start()
+        public static void Start(string strSaveFolder = null)
         {
-            Reset();
+            Reset(strSaveFolder);
             Errors.Clear();
             Host.Logged = (text, isError) => { if (isError) Errors.Add(text); };
             MakeDataManager();
@@ -43,11 +43,11 @@ namespace Tests.Support
             Host.RunFrame(); // PAPersistent.Start: server config, PANetwork
         }
 
-        /// <summary>The engine stand-in's scene cleared, a new local save folder, the client's singletons reset.</summary>
-        public static void Reset()
+        /// <summary>The engine stand-in's scene cleared, a new local save folder (or the one given), the client's singletons reset.</summary>
+        public static void Reset(string strSaveFolder = null)
         {
             Host.Reset();
-            Host.PersistentDataPath = Directory.CreateTempSubdirectory("client").FullName;
+            Host.PersistentDataPath = strSaveFolder ?? Directory.CreateTempSubdirectory("client").FullName;
             PAGameDataManager.instance = new PAGameDataManager();
             f.StoreHelper.messageAvailable = new f.StoreHelper();
             new LMNetworkManager();
