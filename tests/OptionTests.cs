@@ -43,6 +43,36 @@ namespace Tests
         }
 
         [Fact]
+        public void Tutorial_FromTheOptions_PagesToTheLastPage_AndItsArrowGoesBackToTheOptions()
+        {
+            GameScene.Make();
+            LMHGameUI_Tutorial tutorial = Screens.Wire(LMHSubSceneGameUI.Instance.m_Tutorial);
+            tutorial.m_TextureAssetBundleNames = new[] { "tutorial_01", "tutorial_02", "tutorial_03" };
+            // The bundle config lists the scene's pages (their bundles are not made).
+            foreach (string strPage in tutorial.m_TextureAssetBundleNames)
+                PAPersistent.Instance.m_dictBundleConfig[strPage + ".unity3d"] = strPage;
+            LMHGameUI_Option option = Screens.Wire(LMHSubSceneGameUI.Instance.m_Option);
+            Screens.ChangeGameMode(LMHSceneGame.eGameMode.Option);
+            Screens.Click(option, f.PartitionEditor.OpenAspect(33183));
+            Assert.True(TestClient.RunUntil(() => LMHSceneGame.Instance.CurrentGameMode == LMHSceneGame.eGameMode.Tutorial));
+
+            // Each page's failed load (its NoFile box) lets the next press page on.
+            for (int nPage = 1; nPage <= 3; nPage++)
+            {
+                Assert.True(TestClient.RunUntil(() => TestClient.Errors.Contains("NoFile : tutorial_0" + nPage + "_l.d")));
+                Host.RunFrame();
+                if (nPage < 3)
+                    tutorial.gameObject.SendMessage("OnButtonPress", new GameObject("Button_Right"), SendMessageOptions.RequireReceiver);
+            }
+            Assert.True(tutorial.m_TweenScale_Start.gameObject.activeSelf);
+            Assert.False(tutorial.m_LMButtonScale_SkipButton.gameObject.activeSelf);
+
+            tutorial.gameObject.SendMessage("OnButtonPress", new GameObject("Button_Right"), SendMessageOptions.RequireReceiver);
+            Assert.True(TestClient.RunUntil(() => LMHSceneGame.Instance.CurrentGameMode == LMHSceneGame.eGameMode.Option));
+            Assert.Empty(TestClient.NonBundleErrors());
+        }
+
+        [Fact]
         public void CharacterStatus_ShowsTheSelectedHeroAndSwitchesHeroes()
         {
             LoadedGame.Make();
