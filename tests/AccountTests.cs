@@ -117,14 +117,15 @@ namespace Tests
         }
 
         /// <summary>
-        /// The live account (current) and one whose session has ended: its check fails and drops it,
-        /// the screen starts again and lists the live one; a character slot's button on its card
-        /// switches the account to that character.
+        /// The live account (current) and two whose session has ended (the add button off at three):
+        /// their checks fail and drop them, the screen starts again, lists the live one and turns the
+        /// add button on; a character slot's button on its card switches the account to that character.
         /// </summary>
         [Fact]
         public void AccountScreen_DropsAnEndedAccount_ListsTheLiveOne_AndASlotSelectsItsCharacter()
         {
             LoadedGame.Login();
+            PAGameDataManager.instance.MakeNewAccount().Session = "ended";
             PAGameDataManager.instance.MakeNewAccount().Session = "ended";
             LMHSceneGame game = GameScene.Make();
             WireAccountScreen();
@@ -133,6 +134,7 @@ namespace Tests
             Assert.True(TestClient.RunUntil(() => GameObject.Find("Account_0") != null));
             PAGameData_Account live = PAGameDataManager.instance.GetCurrentAccount();
             Assert.Equal((1, m_Server.Account.Session), (PAGameDataManager.instance.GetAccountCount(), live.Session));
+            Assert.True(LMHSubSceneGameUI.Instance.m_Account.m_UIButtonImage_Login.isEnabled);
 
             Transform lyra = GameObject.Find("Account_0").transform.FindChild(PADataTableManager.LMHFactoryText.GetTranslateString(21806) + 1);
             LoadedGame.Button(lyra, "Button_SelectCharacterSlot1", LMHSubSceneGameUI.Instance.m_Account).OnClick();

@@ -76,6 +76,13 @@ namespace Tests
             m_Server.Account.Grade.exp = 480;
             LoadedGame.Press(cells.Find(c => c.QuestInfo.quest_id == 6));
             Assert.Equal(4u, PAGameDataManager.instance.GetCurrentAccount().AccountGrade.grade);
+
+            // The level-up panel shows; back closes it (its close button as the scene wires it) and the next back passes it.
+            Assert.True(LMHBattle.Instance.IsShowingLevelUP());
+            LMHBattle.Instance.m_ButtonMessage_CloseLevelUP.m_objButtonTarget = LMHBattle.Instance.gameObject;
+            LMHBattle.Instance.m_ButtonMessage_CloseLevelUP.functionName = "OnCloseLevelUp";
+            LMHSceneGame.Instance.OnBackButtonPressed();
+            Assert.True(TestClient.RunUntil(() => !LMHBattle.Instance.IsShowingLevelUP()));
             Assert.Empty(TestClient.Errors);
         }
 

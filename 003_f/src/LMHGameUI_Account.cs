@@ -66,11 +66,15 @@ public class LMHGameUI_Account : LMHGameUI
 		if(PAGameDataManager.instance.GetAccountCount() == 0)
 			goto TAG_LoadLoginScene;
 
-		// At the limit the add-account button is disabled. Button_NewLogin also checks the count
-		// again.
+		// At the limit the add-account button is disabled, below it enabled (a dropped account
+		// starts the screen again). Button_NewLogin also checks the count again.
 		if ( PAGameDataManager.instance.GetAccountCount() >= MAX_ACCOUNT_COUNT )
 		{
 			m_UIButtonImage_Login.DisableButton();
+		}
+		else
+		{
+			m_UIButtonImage_Login.EnableButton();
 		}
 
 		int nCurrentAccountIdx = PAGameDataManager.instance.GetCurrentAccountIdx();

@@ -17,10 +17,12 @@ public partial class GameServerAccount
 		BossStageEvent boss = new BossStageEvent { stage_mode = BossStageEvent.eStageMode.normal, bonus_percent = 20 };
 		boss.extend_data_list.Add(new BossStageEvent.ExtendData { boss_stage_id = 1, original_mana = 250000, event_mana = 200000 });
 
+		// Each grade's winners as the prize table (RafflePrizes) has them, times the event's multiple.
 		RaffleTicketEvent raffle = new RaffleTicketEvent { multiple_value = 2 };
+		uint[] amounts = { 1, 3, 10, 50 };
 		for (uint grade = 1; grade <= 4; grade++)
 		{
-			raffle.extend_data_list.Add(new RaffleTicketEvent.ExtendData { grade = grade, original_amount = grade * 10, event_amount = grade * 20 });
+			raffle.extend_data_list.Add(new RaffleTicketEvent.ExtendData { grade = grade, original_amount = amounts[grade - 1], event_amount = amounts[grade - 1] * 2 });
 		}
 
 		return new List<Event>
