@@ -21,10 +21,18 @@ namespace Tests
             Screens.ChangeGameMode(LMHSceneGame.eGameMode.Blacksmith);
             PAGameData_Account account = PAGameDataManager.instance.GetCurrentAccount();
 
-            // The equipped sword is the target; two stones (200 exp) reach enchantment level 1.
+            // The tip's buttons open and close it.
+            Screens.Click(smith, "Button_OpenTip");
+            Assert.True(smith.m_GO_Tip.activeSelf);
+            Screens.Click(smith, "Button_CloseTip");
+            Assert.False(smith.m_GO_Tip.activeSelf);
+
+            // The equipped sword is the target; two stones (200 exp, as the preview shows) reach
+            // enchantment level 1.
             Screens.Click(smith, "Button_Enchant");
             Screens.Click(inventory, Screens.Cell(inventory, 6001));
             Screens.Click(inventory, Screens.Cell(inventory, 6001));
+            Assert.Equal("EXP : 0 (+200)", smith.m_ItemCell.m_Label_Exp.text);
             Screens.Click(smith, "Button_Enchant_Ok");
             Screens.Click(inventory, Scene.Child<UnityEngine.Transform>(inventory.m_PopUp_Enchant.transform, "Button_Enchant_Exec"));
             Assert.True(TestClient.RunUntil(() => inventory.m_PopUp_EnchantResult.gameObject.activeSelf));
@@ -70,12 +78,19 @@ namespace Tests
             Assert.True(TestClient.RunUntil(() => LMHSubSceneGameUI.Instance.m_BossModeReady.EquipedWeaponId == 5002));
             Assert.Equal(5002ul, m_Server.Account.UserSetting.equip_weapon);
 
-            // The sword and two stones are sold, each item by its amount: 10 + 2 x 1 crystals.
+            // The sword and two stones are sold, each item by its amount: 10 + 2 x 1 crystals. The
+            // sword taken back by its material cell leaves the count; the confirm's cancel closes it.
             Screens.Click(smith, "Button_Back");
             Screens.Click(smith, "Button_Menu_Sell");
             Screens.Click(inventory, Screens.Cell(inventory, 5001));
+            Screens.Click(smith.m_SmithUI_Sell, smith.m_SmithUI_Sell.m_MaterialCells[0].m_GO_AddRemove_0.transform, "btn_Material_Cell");
+            Assert.StartsWith("0/", smith.m_SmithUI_Sell.m_Label_ItemsToSellCount.text);
+            Screens.Click(inventory, Screens.Cell(inventory, 5001));
             Screens.Click(inventory, Screens.Cell(inventory, 6001));
             Screens.Click(inventory, Screens.Cell(inventory, 6001));
+            Screens.Click(smith.m_SmithUI_Sell, "Btn_SellCheck");
+            Screens.Click(smith.m_SmithUI_Sell.m_PopUp_SellConfirm, PADataTableManager.LMHFactoryText.GetTranslateString(22096));
+            Assert.False(smith.m_SmithUI_Sell.m_PopUp_SellConfirm.gameObject.activeSelf);
             Screens.Click(smith.m_SmithUI_Sell, "Btn_SellCheck");
             Screens.Click(smith.m_SmithUI_Sell.m_PopUp_SellConfirm, PADataTableManager.LMHFactoryText.GetTranslateString(22139));
             Assert.True(TestClient.RunUntil(() => smith.CurrentState == LMHGameUI_NewBlacksmith.eBlacksmithMode.Sell_Popup_Result));

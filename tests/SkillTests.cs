@@ -86,6 +86,9 @@ namespace Tests
             LMHSkillUI_Molecule frostNova = book.m_Panel_SkillCellList.transform.GetChild(3).GetComponent<LMHSkillUI_Molecule>();
             Screens.Click(book, frostNova);
             Screens.Click(book, frostNova.m_Button_Learn, "ButtonEnchant");
+            book.OnBackButtonPressed(); // closes the popup only
+            Assert.False(book.m_BlackBG_PopUp.activeSelf);
+            Screens.Click(book, frostNova.m_Button_Learn, "ButtonEnchant");
             Screens.Click(book, book.m_SkillEnchantPopUp.m_Button_Enchant, "EnchantPopupButton");
             Assert.True(TestClient.RunUntil(() => PAGlobalUI.Instance.m_Messagebox.IsShow));
 

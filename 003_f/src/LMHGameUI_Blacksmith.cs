@@ -234,11 +234,11 @@ public class LMHGameUI_Blacksmith : LMHGameUI
 		}
 		else if (sender.name == "Button_CloseTip")
 		{
-			m_GO_Tip.SetActive(true);
+			m_GO_Tip.SetActive(false);
 		}
 		else if (sender.name == "Button_OpenTip")
 		{
-			m_GO_Tip.SetActive(false);
+			m_GO_Tip.SetActive(true);
 		}
 	}
 

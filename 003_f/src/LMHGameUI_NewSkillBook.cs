@@ -142,6 +142,11 @@ public class LMHGameUI_NewSkillBook : LMHGameUI
 
     public override bool OnBackButtonPressed()
     {
+        if (isOpenedPopUp())
+        {
+            closePopUp();
+            return true;
+        }
         m_LMUIButtonScale_BackButton.OnClick();
         return true;
     }
@@ -302,8 +307,7 @@ public class LMHGameUI_NewSkillBook : LMHGameUI
                 m_Button_TabPassive.EnableButton();
                 // Enchant modes hide the loadout panel, so they use a taller list: height 880
                 // instead of 680, with the center moved down from -55 to -155 to keep the top edge
-                // in place. Submit_Passive_Ready sets no region and keeps whichever one was set
-                // before.
+                // in place.
                 m_Panel_SkillCellList.baseClipRegion = new UnityEngine.Vector4(0, -55, 730f, 680f);
                 setData_ActiveSkill();
                 setEquipped(m_selected_SetIndex);
@@ -340,6 +344,7 @@ public class LMHGameUI_NewSkillBook : LMHGameUI
                 // passive
                 m_Button_TabActive.EnableButton();
                 m_Button_TabPassive.DisableButton();
+                m_Panel_SkillCellList.baseClipRegion = new UnityEngine.Vector4(0, -55, 730f, 680f);
                 setData_PassiveSkill();
                 m_BlackBG_Submit.SetActive(false);
                 changeDepth_SkillMol(false);

@@ -768,6 +768,7 @@ public class LMHInvenUI : MonoBehaviour
 					if (itemInfo != null)
 					{
 						mol.SetSupplyItemCell(num2, itemInfo);
+						num2++;
 					}
 				}
 				for (int i = num2; i < mol.m_ItemCellList.Count; i++)

@@ -122,6 +122,7 @@ public class LMHSmithUI_Sell : LMHSmithUI_Base
                     {
                         m_MaterialCells[i].gameObject.SetActive(true);
                     }
+                    m_PopUp_SellConfirm.Close();
 
                     // bClear also resets m_sellingCount, so a new sale chain starts from the first
                     // item again.
@@ -274,6 +275,7 @@ public class LMHSmithUI_Sell : LMHSmithUI_Base
 
         // Redraws the cells and recomputes the crystal total after any removal.
         setMaterialItems();
+        setCountSellItems(m_matItemInfoList.Count);
     }
 
     void setCountSellItems(int itemsToSellCount)

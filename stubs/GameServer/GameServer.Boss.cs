@@ -266,7 +266,7 @@ public partial class GameServer
 	{
 		if (loot.item_name_id < 10000)
 		{
-			ItemInfo weapon = new ItemInfo { item_id = loot.item_id, name_id = loot.item_name_id, item_level = 1, amount = loot.item_amount, body_parts = ItemInfo.BodyParts.NOT_EQUIPED, durability = 100, max_durability = 100, enchantment_level = 0, is_enchantable = true, inventory_type = ItemInfo.eInventoryType.INVEN_EQUIPMENT, selling_price = 10 };
+			ItemInfo weapon = new ItemInfo { item_id = loot.item_id, name_id = loot.item_name_id, item_level = 1, amount = loot.item_amount, enchant_item_exp = GameServerAccount.EnchantItemExp(loot.item_name_id), body_parts = ItemInfo.BodyParts.NOT_EQUIPED, durability = 100, max_durability = 100, enchantment_level = 0, is_enchantable = true, inventory_type = ItemInfo.eInventoryType.INVEN_EQUIPMENT, selling_price = 10 };
 			Account.Inventory.equipment_list.Add(weapon);
 			return weapon;
 		}
@@ -274,10 +274,10 @@ public partial class GameServer
 		ItemInfo stack = Account.Inventory.supply_list.Find(i => i.name_id == loot.item_name_id);
 		if (stack == null)
 		{
-			stack = new ItemInfo { item_id = loot.item_id, name_id = loot.item_name_id, item_level = 1, amount = 0, body_parts = ItemInfo.BodyParts.NOT_EQUIPED, inventory_type = ItemInfo.eInventoryType.INVEN_SUPPLY, selling_price = 1 };
+			stack = new ItemInfo { item_id = loot.item_id, name_id = loot.item_name_id, item_level = 1, amount = 0, enchant_item_exp = GameServerAccount.EnchantItemExp(loot.item_name_id), body_parts = ItemInfo.BodyParts.NOT_EQUIPED, inventory_type = ItemInfo.eInventoryType.INVEN_SUPPLY, selling_price = 1 };
 			Account.Inventory.supply_list.Add(stack);
 		}
 		stack.amount += loot.item_amount;
-		return new ItemInfo { item_id = stack.item_id, name_id = stack.name_id, item_level = stack.item_level, amount = loot.item_amount, body_parts = stack.body_parts, inventory_type = stack.inventory_type, selling_price = stack.selling_price };
+		return new ItemInfo { item_id = stack.item_id, name_id = stack.name_id, item_level = stack.item_level, amount = loot.item_amount, enchant_item_exp = stack.enchant_item_exp, body_parts = stack.body_parts, inventory_type = stack.inventory_type, selling_price = stack.selling_price };
 	}
 }

@@ -1,7 +1,7 @@
 // Stands in for the game server: the blacksmith and inventory requests (LMHGameUI_Blacksmith with
 // LMHGameUI_Inventory, LMHGameUI_NewBlacksmith with LMHSmithUI_*): enchanting an item with
 // materials, selling, and locking an item. Enchanting follows what the client shows of it: each
-// material gives its item table EXP (003_f/data/LMHItem.csv, by name id) times the amount to the
+// material gives the exp it carries (enchant_item_exp, its item table EXP) times the amount to the
 // target's item_exp, the enchantment level is the one the client's gauge puts that exp in (level n
 // from item_level * 100 * (2^n - 1), LMHInvenUI_Cell.getPickExps), and the cost is each material's
 // enchant_cost times the amount (LMHSmithUI_Enchant.setMaterialItems). A sale pays the item's
@@ -12,8 +12,6 @@ using dranotra;
 
 public partial class GameServer
 {
-	LMHDataTable_Item m_ItemTable = LoadTable(new LMHDataTable_Item(), "LMHItem.csv");
-
 	[Handler(PAProtocols.ARCACLIENT_SHOP_ENCHANT_ITEM_REQ, PAProtocols.ARCACLIENT_SHOP_ENCHANT_ITEM_ACK)]
 	ARCACLIENT_SHOP_ENCHANT_ITEM_ACK_PACKET ShopEnchantItem(Connection c, ARCACLIENT_SHOP_ENCHANT_ITEM_REQ_PACKET req)
 	{
@@ -38,8 +36,7 @@ public partial class GameServer
 				ack.result = ARCACLIENT_SHOP_ENCHANT_ITEM_ACK_PACKET.eResultCode.ENCHANT_FAIL_NO_MATERIAL_ITEMS;
 				return ack;
 			}
-			LMHDataTable_Item.LMHItemData data = m_ItemTable.GetItemData(item.name_id);
-			ulExp += (data == null ? 0 : (ulong)data.m_EXP) * material.item_amount;
+			ulExp += item.enchant_item_exp * material.item_amount;
 			ulCost += item.enchant_cost * material.item_amount;
 			materials.Add(item);
 		}

@@ -82,7 +82,7 @@ public partial class GameServer
 	}
 
 	// One of the client's data tables, read from the shipped file by its own parser.
-	static T LoadTable<T>(T table, string strFile) where T : LMHDataTable_CSV
+	internal static T LoadTable<T>(T table, string strFile) where T : LMHDataTable_CSV
 	{
 		string strDir = AppContext.BaseDirectory;
 		while (strDir != null && !Directory.Exists(Path.Combine(strDir, "003_f", "data")))

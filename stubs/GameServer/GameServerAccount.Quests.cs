@@ -78,18 +78,18 @@ public partial class GameServerAccount
 				break;
 			case Quest.eQuestRewardType.QUEST_REWARD_TYPE_WEAPON:
 				ItemInfo weapon = QuestRewardWeapons[quest.reward_object_id];
-				reward.item = new ItemInfo { item_id = NewQuestRewardItemId(), name_id = weapon.name_id, item_level = weapon.item_level, amount = 1, body_parts = ItemInfo.BodyParts.NOT_EQUIPED, durability = 100, max_durability = 100, enchantment_level = 0, is_enchantable = true, inventory_type = ItemInfo.eInventoryType.INVEN_EQUIPMENT, selling_price = weapon.selling_price };
+				reward.item = new ItemInfo { item_id = NewQuestRewardItemId(), name_id = weapon.name_id, item_level = weapon.item_level, amount = 1, enchant_item_exp = EnchantItemExp(weapon.name_id), body_parts = ItemInfo.BodyParts.NOT_EQUIPED, durability = 100, max_durability = 100, enchantment_level = 0, is_enchantable = true, inventory_type = ItemInfo.eInventoryType.INVEN_EQUIPMENT, selling_price = weapon.selling_price };
 				Inventory.equipment_list.Add(reward.item);
 				break;
 			case Quest.eQuestRewardType.QUEST_REWARD_TYPE_SCROLL:
 				ItemInfo stack = Inventory.supply_list.Find(i => i.name_id == quest.reward_object_id);
 				if (stack == null)
 				{
-					stack = new ItemInfo { item_id = NewQuestRewardItemId(), name_id = quest.reward_object_id, item_level = 1, amount = 0, body_parts = ItemInfo.BodyParts.NOT_EQUIPED, inventory_type = ItemInfo.eInventoryType.INVEN_SUPPLY, selling_price = 1 };
+					stack = new ItemInfo { item_id = NewQuestRewardItemId(), name_id = quest.reward_object_id, item_level = 1, amount = 0, enchant_item_exp = EnchantItemExp(quest.reward_object_id), body_parts = ItemInfo.BodyParts.NOT_EQUIPED, inventory_type = ItemInfo.eInventoryType.INVEN_SUPPLY, selling_price = 1 };
 					Inventory.supply_list.Add(stack);
 				}
 				stack.amount += quest.reward_amount;
-				reward.item = new ItemInfo { item_id = stack.item_id, name_id = stack.name_id, item_level = stack.item_level, amount = quest.reward_amount, body_parts = stack.body_parts, inventory_type = stack.inventory_type, selling_price = stack.selling_price };
+				reward.item = new ItemInfo { item_id = stack.item_id, name_id = stack.name_id, item_level = stack.item_level, amount = quest.reward_amount, enchant_item_exp = stack.enchant_item_exp, body_parts = stack.body_parts, inventory_type = stack.inventory_type, selling_price = stack.selling_price };
 				break;
 			case Quest.eQuestRewardType.QUEST_REWARD_TYPE_RAFFLE_TICKET:
 				reward.raffle_ticket = IssueRaffleTicket();

@@ -55,8 +55,16 @@ public partial class GameServerAccount
 	};
 	public ulong Tam = 12000;
 
-	// Inventory: two weapons (one equipped) and enchant stones.
+	// Inventory: two weapons (one equipped) and enchant stones. Each item the server makes carries
+	// its EXP of the item table (003_f/data/LMHItem.csv) as the exp it gives as a material.
 	public InventoryInfo Inventory = new InventoryInfo();
+	static readonly LMHDataTable_Item ItemTable = GameServer.LoadTable(new LMHDataTable_Item(), "LMHItem.csv");
+
+	public static ulong EnchantItemExp(uint uiNameId)
+	{
+		LMHDataTable_Item.LMHItemData data = ItemTable.GetItemData(uiNameId);
+		return data == null ? 0 : (ulong)data.m_EXP;
+	}
 
 	// Skills, one per skill group (the group's current step; a learned one carries its next step's
 	// price, an unlearned one its own), and the user setting.
@@ -101,9 +109,9 @@ public partial class GameServerAccount
 		LoginName = Encode(strLoginName);
 		PasswordHash = Encode(Convert.ToBase64String(SHA256.HashData(Encoding.UTF8.GetBytes(strLoginName + PartitionEditor.OpenAspect(27538) + strPassword))));
 
-		Inventory.equipment_list.Add(new ItemInfo { item_id = 5001, name_id = 101, item_level = 1, amount = 1, body_parts = ItemInfo.BodyParts.RIGHT_HAND_HOLD, durability = 100, max_durability = 100, enchantment_level = 0, is_enchantable = true, inventory_type = ItemInfo.eInventoryType.INVEN_EQUIPMENT, selling_price = 10, is_lock = false });
-		Inventory.equipment_list.Add(new ItemInfo { item_id = 5002, name_id = 103, item_level = 3, amount = 1, body_parts = ItemInfo.BodyParts.NOT_EQUIPED, durability = 100, max_durability = 100, enchantment_level = 0, is_enchantable = true, inventory_type = ItemInfo.eInventoryType.INVEN_EQUIPMENT, selling_price = 30, is_lock = false });
-		Inventory.supply_list.Add(new ItemInfo { item_id = 6001, name_id = 10000, item_level = 1, amount = 5, body_parts = ItemInfo.BodyParts.NOT_EQUIPED, inventory_type = ItemInfo.eInventoryType.INVEN_SUPPLY, selling_price = 1 });
+		Inventory.equipment_list.Add(new ItemInfo { item_id = 5001, name_id = 101, item_level = 1, amount = 1, enchant_item_exp = EnchantItemExp(101), body_parts = ItemInfo.BodyParts.RIGHT_HAND_HOLD, durability = 100, max_durability = 100, enchantment_level = 0, is_enchantable = true, inventory_type = ItemInfo.eInventoryType.INVEN_EQUIPMENT, selling_price = 10, is_lock = false });
+		Inventory.equipment_list.Add(new ItemInfo { item_id = 5002, name_id = 103, item_level = 3, amount = 1, enchant_item_exp = EnchantItemExp(103), body_parts = ItemInfo.BodyParts.NOT_EQUIPED, durability = 100, max_durability = 100, enchantment_level = 0, is_enchantable = true, inventory_type = ItemInfo.eInventoryType.INVEN_EQUIPMENT, selling_price = 30, is_lock = false });
+		Inventory.supply_list.Add(new ItemInfo { item_id = 6001, name_id = 10000, item_level = 1, amount = 5, enchant_item_exp = EnchantItemExp(10000), body_parts = ItemInfo.BodyParts.NOT_EQUIPED, inventory_type = ItemInfo.eInventoryType.INVEN_SUPPLY, selling_price = 1 });
 
 		for (uint i = 0; i < 3; i++)
 		{
