@@ -20,8 +20,8 @@ namespace Tests
 
         public StartTests()
         {
-            Host.Reset();
-            PAPersistent.Instance = null;
+            // A fresh process: no account left by another test (its login check would connect).
+            TestClient.Reset();
             PAGCM.Instance = null;
             PASceneUpdate.Instance = null;
             Host.UpdateFolder = Path.Combine(m_Folder, "update");
