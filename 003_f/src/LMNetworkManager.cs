@@ -380,6 +380,10 @@ public class LMNetworkManager
         {
             return;
         }
+        catch (ObjectDisposedException)
+        {
+            return;
+        }
 
         // Each read is passed to Disassemble as it arrives. A packet split across reads, or
         // several packets in one read, depends on the assembler handling it.
@@ -415,6 +419,10 @@ public class LMNetworkManager
         catch (SocketException err)
         {
             NetExceptionLog(err);
+        }
+        catch (ObjectDisposedException)
+        {
+            // Closed (Disconnect) while this read was handled: no receive is armed again.
         }
     }
 
