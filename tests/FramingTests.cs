@@ -30,5 +30,22 @@ namespace Tests
             Assert.True(TestClient.RunUntil(() => nNoticeReplies == 5));
             Assert.Empty(TestClient.Errors);
         }
+
+        [Fact]
+        public void AReplyCutOffByADroppedConnection_LeavesNothingForTheNextConnection()
+        {
+            bool bConnected = false;
+            PANetwork.Instance.DoLoginForOnlyGameConfig(() => bConnected = true);
+            Assert.True(TestClient.RunUntil(() => bConnected));
+
+            // The first bytes of a reply reach the assembler as the receive hands them on, then the
+            // connection drops; the next connection's handshake and game config go through.
+            PANetwork.Instance.GetAssemble().Disassemble(new byte[] { 40, 0, 1, 0, 0 }, 5);
+            PANetwork.Instance.ForceDisconnect();
+            bConnected = false;
+            PANetwork.Instance.DoLoginForOnlyGameConfig(() => bConnected = true);
+            Assert.True(TestClient.RunUntil(() => bConnected));
+            Assert.Empty(TestClient.Errors);
+        }
     }
 }

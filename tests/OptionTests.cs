@@ -73,6 +73,26 @@ namespace Tests
         }
 
         [Fact]
+        public void Credits_WhoseImagesFailToLoad_StillScroll()
+        {
+            GameScene.Make();
+            LMHGameUI_Option option = Screens.Wire(LMHSubSceneGameUI.Instance.m_Option);
+            option.m_GO_TextureCredit = Scene.Child<UITexture>(option.transform, "TextureCredit").gameObject;
+            // The credit text of the text bundle: two images, whose bundles are listed in the bundle
+            // config but not made.
+            typeof(PADataManager).GetField("m_aCreditTextBytes", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .SetValue(PADataManager.Instance, System.Text.Encoding.UTF8.GetBytes("[p]credit_01,640,200\n[p]credit_02,640,200\n"));
+            foreach (string strImage in new[] { "credit_01", "credit_02" })
+                PAPersistent.Instance.m_dictBundleConfig[strImage] = strImage;
+            Screens.ChangeGameMode(LMHSceneGame.eGameMode.Option);
+
+            Screens.Click(option, f.PartitionEditor.OpenAspect(33214));
+            Assert.True(TestClient.RunUntil(() => option.m_GO_Credit.activeSelf));
+            // Each image's failed load is logged (the code's own error line), and nothing else.
+            Assert.Equal(new[] { f.PartitionEditor.OpenAspect(33450), f.PartitionEditor.OpenAspect(33450) }, TestClient.NonBundleErrors());
+        }
+
+        [Fact]
         public void CharacterStatus_ShowsTheSelectedHeroAndSwitchesHeroes()
         {
             LoadedGame.Make();

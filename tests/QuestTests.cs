@@ -57,7 +57,7 @@ namespace Tests
         [Fact]
         public void FinishingADoneQuest_GivesItsCrystals_AndTheBookShowsItRewarded()
         {
-            LoadedGame.Texts(PADataManager.PADataType.CommonText, "TUTO_MSG2", "TUTO_MSG3");
+            LoadedGame.Texts(PADataManager.PADataType.CommonText, "TUTO_MSG2", "TUTO_MSG3", "TUTO_MSG7");
             List<LMHQuestUI_Cell> cells = OpenQuestBook();
             Assert.Equal(m_Server.Account.Quests.Count, cells.Count);
             LMHQuestUI_Cell done = cells.Find(c => c.QuestInfo.quest_id == 1);
@@ -83,6 +83,10 @@ namespace Tests
             LMHBattle.Instance.m_ButtonMessage_CloseLevelUP.functionName = "OnCloseLevelUp";
             LMHSceneGame.Instance.OnBackButtonPressed();
             Assert.True(TestClient.RunUntil(() => !LMHBattle.Instance.IsShowingLevelUP()));
+
+            // Quest 5's weapon after the exp: the result shows the weapon's atlas icon, not the exp picture.
+            LoadedGame.Press(cells.Find(c => c.QuestInfo.quest_id == 5));
+            Assert.True(m_Panel.m_QuestBook.m_Panel_QuestResult.m_UISprite_Icon.gameObject.activeSelf);
             Assert.Empty(TestClient.Errors);
         }
 
@@ -133,6 +137,13 @@ namespace Tests
             Assert.True(cells.TrueForAll(c => c.gameObject.activeSelf));
             dranotra.Achievement grade = cells.Find(c => c.AchievementInfo.achievement_type == dranotra.Achievement.eAchievementType.ACHIEVEMENT_TYPE_REACH_ACCOUNT_GRADE).AchievementInfo;
             Assert.Equal(PAGameDataManager.instance.GetCurrentAccount().AccountGrade.grade, grade.quantity);
+
+            // Back on the achievement tab is the book's: its close button (Button_End, as the scene wires it) closes it.
+            LMUIButtonImage close = Scene.Child<LMUIButtonImage>(m_Panel.transform, "Button_End");
+            close.m_ButtonMessageTarget = m_Panel.gameObject;
+            LMHBattle.Instance.m_BattleUI_Normal.m_LMUIButtonImage_CloseQuest = close;
+            Assert.True(LMHBattle.Instance.m_BattleUI_Normal.OnBackButtonPressed());
+            Assert.False(m_Panel.m_GO_BookBg.activeSelf);
             Assert.Empty(TestClient.Errors);
         }
     }

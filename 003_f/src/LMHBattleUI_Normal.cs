@@ -170,7 +170,7 @@ public class LMHBattleUI_Normal : MonoBehaviour , LMHIEventObserver
     /// </summary>
     public bool OnBackButtonPressed()
     {
-        if (m_QuestAchievement.m_QuestBook.gameObject.activeSelf)
+        if (m_QuestAchievement.m_GO_BookBg.activeSelf)
         {
             if (m_QuestAchievement.m_QuestBook.IsShowingResult())
             {

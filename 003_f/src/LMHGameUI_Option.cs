@@ -503,23 +503,22 @@ public class LMHGameUI_Option : LMHGameUI
 	
 	void onLoadAssetBundleComplete(  bool bSuccess, LMHAssetBundleData loadedAssetBundle, string strFileName, int nUserKey )
 	{
+		// nUserKey is the entry's m_nIdx, which stays its own when an earlier entry is removed.
+		cCreditTexture creditTexture = m_listCreditTexture.Find( ct => ct.m_nIdx == nUserKey );
 		if( bSuccess )
 		{
-			// nUserKey is used as a list index, so it must still match the entry's position.
-			m_listCreditTexture[nUserKey].m_LoadedAssetBundle = loadedAssetBundle;
+			creditTexture.m_LoadedAssetBundle = loadedAssetBundle;
 			
 			if( loadedAssetBundle.m_AssetBundle.mainAsset is Texture2D )
 			{
-				m_listCreditTexture[nUserKey].m_UITexture
+				creditTexture.m_UITexture
 					.mainTexture = loadedAssetBundle.m_AssetBundle.mainAsset as Texture2D;
 			}
 		}
 		else
 		{
 			Debug.LogError(f.PartitionEditor.OpenAspect(33450) + strFileName);
-			// Removing shifts the indexes of later entries, so their pending callbacks then point
-			// one place too low.
-			m_listCreditTexture.RemoveAt(nUserKey);
+			m_listCreditTexture.Remove(creditTexture);
 		}
 		
 		if(checkAllCreditTexturesLoaded())

@@ -60,16 +60,14 @@ public class LMHQuestUI_Result : MonoBehaviour {
         showResult();
     }
 
-    /// <summary>
-    /// Unlike the other methods, this does not toggle which icon object is active, so it relies on
-    /// the atlas sprite already being active.
-    /// </summary>
     public void ShowResult_Weapon(ItemInfo itemInfo) {
         m_UILabel_ResultName.text = PADataManager.Instance.GetText(PADataManager.PADataType.QuestText, "QUEST_RWD_WEAPON");
         // ItemName
         string itemName = PAGameDataManager.instance.GetCurrentAccount().AccountInventory.GetItemName(itemInfo);
         m_UILabel_ResultDesc.text = string.Format(PADataManager.Instance.GetText(PADataManager.PADataType.CommonText, "TUTO_MSG7"), itemName);
 
+        m_UISprite_Icon.gameObject.SetActive(true);
+        m_UISprite_Icon_UnitySprite.gameObject.SetActive(false);
         // The sprite name is built from name_id, e.g. name_id 7 gives "UIicon_weapon01_7".
         m_UISprite_Icon.spriteName = string.Format("UIicon_weapon01_{0}", itemInfo.name_id);
         m_UISprite_Icon.MakePixelPerfect();

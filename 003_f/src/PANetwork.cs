@@ -200,6 +200,9 @@ public class PANetwork : LMNetworkReceiver
 		// tick_WaitConnect_CheckTimeOut.
 		m_fWaitConnectTime = 30f;
 
+		// A new connection starts with no bytes left of the last one.
+		m_Assemble = new PAPacketAssemble();
+
 		bool result = LMNetworkManager.instance.Connect( m_strAddressIP, m_nAddressPort );
 	}
 
