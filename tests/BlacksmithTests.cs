@@ -67,8 +67,13 @@ namespace Tests
             Screens.ChangeGameMode(LMHSceneGame.eGameMode.NewBlacksmith);
             PAGameData_Account account = PAGameDataManager.instance.GetCurrentAccount();
 
-            // The bow, picked in the enchant panel, is locked, then equipped.
+            // The bow, picked in the enchant panel, is locked, then equipped; first the sort menu,
+            // opened and a sort picked, closes with its black background.
             Screens.Click(smith, "Button_Menu_Enchant");
+            Screens.Click(smith.m_SmithUI_SortingMenu, "btn_End");
+            Assert.True(smith.m_SmithUI_SortingMenu.m_BlackBg.gameObject.activeSelf);
+            Screens.Click(smith.m_SmithUI_SortingMenu, "btn_All");
+            Assert.False(smith.m_SmithUI_SortingMenu.m_BlackBg.gameObject.activeSelf);
             Screens.Click(inventory, Screens.Cell(inventory, 5002));
             Screens.Click(smith.m_SmithUI_Enchant, "Button_EquipItem");
             Assert.True(TestClient.RunUntil(() => account.AccountInventory.GetArcaItemByItemId(5002).is_lock));

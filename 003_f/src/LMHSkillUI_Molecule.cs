@@ -158,6 +158,8 @@ public class LMHSkillUI_Molecule : MonoBehaviour
 				m_Button_Enchant.gameObject.SetActive(false);
 				m_Label_RequiredCrystal.gameObject.SetActive(true);
 				m_Label_RequiredBook.gameObject.SetActive(true);
+				m_Label_RequiredCrystal.transform.parent.gameObject.SetActive(true);
+				m_Label_RequiredBook.transform.parent.gameObject.SetActive(true);
 			}
 			else
 			{
@@ -172,8 +174,8 @@ public class LMHSkillUI_Molecule : MonoBehaviour
 				if(m_SkillCell.NextSkillID == 0)
 				{
 					m_Button_Enchant.gameObject.SetActive(false);
-					// This hides the parent objects, not the labels. Other states only toggle the
-					// labels themselves, so these parents stay inactive after later state changes.
+					// This hides the parent objects, not the labels; a state that shows the labels
+					// shows their parents again.
 					m_Label_RequiredCrystal.transform.parent.gameObject.SetActive(false);
 					m_Label_RequiredBook.transform.parent.gameObject.SetActive(false);
 					m_GO_Normal.gameObject.SetActive(true);
@@ -183,6 +185,8 @@ public class LMHSkillUI_Molecule : MonoBehaviour
 					m_Button_Enchant.gameObject.SetActive(true);
 					m_Label_RequiredCrystal.gameObject.SetActive(true);
 					m_Label_RequiredBook.gameObject.SetActive(true);
+					m_Label_RequiredCrystal.transform.parent.gameObject.SetActive(true);
+					m_Label_RequiredBook.transform.parent.gameObject.SetActive(true);
 				}
 
 			}
@@ -255,6 +259,8 @@ public class LMHSkillUI_Molecule : MonoBehaviour
 				m_Button_Enchant.gameObject.SetActive(false);
 				m_Label_RequiredCrystal.gameObject.SetActive(true);
 				m_Label_RequiredBook.gameObject.SetActive(true);
+				m_Label_RequiredCrystal.transform.parent.gameObject.SetActive(true);
+				m_Label_RequiredBook.transform.parent.gameObject.SetActive(true);
 			}
 			else
 			{
@@ -272,6 +278,8 @@ public class LMHSkillUI_Molecule : MonoBehaviour
 					m_Button_Enchant.gameObject.SetActive(true);
 					m_Label_RequiredCrystal.gameObject.SetActive(true);
 					m_Label_RequiredBook.gameObject.SetActive(true);
+					m_Label_RequiredCrystal.transform.parent.gameObject.SetActive(true);
+					m_Label_RequiredBook.transform.parent.gameObject.SetActive(true);
 				}
 
 			}

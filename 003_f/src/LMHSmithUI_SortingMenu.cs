@@ -15,9 +15,9 @@ public class LMHSmithUI_SortingMenu : MonoBehaviour
 
     public void OpenUI()
     {
-        // The menu window is hidden first even when the object is already active, so reopening
-        // always starts with it closed.
-        m_MenuWindow.SetActive(false);
+        // The menu (window and black background) is closed first even when the object is already
+        // active, so reopening always starts with it closed.
+        CloseMenu();
 
         if (this.gameObject.activeSelf == true)
             return;
@@ -31,7 +31,7 @@ public class LMHSmithUI_SortingMenu : MonoBehaviour
 
     public void CloseUI()
     {
-        m_MenuWindow.SetActive(false);
+        CloseMenu();
 
         if (this.gameObject.activeSelf == false)
             return;

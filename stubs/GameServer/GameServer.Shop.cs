@@ -122,15 +122,15 @@ public partial class GameServer
 		return Account.Inventory.equipment_list.Find(i => i.item_id == ulItemId) ?? Account.Inventory.supply_list.Find(i => i.item_id == ulItemId);
 	}
 
-	// Takes an amount of an item; one used up leaves the inventory (the reply still carries it, at
-	// amount 0, which is how the client drops it: PAGameData_Inventory.ChangeArcaItemData).
+	// Takes an amount of an item; a used-up weapon leaves the inventory (the reply still carries it,
+	// at amount 0, which is how the client drops it: PAGameData_Inventory.ChangeArcaItemData), while
+	// a supply stack stays at 0 with its id, as the client keeps it and adds to it later.
 	void TakeItem(ItemInfo item, ulong ulAmount)
 	{
 		item.amount -= ulAmount;
 		if (item.amount == 0)
 		{
 			Account.Inventory.equipment_list.Remove(item);
-			Account.Inventory.supply_list.Remove(item);
 		}
 	}
 }
