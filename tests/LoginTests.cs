@@ -125,7 +125,7 @@ namespace Tests
             string strSaveFolder = UnityEngine.Host.PersistentDataPath;
             LMNetworkManager.instance.Disconnect();
             TestClient.Start(strSaveFolder);
-            Assert.Equal("qq-20001", PAGameDataManager.instance.GetCurrentAccount().QQId);
+            Assert.Equal(Environment.GetEnvironmentVariable("QQ_OPENID") ?? "qq-20001", PAGameDataManager.instance.GetCurrentAccount().QQId);
             Assert.True(TestClient.RunUntil(() => PANetwork.Instance.IsLogedIn()));
             Assert.NotEqual(strOldSession, m_Server.Account.Session);
             Assert.Equal(m_Server.Account.Session, PAGameDataManager.instance.GetCurrentAccount().Session);
@@ -138,7 +138,8 @@ namespace Tests
         public void LoginScreen_SignInOfAnotherQQId_IsRefused_WithTheMessageBox()
         {
             // The sign-in signs in another QQ id than the one the server (made first) read.
-            Environment.SetEnvironmentVariable("QQ_ID", "20002");
+            string strQQId = Environment.GetEnvironmentVariable("QQ_ID");
+            Environment.SetEnvironmentVariable("QQ_ID", (uint.Parse(m_Server.Account.QQId) + 1).ToString());
             try
             {
                 LoadedGame.Texts(PADataManager.PADataType.CommonText, "LobbyLogInMore1");
@@ -152,7 +153,7 @@ namespace Tests
             }
             finally
             {
-                Environment.SetEnvironmentVariable("QQ_ID", null);
+                Environment.SetEnvironmentVariable("QQ_ID", strQQId);
             }
         }
 

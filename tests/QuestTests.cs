@@ -53,9 +53,9 @@ namespace Tests
         }
 
         // Quest 1 (done) gives 20 crystals; finishing it brings the weekly quest 7 (4 of 5) to its target.
-        // Quest 6 (done) gives 50 exp: from 480 of 500 the grade rises.
+        // Quest 6 (done) gives 50 exp: from 480 of 500 the grade rises. Quest 5 (done) gives a weapon.
         [Fact]
-        public void FinishingADoneQuest_GivesItsCrystals_AndTheBookShowsItRewarded()
+        public void FinishingDoneQuests_GivesTheirRewards_AndTheBookShowsThemRewarded()
         {
             LoadedGame.Texts(PADataManager.PADataType.CommonText, "TUTO_MSG2", "TUTO_MSG3", "TUTO_MSG7");
             List<LMHQuestUI_Cell> cells = OpenQuestBook();
@@ -77,7 +77,7 @@ namespace Tests
             LoadedGame.Press(cells.Find(c => c.QuestInfo.quest_id == 6));
             Assert.Equal(4u, PAGameDataManager.instance.GetCurrentAccount().AccountGrade.grade);
 
-            // The level-up panel shows; back closes it (its close button as the scene wires it) and the next back passes it.
+            // The level-up panel shows; back closes it (its close button as the scene wires it).
             Assert.True(LMHBattle.Instance.IsShowingLevelUP());
             LMHBattle.Instance.m_ButtonMessage_CloseLevelUP.m_objButtonTarget = LMHBattle.Instance.gameObject;
             LMHBattle.Instance.m_ButtonMessage_CloseLevelUP.functionName = "OnCloseLevelUp";

@@ -21,11 +21,10 @@ namespace Tests
         public StartTests()
         {
             // A fresh process: no account left by another test (its login check would connect).
-            TestClient.Reset();
+            TestClient.Reset(Path.Combine(m_Folder, "data"));
             PAGCM.Instance = null;
             PASceneUpdate.Instance = null;
             Host.UpdateFolder = Path.Combine(m_Folder, "update");
-            Host.PersistentDataPath = Path.Combine(m_Folder, "data");
             Host.LevelLoader = (name, additive) => Scenes.Load(name, additive);
         }
 

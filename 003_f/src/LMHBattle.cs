@@ -1701,7 +1701,13 @@ public class LMHBattle : MonoBehaviour {
 	private void OnCloseLevelUp( GameObject sender ) {
 		TweenAlpha tAlpha = TweenAlpha.Begin( this.m_UIPanel_LevelUP.gameObject,0.1f,0.0f );
 		tAlpha.delay = 0.0f;
-		EventDelegate.Add( tAlpha.onFinished,() => this.m_UIPanel_LevelUP.gameObject.SetActive( false ),true );
+		EventDelegate.Add( tAlpha.onFinished,this.OnCloseLevelUpFinished,true );
+	}
+	private void OnCloseLevelUpFinished() {
+		// A level-up shown again during the fade-out stays.
+		if( this.m_UIPanel_LevelUP.alpha <= 0.0f ) {
+			this.m_UIPanel_LevelUP.gameObject.SetActive( false );
+		}
 	}
 	
 	public void ShowToastMessage( string strMsg,float fY,float fTime = 1.0f,float fDelay = 0.2f ) {

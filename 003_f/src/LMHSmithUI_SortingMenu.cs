@@ -56,7 +56,7 @@ public class LMHSmithUI_SortingMenu : MonoBehaviour
     {
         if (string.Compare(sender.name, "btn_End") == 0)
         {
-            // btn_End leaves sorting mode without changing the sort.
+            // btn_End enters sorting mode (the sort menu) without changing the sort.
             LMHSubSceneGameUI.Instance.m_NewBlacksmith.SetSortingMode(false);
         }
         else if (string.Compare(sender.name, "btn_All") == 0)

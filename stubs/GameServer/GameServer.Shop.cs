@@ -5,8 +5,8 @@
 // target's item_exp, the enchantment level is the one the client's gauge puts that exp in (level n
 // from item_level * 100 * (2^n - 1), LMHInvenUI_Cell.getPickExps), and the cost is each material's
 // enchant_cost times the amount (LMHSmithUI_Enchant.setMaterialItems). A sale pays the item's
-// selling_price times the amount (the total LMHSmithUI_Sell shows). Items used up leave the
-// inventory.
+// selling_price times the amount (the total LMHSmithUI_Sell shows). A used-up weapon leaves the
+// inventory; a used-up supply stack stays at 0 with its id.
 using System.Collections.Generic;
 using dranotra;
 

@@ -51,7 +51,7 @@ public partial class GameServerAccount
 		return new List<BossStageInfo>
 		{
 			new BossStageInfo { boss_stage_id = 1, required_mana_point = 250000, boss_stage_level = BossStageInfo.eBossStageLevel.EASY, boss_monster_id = 1, boss_level = 5, main_rewad = BossStageInfo.eBossStageMainReward.CRYSTAL, total_hunting_point = 60000, is_enable = true },
-			new BossStageInfo { boss_stage_id = 2, required_mana_point = 350000, boss_stage_level = BossStageInfo.eBossStageLevel.NORMAL, boss_monster_id = 2, boss_level = 10, main_rewad = BossStageInfo.eBossStageMainReward.WEAPON, total_hunting_point = 100000, is_enable = true },
+			new BossStageInfo { boss_stage_id = 2, required_mana_point = 350000, boss_stage_level = BossStageInfo.eBossStageLevel.NORMAL, boss_monster_id = 2, boss_level = 10, main_rewad = BossStageInfo.eBossStageMainReward.SCROLL, total_hunting_point = 100000, is_enable = true },
 			new BossStageInfo { boss_stage_id = 3, required_mana_point = 450000, boss_stage_level = BossStageInfo.eBossStageLevel.HARD, boss_monster_id = 3, boss_level = 15, main_rewad = BossStageInfo.eBossStageMainReward.WEAPON, total_hunting_point = 180000, is_enable = true },
 		};
 	}

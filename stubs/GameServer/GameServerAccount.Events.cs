@@ -22,7 +22,7 @@ public partial class GameServerAccount
 		uint[] amounts = { 1, 3, 10, 50 };
 		for (uint grade = 1; grade <= 4; grade++)
 		{
-			raffle.extend_data_list.Add(new RaffleTicketEvent.ExtendData { grade = grade, original_amount = amounts[grade - 1], event_amount = amounts[grade - 1] * 2 });
+			raffle.extend_data_list.Add(new RaffleTicketEvent.ExtendData { grade = grade, original_amount = amounts[grade - 1], event_amount = amounts[grade - 1] * raffle.multiple_value });
 		}
 
 		return new List<Event>

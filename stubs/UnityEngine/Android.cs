@@ -2,9 +2,11 @@
 // the QQ sign-in behind it. There is no Java side here: the receiver object of
 // com.pa.Messenger.JniBridgeCallback answers the two sign-in calls as the Java side does, by
 // UnitySendMessage (on the next frame) to the object TencentLoginMessenger: "StartTencentLoginTrigger"
-// with OnTokenLoginSuccess and "token" with OnTokenLoginCheckSuccess, each with the signed-in identity
-// as PANetwork_Login.MakeLoginTokenPacket reads it, a JSON array of one entry: text (the token in
-// Base64), id (the QQ id), code (the app id, 1) and openId. The identity is the settings QQ_ID
+// with OnTokenLoginSuccess and "token" (for the stored account's openId) with OnTokenLoginCheckSuccess,
+// each with the signed-in identity as PANetwork_Login.MakeLoginTokenPacket reads it, a JSON array of
+// one entry: text (the token in Base64), id (the QQ id), code (the app id, 1) and openId; "token" for
+// another openId than the signed-in one gets OnLoginCheckFailed (msg_code 1, data_info, data_desc,
+// as TencentLoginMessenger reads them). The identity is the settings QQ_ID
 // (default 20001) and QQ_OPENID (default qq-20001). Token rule, shared with the game server stand-in
 // (GameServer.Login.cs): the token is the UTF-8 bytes of "qq:" followed by the QQ id.
 // Every other call does nothing and reads give the type's default (for an object-typed static, a
@@ -30,14 +32,21 @@ namespace UnityEngine
 				return;
 			if (methodName == "StartTencentLoginTrigger")
 				SignIn("OnTokenLoginSuccess");
-			else if (methodName == "token")
+			else if (methodName == "token" && (string)args[0] == OpenId())
 				SignIn("OnTokenLoginCheckSuccess");
+			else if (methodName == "token")
+				PlayerLoop.UnitySendMessage("TencentLoginMessenger", "OnLoginCheckFailed", JsonSerializer.Serialize(new[] { new { msg_code = "1", data_info = (string)args[0], data_desc = "not the signed-in QQ account" } }));
+		}
+
+		static string OpenId()
+		{
+			return Environment.GetEnvironmentVariable("QQ_OPENID") ?? "qq-20001";
 		}
 
 		static void SignIn(string callback)
 		{
 			string qqId = Environment.GetEnvironmentVariable("QQ_ID") ?? "20001";
-			string openId = Environment.GetEnvironmentVariable("QQ_OPENID") ?? "qq-20001";
+			string openId = OpenId();
 			string token = Convert.ToBase64String(Encoding.UTF8.GetBytes("qq:" + qqId));
 			PlayerLoop.UnitySendMessage("TencentLoginMessenger", callback, JsonSerializer.Serialize(new[] { new { text = token, id = qqId, code = "1", openId = openId } }));
 		}
