@@ -87,6 +87,14 @@ namespace Tests
             // Quest 5's weapon after the exp: the result shows the weapon's atlas icon, not the exp picture.
             LoadedGame.Press(cells.Find(c => c.QuestInfo.quest_id == 5));
             Assert.True(m_Panel.m_QuestBook.m_Panel_QuestResult.m_UISprite_Icon.gameObject.activeSelf);
+
+            // With the five stones (6001) sold, quest 7's three go onto that stack by its id: the
+            // client keeps the used-up stack and adds them to it.
+            dranotra.ARCACLIENT_SHOP_SELLING_ITEM_ACK_PACKET ack = null;
+            PANetwork.Instance.GetShopNetwork().DoRequestSellItem2(6001, 5, a => ack = a);
+            Assert.True(TestClient.RunUntil(() => ack != null));
+            LoadedGame.Press(weekly);
+            Assert.Equal(3ul, m_Server.Account.Inventory.supply_list.Find(i => i.item_id == 6001)?.amount);
             Assert.Empty(TestClient.Errors);
         }
 

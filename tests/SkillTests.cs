@@ -80,9 +80,11 @@ namespace Tests
             Assert.Null(account.GetSkillSlot(1, 0));
 
             // Frost Nova (group 30, third row) is not learned; it costs 10 crystals, and the
-            // server holds 5.
+            // server holds 5. Fire Bolt, still selected, shows its cost panel again in the enchant
+            // tab (the submit tab hid it).
             m_Server.Account.Crystals = 5;
             Screens.Click(book, "ButtonTabSubmit");
+            Assert.True(fireBolt.m_Label_RequiredCrystal.transform.parent.gameObject.activeSelf);
             LMHSkillUI_Molecule frostNova = book.m_Panel_SkillCellList.transform.GetChild(3).GetComponent<LMHSkillUI_Molecule>();
             Screens.Click(book, frostNova);
             Screens.Click(book, frostNova.m_Button_Learn, "ButtonEnchant");
@@ -96,6 +98,11 @@ namespace Tests
             Assert.Equal(0, account.GetSkillGroupBySkillId(30).m_nCurrentLevel);
             Assert.False(m_Server.Account.Skills.Find(s => s.skill_id == 30).is_learned);
             Assert.Equal(5ul, m_Server.Account.Crystals);
+
+            // The passive enchant tab's tall list is short again in the passive submit tab.
+            Screens.Click(book, "ButtonTabActive");
+            Screens.Click(book, "ButtonTabEnchant");
+            Assert.Equal(680f, book.m_Panel_SkillCellList.baseClipRegion.w);
 
             // Leaving the book saves the sets: set 1, emptied above, is empty on the server too.
             Screens.Click(book, "ButtonSubmitBack");

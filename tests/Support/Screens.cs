@@ -78,8 +78,8 @@ namespace Tests.Support
 
         /// <summary>
         /// The old skill book's list of 15 active and 5 passive rows (SkillCell_n) with their cells,
-        /// backgrounds and equipped marks, and its set panel's three set buttons (SetButton_n) and
-        /// cells (SkillSlot_n).
+        /// backgrounds, equipped marks and crystal cost panels, and its set panel's three set buttons
+        /// (SetButton_n) and cells (SkillSlot_n).
         /// </summary>
         public static LMHGameUI_SkillBook SkillBook()
         {
@@ -106,6 +106,7 @@ namespace Tests.Support
             row.m_SkillCell.gameObject.AddComponent<UIWidget>();
             row.m_Sprite_Bg = Parts<UISprite>(row.transform, "Bg", 4);
             row.m_GO_Equipped.AddComponent<UISprite>();
+            row.m_Label_RequiredCrystal.transform.parent = Scene.Child<Transform>(row.transform, "CrystalCost");
             Scene.Child<UISprite>(row.m_GO_Equipped.transform, "Black");
             return row;
         }
