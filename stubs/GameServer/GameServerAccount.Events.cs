@@ -17,12 +17,11 @@ public partial class GameServerAccount
 		BossStageEvent boss = new BossStageEvent { stage_mode = BossStageEvent.eStageMode.normal, bonus_percent = 20 };
 		boss.extend_data_list.Add(new BossStageEvent.ExtendData { boss_stage_id = 1, original_mana = 250000, event_mana = 200000 });
 
-		// Each grade's winners as the prize table (RafflePrizes) has them, times the event's multiple.
+		// Each grade's winners as the prize table has them, times the event's multiple.
 		RaffleTicketEvent raffle = new RaffleTicketEvent { multiple_value = 2 };
-		uint[] amounts = { 1, 3, 10, 50 };
-		for (uint grade = 1; grade <= 4; grade++)
+		foreach (ARCACLIENT_RAFFLE_TICKET_BOOK_ACK_PACKET.RaffleTicketCfg.RewardEntry prize in DefaultRafflePrizes())
 		{
-			raffle.extend_data_list.Add(new RaffleTicketEvent.ExtendData { grade = grade, original_amount = amounts[grade - 1], event_amount = amounts[grade - 1] * raffle.multiple_value });
+			raffle.extend_data_list.Add(new RaffleTicketEvent.ExtendData { grade = prize.grade, original_amount = prize.amount, event_amount = prize.amount * raffle.multiple_value });
 		}
 
 		return new List<Event>

@@ -12,13 +12,18 @@ public partial class GameServerAccount
 	public uint RaffleRound = 3;
 
 	// The prize table: a grade's tam prize and the number of winners of that grade a round has.
-	public List<ARCACLIENT_RAFFLE_TICKET_BOOK_ACK_PACKET.RaffleTicketCfg.RewardEntry> RafflePrizes = new List<ARCACLIENT_RAFFLE_TICKET_BOOK_ACK_PACKET.RaffleTicketCfg.RewardEntry>
+	public List<ARCACLIENT_RAFFLE_TICKET_BOOK_ACK_PACKET.RaffleTicketCfg.RewardEntry> RafflePrizes = DefaultRafflePrizes();
+
+	static List<ARCACLIENT_RAFFLE_TICKET_BOOK_ACK_PACKET.RaffleTicketCfg.RewardEntry> DefaultRafflePrizes()
 	{
-		new ARCACLIENT_RAFFLE_TICKET_BOOK_ACK_PACKET.RaffleTicketCfg.RewardEntry { grade = 1, prize = 100000, amount = 1 },
-		new ARCACLIENT_RAFFLE_TICKET_BOOK_ACK_PACKET.RaffleTicketCfg.RewardEntry { grade = 2, prize = 20000, amount = 3 },
-		new ARCACLIENT_RAFFLE_TICKET_BOOK_ACK_PACKET.RaffleTicketCfg.RewardEntry { grade = 3, prize = 5000, amount = 10 },
-		new ARCACLIENT_RAFFLE_TICKET_BOOK_ACK_PACKET.RaffleTicketCfg.RewardEntry { grade = 4, prize = 1000, amount = 50 },
-	};
+		return new List<ARCACLIENT_RAFFLE_TICKET_BOOK_ACK_PACKET.RaffleTicketCfg.RewardEntry>
+		{
+			new ARCACLIENT_RAFFLE_TICKET_BOOK_ACK_PACKET.RaffleTicketCfg.RewardEntry { grade = 1, prize = 100000, amount = 1 },
+			new ARCACLIENT_RAFFLE_TICKET_BOOK_ACK_PACKET.RaffleTicketCfg.RewardEntry { grade = 2, prize = 20000, amount = 3 },
+			new ARCACLIENT_RAFFLE_TICKET_BOOK_ACK_PACKET.RaffleTicketCfg.RewardEntry { grade = 3, prize = 5000, amount = 10 },
+			new ARCACLIENT_RAFFLE_TICKET_BOOK_ACK_PACKET.RaffleTicketCfg.RewardEntry { grade = 4, prize = 1000, amount = 50 },
+		};
+	}
 
 	// A drawn ticket's grade is kept from its draw (0: no prize); its prize is paid out, and shown,
 	// only when it is received.
