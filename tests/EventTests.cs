@@ -34,10 +34,10 @@ namespace Tests
             network.DoRequestList(new PANetwork_Event.OnListDelegate(network.OnRecvList));
         }
 
-        Event BossEvent(long lStart, long lEnd, ulong ulEventMana)
+        Event BossEvent(long lStart, long lEnd, ulong ulEventMana, BossStageEvent.eStageMode mode = BossStageEvent.eStageMode.normal, uint uStageId = 1)
         {
-            BossStageEvent boss = new BossStageEvent { stage_mode = BossStageEvent.eStageMode.normal, bonus_percent = 20 };
-            boss.extend_data_list.Add(new BossStageEvent.ExtendData { boss_stage_id = 1, original_mana = 250000, event_mana = ulEventMana });
+            BossStageEvent boss = new BossStageEvent { stage_mode = mode, bonus_percent = 20 };
+            boss.extend_data_list.Add(new BossStageEvent.ExtendData { boss_stage_id = uStageId, original_mana = 250000, event_mana = ulEventMana });
             return GameServerAccount.NewEvent(m_lNow + lStart, m_lNow + lEnd, EventEffect.eEventEffectType.BOSS_STAGE, boss);
         }
 
@@ -59,11 +59,14 @@ namespace Tests
         [Fact]
         public void EventList_FromTheServer_ReachesTheObservers_AtItsStartAndEndTimes()
         {
-            // The boss-stage event is running when the list comes, so it starts at the first tick.
-            RequestEventList(BossEvent(-60, 600, 200000), RaffleEvent(300, 900));
+            // The boss-stage events are running when the list comes, so they start at the first tick;
+            // the end of stage 3's event leaves stage 1's row at its own event's cost.
+            RequestEventList(BossEvent(-60, 600, 200000), BossEvent(-60, 200, 300000, BossStageEvent.eStageMode.hard, 3), RaffleEvent(300, 900));
             Assert.True(TestClient.RunUntil(() => m_BattleUI.m_GO_Event_Boss.activeSelf));
             Assert.Equal(200000UL, m_Stage.required_mana_point);
             Assert.False(m_BattleUI.m_GO_Event_Raffle.activeSelf);
+            PassTo(201);
+            Assert.Equal(200000UL, m_Stage.required_mana_point);
 
             PassTo(301);
             Assert.True(m_BattleUI.m_GO_Event_Raffle.activeSelf);

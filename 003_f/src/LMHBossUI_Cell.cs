@@ -57,8 +57,8 @@ public class LMHBossUI_Cell : LMUIWrapList_Molecule, LMHIEventObserver
     static ulong MP_DISPLAY_DENOMINATOR = 10000;
 
     /// <summary>
-    /// Only Start and End for BOSS_STAGE are handled, and only for non-guest accounts; End puts back
-    /// the stage's own cost and layout. Update changes nothing.
+    /// Only Start and End for BOSS_STAGE are handled, and only for non-guest accounts; End of an event
+    /// that covers this stage puts back its own cost and layout. Update changes nothing.
     /// </summary>
     void LMHIEventObserver.Receive(LMHEventScheduler.State state, Contents contents, List<EventData> dataList)
     {
@@ -104,6 +104,15 @@ public class LMHBossUI_Cell : LMUIWrapList_Molecule, LMHIEventObserver
             case LMHEventScheduler.State.End:
                 if (contents == Contents.BOSS_STAGE && m_isEvent)
                 {
+                    // Only an ended event with an entry for this stage's mode and id puts it back.
+                    clearEventData();
+
+                    foreach (EventData data in dataList)
+                        addEventData(data);
+
+                    if (BossStageData.UNDEFINED_MANA_POINT == findEventManaFromEventList(convertToEventStageMode(m_stageInfo.boss_stage_level), m_stageInfo.boss_stage_id))
+                        break;
+
                     m_isEvent = false;
                     m_GO_2DSpriteEvent.SetActive(false);
                     updateNeededManaPointToBasicPoint();
