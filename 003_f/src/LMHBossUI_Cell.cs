@@ -69,16 +69,9 @@ public class LMHBossUI_Cell : LMUIWrapList_Molecule, LMHIEventObserver
                 {
                     if (false == PAGameDataManager.instance.GetCurrentAccount().IsGhostUser())
                     {
-                        // The list is rebuilt from this notification alone, so a repeated Start
-                        // does not stack entries from an earlier one.
-                        clearEventData();
-
-                        foreach (EventData data in dataList)
-                            addEventData(data);
-
                         // An event with no entry for this stage's mode and id leaves the stage as
                         // it is.
-                        if (BossStageData.UNDEFINED_MANA_POINT == findEventManaFromEventList(convertToEventStageMode(m_stageInfo.boss_stage_level), m_stageInfo.boss_stage_id))
+                        if (false == setEventDataForThisStage(dataList))
                             break;
 
                         m_isEvent = true;
@@ -105,12 +98,7 @@ public class LMHBossUI_Cell : LMUIWrapList_Molecule, LMHIEventObserver
                 if (contents == Contents.BOSS_STAGE && m_isEvent)
                 {
                     // Only an ended event with an entry for this stage's mode and id puts it back.
-                    clearEventData();
-
-                    foreach (EventData data in dataList)
-                        addEventData(data);
-
-                    if (BossStageData.UNDEFINED_MANA_POINT == findEventManaFromEventList(convertToEventStageMode(m_stageInfo.boss_stage_level), m_stageInfo.boss_stage_id))
+                    if (false == setEventDataForThisStage(dataList))
                         break;
 
                     m_isEvent = false;
@@ -563,6 +551,20 @@ public class LMHBossUI_Cell : LMUIWrapList_Molecule, LMHIEventObserver
     void clearEventData()
     {
         m_eventDataList.Clear();
+    }
+
+    /// <summary>
+    /// The list is rebuilt from this notification alone, so a repeated Start does not stack entries
+    /// from an earlier one; true when it has an entry for this stage's mode and id.
+    /// </summary>
+    bool setEventDataForThisStage(List<EventData> dataList)
+    {
+        clearEventData();
+
+        foreach (EventData data in dataList)
+            addEventData(data);
+
+        return BossStageData.UNDEFINED_MANA_POINT != findEventManaFromEventList(convertToEventStageMode(m_stageInfo.boss_stage_level), m_stageInfo.boss_stage_id);
     }
 
     /// <summary>
