@@ -80,7 +80,7 @@ public class LMHBattleUI_Quest : MonoBehaviour
 			int index = -1;
 
 			// Matches on the cached QuestId, which is set only by the cell's Initialize.
-			index = m_QuestCells.FindIndex(obj => (obj.QuestId == updatedQuest.quest_id));
+			index = m_QuestCells.FindIndex(obj => (obj.gameObject.activeSelf && obj.QuestId == updatedQuest.quest_id));
 
 			if (index >= 0)
 			{
@@ -95,7 +95,7 @@ public class LMHBattleUI_Quest : MonoBehaviour
 	{
 		foreach (LMHBattleUI_QuestCell cell in m_QuestCells)
 		{
-			if (cell.IsProgressComplete)
+			if (cell.gameObject.activeSelf && cell.IsProgressComplete)
 				return true;
 		}
 		
@@ -196,8 +196,7 @@ public class LMHBattleUI_Quest : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// This does not switch the icons on or off, so it keeps whichever icon object an earlier
-	/// result left visible.
+	/// Shows the atlas icon and hides the Unity sprite, like the other non-experience results.
 	/// </summary>
 	public void ShowResult_Weapon(ItemInfo itemInfo)
 	{
@@ -206,6 +205,8 @@ public class LMHBattleUI_Quest : MonoBehaviour
 		string strWeaponName = PAGameDataManager.instance.GetCurrentAccount().AccountInventory.GetItemName(itemInfo);
 		
 		m_UILabel_ResultDesc.text     = string.Format(PADataManager.Instance.GetText(PADataManager.PADataType.CommonText, "QUEST_RESULT_MESSAGE_FMT_HOW_MANY_GOT_WEAPON"), strWeaponName);
+		m_UISprite_Icon.gameObject.SetActive(true);
+		m_UISprite_Icon_UnitySprite.gameObject.SetActive(false);
 		// The atlas sprite is looked up by the item's name id, so each equipment item needs a
 		// sprite with that name.
 		m_UISprite_Icon.spriteName    = string.Format("{0}", itemInfo.name_id);
