@@ -198,9 +198,11 @@ public class LMHBuffIconManager : MonoBehaviour
                     return obj.ConditionType == buff.ConditionData.m_CONDITION;
                 });
 
-            // Find returns null when no icon has this condition, and this call is made without
-            // checking for that.
-            buffIcon.DisappearBuffIcon();
+            // Find returns null when no icon has this condition, and the call is skipped then.
+            if( buffIcon != null )
+            {
+                buffIcon.DisappearBuffIcon();
+            }
         }
         else
         {
@@ -209,7 +211,10 @@ public class LMHBuffIconManager : MonoBehaviour
                     return obj.ConditionType == buff.ConditionData.m_CONDITION;
                 });
 
-            buffIcon.DisappearBuffIcon();
+            if( buffIcon != null )
+            {
+                buffIcon.DisappearBuffIcon();
+            }
         }
     }
 
