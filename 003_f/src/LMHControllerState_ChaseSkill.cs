@@ -124,7 +124,7 @@ public class LMHControllerState_ChaseSkill : LMHControllerState
 			}
 			else
 			{
-				m_State = eChaseSkillState.chase;
+				m_State = eChaseSkillState.skill;
 			}
 			return;
 		}
