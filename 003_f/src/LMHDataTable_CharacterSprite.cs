@@ -124,8 +124,15 @@ public class LMHDataTable_CharacterSprite : LMHDataTable_CSV
 				datCharacterSprite.m_dictAnimationFrame.Add( m_aHeaderColumns[ col ], aFrame );
 			}
 		}
-		// A duplicate character name throws ArgumentException here, and loading stops.
-		m_dictCharacterSpriteData.Add( datCharacterSprite.m_strCharacterName, datCharacterSprite );
+		// A duplicate character name is reported as an error and the later row is skipped.
+		if ( m_dictCharacterSpriteData.ContainsKey( datCharacterSprite.m_strCharacterName ) )
+		{
+			strError += " Duplicate CharacterName " + datCharacterSprite.m_strCharacterName + " at row " + nRow.ToString() + ";";
+		}
+		else
+		{
+			m_dictCharacterSpriteData.Add( datCharacterSprite.m_strCharacterName, datCharacterSprite );
+		}
 
 		if ( strError.Length > 0 )
 		{
