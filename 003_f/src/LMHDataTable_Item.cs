@@ -142,13 +142,17 @@ public class LMHDataTable_Item : LMHDataTable_CSV
 			
 			if(nConditionsIndex < strConditionsArraySplit.Length)
 				strConditions = strConditionsArraySplit[nConditionsIndex];
-			else
+			else if(strConditionsArraySplit.Length > 0)
 				strConditions = strConditionsArraySplit[0];
+			else
+				strConditions = "0";
 
             if (nConditionsIndex < strConditionValuesArraySplit.Length)
                 strConditionValues = strConditionValuesArraySplit[nConditionsIndex];
-            else
+            else if (strConditionValuesArraySplit.Length > 0)
                 strConditionValues = strConditionValuesArraySplit[0];
+            else
+                strConditionValues = "0";
 			
 			data.m_ArrayCondition [nConditionsIndex] = new LMHDataDefine.cConditionData();
 			
