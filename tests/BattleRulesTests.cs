@@ -200,22 +200,27 @@ namespace Tests
             Assert.Equal(1f / 1.2f, imp.CharacterStatus.GetAttackDelayTime(), 4);
 
             // The Imp's Fire Spit (8..12; the player has no element, so no weight and no MDEF)
-            // burns (30 %) for 2 HP at each of its 3 seconds, while its frames (from the effect
-            // sprite bundle) play.
-            BattleScene.AddEffectSprites(battle, "eff_burn_0", "eff_burn_1");
-            for (int i = 0; i < 40 && player.FindBuffEffect(LMHDataDefine.eCondition.Burn) == null; i++)
-                Assert.InRange(Cast(imp, 0, player), 8, 12);
-            Assert.NotNull(player.FindBuffEffect(LMHDataDefine.eCondition.Burn));
-            List<int> burns = new List<int>();
-            for (int i = 0; i < 80; i++)
+            // burns (30 %) for 2 HP at each of its 3 seconds, without its frames and while its
+            // frames (from the effect sprite bundle) play.
+            List<int> burned()
             {
-                int hp = player.CharacterStatus.GetHP();
-                Host.RunFrame(0.05f);
-                if (hp != player.CharacterStatus.GetHP())
-                    burns.Add(hp - player.CharacterStatus.GetHP());
+                for (int i = 0; i < 40 && player.FindBuffEffect(LMHDataDefine.eCondition.Burn) == null; i++)
+                    Assert.InRange(Cast(imp, 0, player), 8, 12);
+                Assert.NotNull(player.FindBuffEffect(LMHDataDefine.eCondition.Burn));
+                List<int> burns = new List<int>();
+                for (int i = 0; i < 80; i++)
+                {
+                    int hp = player.CharacterStatus.GetHP();
+                    Host.RunFrame(0.05f);
+                    if (hp != player.CharacterStatus.GetHP())
+                        burns.Add(hp - player.CharacterStatus.GetHP());
+                }
+                Assert.Null(player.FindBuffEffect(LMHDataDefine.eCondition.Burn));
+                return burns;
             }
-            Assert.Equal(new[] { 2, 2, 2 }, burns);
-            Assert.Null(player.FindBuffEffect(LMHDataDefine.eCondition.Burn));
+            Assert.Equal(new[] { 2, 2, 2 }, burned());
+            BattleScene.AddEffectSprites(battle, "eff_burn_0", "eff_burn_1");
+            Assert.Equal(new[] { 2, 2, 2 }, burned());
 
             // Slot 2, Battle Cry: +10 attack on the player for 10 s. Without it a plain hit is
             // 10..14 + 3 + 2..4, less the Goblin's DEF 2.

@@ -134,7 +134,7 @@ public class LMHEffect_Buff : LMHEffect {
 		m_ConditionData = conditionData;
 		m_fCurrentTime = 0f;
 		
-		if(m_EffectData.m_TYPE == LMHDataDefine.eEffectType.buff_text){
+		if(m_EffectData != null && m_EffectData.m_TYPE == LMHDataDefine.eEffectType.buff_text){
 			UITweener tweener = m_SpriteRenderer_Text.GetComponent<UITweener>();
 			if(tweener != null){
 				tweener.ResetToBeginning();
@@ -186,6 +186,10 @@ public class LMHEffect_Buff : LMHEffect {
 				// Without frame animation the buff ends right at the timer; animated buffs end in
 				// tickAnimation at the end of a loop.
 				if(m_tickManager == null){
+					if(currentTime != (int)m_fCurrentTime){
+						onTriggerCondition();
+					}
+					
 					m_bPlaying = false;
 					
 					onFinishedBuff();
