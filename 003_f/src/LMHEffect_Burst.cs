@@ -122,7 +122,7 @@ public class LMHEffect_Burst : LMHEffect {
 			return;
 		}
 
-		m_SpriteRenderer_Mul.sprite = m_SpriteList_Mul[m_currentFrameIdx_Mul];
-		m_SpriteRenderer_Scr.sprite = m_SpriteList_Scr[m_currentFrameIdx_Scr];
+		if(m_currentFrameIdx_Mul >= 0) m_SpriteRenderer_Mul.sprite = m_SpriteList_Mul[m_currentFrameIdx_Mul];
+		if(m_currentFrameIdx_Scr >= 0) m_SpriteRenderer_Scr.sprite = m_SpriteList_Scr[m_currentFrameIdx_Scr];
 	}
 }
