@@ -98,8 +98,9 @@ namespace Tests
         public void EventList_AnEndedEventNeverStarts_AndANoneEffectLeavesTheOthers()
         {
             // Only the raffle event starts: the boss-stage event had ended when the list came, and
-            // the event with a NONE effect tells no observer.
+            // the event with NONE effects (one with its data, one without any) tells no observer.
             Event none = GameServerAccount.NewEvent(m_lNow - 60, m_lNow + 600, EventEffect.eEventEffectType.NONE, new NoneEvent());
+            none.event_effects.Add(new EventEffect { type = EventEffect.eEventEffectType.NONE });
             RequestEventList(BossEvent(-600, -60, 100000), none, RaffleEvent(-60, 600));
             Assert.True(TestClient.RunUntil(() => m_BattleUI.m_GO_Event_Raffle.activeSelf));
             Assert.False(m_BattleUI.m_GO_Event_Boss.activeSelf);

@@ -602,8 +602,9 @@ public class LMHGameData_Event
                 // GameData 이벤트 데이터를 만든다.
                 EventData gameData = protoDataToData(eventEffect);
                 // protoDataToData returns null for effects without raw data or of an unhandled
-                // type, and that null is still added to the list; the flag update then
-                // dereferences it, so such an effect throws here.
+                // type; such effects are skipped.
+                if (gameData == null)
+                    continue;
                 schedule.InserData(gameData);
             }
 
