@@ -44,7 +44,17 @@ namespace Tests
             Assert.Equal(1u, m_Server.Account.Inventory.equipment_list[0].enchantment_level);
             Assert.Equal(3ul, m_Server.Account.Inventory.supply_list[0].amount);
 
-            // Sold one at a time (the inventory's sell form): the bow leaves, its 30 crystals come in.
+            // Sold one at a time (the inventory's sell form). Refused while the server holds the bow
+            // locked: the message is the failure text and its code, in the text bundle's format (one
+            // given here). Then the bow leaves, its 30 crystals come in.
+            LoadedGame.Texts(PADataManager.PADataType.CommonText, "PA_143")["PA_147"] = "{0} ({1})";
+            m_Server.Account.Inventory.equipment_list[1].is_lock = true;
+            Screens.Click(inventory, "BlackBg");
+            Screens.Click(inventory, Screens.Cell(inventory, 5002));
+            Screens.Click(smith, "Button_Sell");
+            Screens.Click(inventory, "Button_Sell_Sell");
+            Assert.True(TestClient.RunUntil(() => LoadedGame.Message() == "PA_143 (" + (int)eShopTradeResult.HAVE_NOTPROPER_ITEM_CANTREPAIR + ")"));
+            m_Server.Account.Inventory.equipment_list[1].is_lock = false;
             Screens.Click(inventory, "BlackBg");
             Screens.Click(inventory, Screens.Cell(inventory, 5002));
             Screens.Click(smith, "Button_Sell");

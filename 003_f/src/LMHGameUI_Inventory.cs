@@ -169,9 +169,8 @@ public class LMHGameUI_Inventory : LMHGameUI
             case LMHSceneGame.eGameMode.BossModeReady:
                 break;
         }   
-        // This reads element idx even when the list is empty, so ItemInfoList must hold at least
-        // one item when this overload runs.
-        m_targetItemId = m_InvenUI.ItemInfoList[idx].item_id;
+        // An empty list leaves no item to select, so the target id is reset to zero.
+        m_targetItemId = m_InvenUI.ItemInfoList.Count > 0 ? m_InvenUI.ItemInfoList[idx].item_id : 0UL;
 
         Debug.Log("RefreshInventory(INT) BossMode TargetId:" + m_targetItemId);
 
@@ -876,7 +875,7 @@ public class LMHGameUI_Inventory : LMHGameUI
             // The failure text and the numeric result code are both passed to the format. A result
             // code not listed above leaves the failure text empty.
             PAGlobalUI.Instance.m_Messagebox.AddLogMessage(string.Format(
-                "PA_147",
+                PADataManager.Instance.GetText(PADataManager.PADataType.CommonText, "PA_147"),
                 sellFailResult, 
                 (int)ackPacket.result));
         }
@@ -965,7 +964,7 @@ public class LMHGameUI_Inventory : LMHGameUI
 			
 			// The failure message is built from the looked-up text and the numeric result code. An
 			// unlisted code leaves the text part empty.
-			enchantFailResult = string.Format("PA_147", enchantFailResult, (int)ackPacket.result);
+			enchantFailResult = string.Format(PADataManager.Instance.GetText(PADataManager.PADataType.CommonText, "PA_147"), enchantFailResult, (int)ackPacket.result);
 			
 			PAGlobalUI.Instance.m_Messagebox.ShowMessageBox();
 			PAGlobalUI.Instance.m_Messagebox.SetMessage(enchantFailResult);
