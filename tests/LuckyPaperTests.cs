@@ -37,11 +37,13 @@ namespace Tests
         }
 
         // The ticket book, its last ticket in the first cell: tickets 5 (issued), 4 and 3 (drawn,
-        // no prize and grade 3), 2 and 1 (received).
+        // no prize and grade 3), 2 and 1 (received). The mode change, here the game scene's first,
+        // completes though the screen's banner bundle is missing.
         void OpenBook()
         {
             m_Game.ChangeGameMode(LMHSceneGame.eGameMode.LuckyPaper);
             Assert.True(TestClient.RunUntil(() => m_Cells[0].TicketId != 0 && !PAGlobalUI.Instance.IsShowingNetworkIndicator()));
+            Assert.True(TestClient.RunUntil(() => m_Game.IsInitialized()));
         }
 
         [Fact]

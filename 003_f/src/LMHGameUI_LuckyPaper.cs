@@ -183,6 +183,10 @@ public class LMHGameUI_LuckyPaper : LMHGameUI, LMHIEventObserver
 				unloadAssetBundle();
 			}
 		}
+		else if(m_bPlaying == true)
+		{
+			addInitCount();
+		}
 	}
 
 	private void unloadAssetBundle()
