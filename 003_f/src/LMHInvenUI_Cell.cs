@@ -243,22 +243,21 @@ public class LMHInvenUI_Cell : MonoBehaviour
 			if( itemData != null )
 			{
 				// For name_id 10000 and 10002 the option text shows only the experience the item
-				// gives as material. The return ends Initialize here, so the progress bar, exp
-				// label, add/remove control and lock button keep whatever state they had when this
-				// cell was last used.
+				// gives as material. The condition and magic lines are skipped, and Initialize goes
+				// on with the progress bar, exp label, add/remove control and lock button.
 				if( itemInfo.name_id == 10000 )
 				{
 					if( itemInfo.enchant_item_expSpecified )
 						strItemOption = string.Format("{0} : +{1}", PADataManager.Instance.GetText( PADataManager.PADataType.CommonText, "IVE_TXT_EXP" ), itemInfo.enchant_item_exp);
 					m_Label_ItemOption.text = strItemOption;
-					return;
+					goto InitTail;
 				}
 				else if( itemInfo.name_id == 10002 )
 				{
 					if( itemInfo.enchant_item_expSpecified )
 						strItemOption = string.Format("{0} : +{1}{2}", PADataManager.Instance.GetText( PADataManager.PADataType.CommonText, "IVE_TXT_EXP" ), itemInfo.enchant_item_exp, PADataManager.Instance.GetText( PADataManager.PADataType.SkillText, "ESK_ITEM_MAGIC"));
 					m_Label_ItemOption.text = strItemOption;
-					return;
+					goto InitTail;
 				}
                 else
                 {
@@ -329,6 +328,7 @@ public class LMHInvenUI_Cell : MonoBehaviour
 
         // The preview bar is always hidden on initialize. SetExpectedExp or SetExpectedExp2 turns
         // it back on.
+	InitTail:
         if( m_PrevProgressBar != null )
         {
             m_PrevProgressBar.gameObject.SetActive(false);                 
