@@ -132,10 +132,10 @@ public class LMHInvenUI_ToolTip : MonoBehaviour
 							// group 42 gives SD00042.
 							string groupText = PADataManager.Instance.GetText( PADataManager.PADataType.SkillText, string.Format("SD{0:00000}", skillData.m_GROUP_ID ) );
 						
-							// Placeholder 2 holds the group text and placeholder 3 the level, so
-							// the level appears after "Lv." only if the format order matches.
+							// Placeholder 1 holds the group text, placeholder 2 the level and
+							// placeholder 3 the skill type text, so the level appears after "Lv.".
 							tempString = string.Format( "{0}\n{1} Lv.{2}를 {3}에 이식한다.\n(스킬 계열이 같으면 낮은 레벨은 무시)", 
-							                           tempString, skillTypeText, groupText, skillData.m_LEVEL );
+							                           tempString, groupText, skillData.m_LEVEL, skillTypeText );
 						}
 					}
 				}
