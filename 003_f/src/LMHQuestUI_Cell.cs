@@ -67,11 +67,13 @@ public class LMHQuestUI_Cell : MonoBehaviour {
     }
 
     /// <summary>
-    /// Does not clear m_questInfo, so a cell that held a quest keeps fading labels by that quest's
-    /// status.
+    /// Clears m_questInfo and the completion flag, so a cell that held a quest does not keep that
+    /// quest's state.
     /// </summary>
     public void Initialize(Achievement ahievement) {
         m_achievementInfo = ahievement;
+        m_questInfo = null;
+        m_bIsProgressComplete = false;
 
         // Debug
         Debug.Log("-------------------- Achievement Info --------------------");
