@@ -76,6 +76,10 @@ public class LMHSkillUI_Cell : MonoBehaviour {
         if (skillGroup == null)
         {
             SetActive(false);
+            if (m_Label_SkillLevel != null)
+                m_Label_SkillLevel.gameObject.SetActive(false);
+            if (m_SelectingMark != null)
+                m_SelectingMark.gameObject.SetActive(false);
             return;
         }
 
