@@ -132,6 +132,11 @@ public class LMHSmithUI_Confirm : MonoBehaviour
 		ulong crysPrice;
 		setItemCells(out crysPrice);
 		
+		if (this.m_Label_Info != null)
+		{
+			this.m_Label_Info.gameObject.SetActive(true);
+		}
+		
 		//------------
 		if (PAGameDataManager.instance.GetCurrentAccount().AccountCrystal >= crysPrice)
 		{
