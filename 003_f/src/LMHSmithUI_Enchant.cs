@@ -141,8 +141,10 @@ public class LMHSmithUI_Enchant : LMHSmithUI_Base
         else if (String.Compare(sender.name, "Button_Equip") == 0)
         {
             // Name ids 10000 and 10002 are the stackable material kinds elsewhere in this class,
-            // so they are refused here as equip targets. This branch assumes a target has already
-            // been loaded.
+            // so they are refused here as equip targets. Without a loaded target this branch does
+            // nothing.
+            if (m_targetItemInfo == null)
+                return;
             if((m_targetItemInfo.name_id == 10000) || (m_targetItemInfo.name_id == 10002))
             {
                 LMHBattle.Instance.ShowToastMessage(PADataManager.Instance.GetText(PADataManager.PADataType.CommonText, "str_1621"), 100f, 1f, 0.2f);
@@ -169,7 +171,7 @@ public class LMHSmithUI_Enchant : LMHSmithUI_Base
                 case eEnchantMode.Enchant_Ready:
                     // A name_id of 0 is refused here, and the same text is shown for item_id 0 in
                     // SetItemDetailInfo.
-                    if(m_targetItemInfo.name_id == 0)
+                    if(m_targetItemInfo == null || m_targetItemInfo.name_id == 0)
                     {
                         LMHBattle.Instance.ShowToastMessage(PADataManager.Instance.GetText(PADataManager.PADataType.CommonText, "str_1731"), 100f, 1f, 0.2f);
                         return;
