@@ -171,9 +171,9 @@ public class LMUpdateCheck : MonoBehaviour
 					int nLocalVersionCode = PAPersistent.GetVersionCode(mUpdater.ClientLocalVersion);
 					int nReleaseVersionCode = PAPersistent.GetVersionCode(mUpdater.ClientReleaseVersion);
 			
-			// Only a release version lower than the local one is treated as acceptable; an equal
-			// or higher release reports failure to the UI.
-			if( nReleaseVersionCode < nLocalVersionCode )
+			// Only a release version lower than or equal to the local one is treated as acceptable;
+			// a higher release reports failure to the UI.
+			if( nReleaseVersionCode <= nLocalVersionCode )
 			{
 					Debug.Log("Updater.S_VERSION_CHECK 강제 업데이트 실행"); 
 					Debug.Log("mUpdater.CheckUpdateVersion() Res: ");
