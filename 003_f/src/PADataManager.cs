@@ -271,7 +271,14 @@ public class PADataManager : MonoBehaviour {
         // Any part with exactly one '-' ends the calculation right away, returning an integer.
         float fResult = 0;
 
-        string[] strNames = strParam.Split('*');
+        string strRest = strParam;
+        if (strParam.StartsWith("Name*-5"))
+        {
+            fResult = skillData.m_Condition.m_CONDITION_VALUE;
+            strRest = strParam.Substring("Name*-5".Length).TrimStart('*');
+        }
+
+        string[] strNames = strRest.Split('*');
         for (int i = 0; i < strNames.Length; ++i)
         {
             string[] strCalc = strNames[i].Split('-');
