@@ -36,11 +36,17 @@ namespace Tests
         [Fact]
         public void Login_AccountLandsInGameDataAndSave_ThenCheckAndRefresh()
         {
+            // Another user's account, logged in before by password (so with no QQ id), is kept apart.
+            PAGameData_Account other = PAGameDataManager.instance.MakeNewAccount();
+            other.UserId = "other";
+
             int nResult = -1;
             PANetwork.Instance.DoLogin(TestServer.LOGIN, TestServer.PASSWORD, (code, captcha, errorNo) => nResult = code);
             Assert.True(TestClient.RunUntil(() => nResult == 0));
 
             PAGameData_Account account = PAGameDataManager.instance.GetCurrentAccount();
+            Assert.NotSame(other, account);
+            Assert.Equal("other", other.UserId);
             Assert.Equal(m_Server.Account.UserId, account.UserId);
             Assert.Equal(m_Server.Account.Session, account.Session);
             Assert.Equal(m_Server.Account.SessionSecret, account.SessionSecret);

@@ -63,7 +63,7 @@ public class PAGameDataManager{
 	{
 		for (int n = 0; n < m_listAccount.Count; n++)
 		{
-			if (m_listAccount[n].UserId == strUserID || m_listAccount[n].QQId == qqID)
+			if (m_listAccount[n].UserId == strUserID || (!string.IsNullOrEmpty(qqID) && m_listAccount[n].QQId == qqID))
 			{
 				return m_listAccount[n];
 			}
@@ -103,6 +103,10 @@ public class PAGameDataManager{
 	}
 	public void DeleteAccountByQQID(string qqID)
 	{
+		if (m_CurrentAccount != null && m_CurrentAccount.QQId == qqID)
+		{
+			m_CurrentAccount = null;
+		}
 		int removeCount = m_listAccount.RemoveAll(p => p.QQId == qqID);
 	}
 
