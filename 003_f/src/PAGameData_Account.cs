@@ -425,7 +425,10 @@ public class PAGameData_Account
 			m_AccountSkill.ChangeSkillInfo(ackPacket.skill_info);
 		}
 
-		m_OnLearnSkillComplete(ackPacket);
+		if (m_OnLearnSkillComplete != null)
+		{
+			m_OnLearnSkillComplete(ackPacket);
+		}
 		m_OnLearnSkillComplete = null;
 	}
 
