@@ -29,11 +29,10 @@ public class PAGameData_Inventory
 	{
 		this.m_ulCurrentEquippedItemID = ulItemID;
 		
-		int nCurrentIdx = this.GetInventoryIdxByItemUID(this.m_ulCurrentEquippedItemID);
+		int nCurrentIdx = this.m_listEquipmentItems.FindIndex( obj => obj.item_id == ulItemID );
 
-		// GetInventoryIdxByItemUID returns 0 when the id is missing, so an unknown id picks the
-		// first item; an empty list throws.
-		this.CurrentEquippedItem = this.m_listEquipmentItems[nCurrentIdx];
+		// An id that is not in the equipment list leaves no item equipped.
+		this.CurrentEquippedItem = (nCurrentIdx >= 0) ? this.m_listEquipmentItems[nCurrentIdx] : null;
 	}
 	
 	public void SetInventoryInfo(dranotra.InventoryInfo inventoryInfo)
