@@ -469,11 +469,11 @@ public class PAGlobalUI : MonoBehaviour
 
                         if (m_OnFadeCompleteDelegate != null)
                         {
-                            // Callback runs before it is cleared. If it starts another fade, that
-                            // new callback is cleared right after, so a chained fade loses its own
-                            // completion callback.
-                            m_OnFadeCompleteDelegate();
+                            // Callback is cleared before it runs. If it starts another fade, that
+                            // new callback is kept for the chained fade.
+                            OnFadeCompleteDelegate onFadeComplete = m_OnFadeCompleteDelegate;
                             m_OnFadeCompleteDelegate = null;
+                            onFadeComplete();
                         }
                     }
 
@@ -505,8 +505,9 @@ public class PAGlobalUI : MonoBehaviour
 
                         if (m_OnFadeCompleteDelegate != null)
                         {
-                            m_OnFadeCompleteDelegate();
+                            OnFadeCompleteDelegate onFadeComplete = m_OnFadeCompleteDelegate;
                             m_OnFadeCompleteDelegate = null;
+                            onFadeComplete();
                         }
                     }
 
