@@ -286,6 +286,10 @@ public class PASceneUpdate : PAScene
         if (!mUpdater.Init(config))
         {
             Debug.LogError("UC Internal Error Msg : Failed to Init");
+            mPause = true;
+            mUpdater.Release();
+            mUpdater = null;
+            showRetryMessageBox();
             return;
         }
         // Start
