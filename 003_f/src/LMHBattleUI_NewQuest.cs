@@ -243,7 +243,8 @@ public class LMHBattleUI_NewQuest : MonoBehaviour {
 		{
 			int index = -1;
 			
-			index = m_QuestCells.FindIndex(obj => (obj.QuestInfo.quest_id == updatedQuest.quest_id));
+			// Cells left cleared by a shorter list hold no quest and are passed over.
+			index = m_QuestCells.FindIndex(obj => (obj.QuestInfo != null && obj.QuestInfo.quest_id == updatedQuest.quest_id));
 			
 			if (index >= 0)
 			{

@@ -95,11 +95,13 @@ public class LMHQuestUI_Cell : MonoBehaviour {
     }
 
     /// <summary>
-    /// Show and Hide are no-ops after this, since both test the stored info for null.
+    /// Show and Hide are no-ops after this, since both test the stored info for null. The
+    /// completion flag is reset too, so a cleared row no longer counts as a finished quest.
     /// </summary>
     public void Clear() {
         m_questInfo = null;
         m_achievementInfo = null;
+        m_bIsProgressComplete = false;
     }
 
     /// <summary>
