@@ -183,7 +183,7 @@ public class LMHGameUI_Blacksmith : LMHGameUI
 		else if (0 == string.Compare(sender.name, "Button_Enchant"))
 		{
 			// 아이템이 무기인지 확인
-            if (0 == m_targetItemInfo.name_id)
+            if (null == m_targetItemInfo || 0 == m_targetItemInfo.name_id)
 			{
 				LMHBattle.Instance.ShowToastMessage(PADataManager.Instance.GetText(PADataManager.PADataType.CommonText,11207), 100.0f, 1.0f, 0.2f);
 				return;
@@ -201,6 +201,9 @@ public class LMHGameUI_Blacksmith : LMHGameUI
 		}
 		else if (0 == string.Compare(sender.name, "Button_Equip"))
 		{
+            // Without a loaded target this branch does nothing.
+            if (null == m_targetItemInfo)
+                return;
             if (10000 == m_targetItemInfo.name_id || 10002 == m_targetItemInfo.name_id)
 			{
 				LMHBattle.Instance.ShowToastMessage(PADataManager.Instance.GetText(PADataManager.PADataType.CommonText,11299), 100.0f, 1.0f, 0.2f);
