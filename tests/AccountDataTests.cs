@@ -30,7 +30,7 @@ namespace Tests
             Assert.Equal(server.Skills.Count, account.GetSkillGroups().Count);
             Assert.Equal(server.UserSetting.skill_set_list[0].set_2, account.GetSkillSlot(0, 1).m_uiGroupID);
             Assert.Equal(server.UserSetting.equip_weapon, LMHSubSceneGameUI.Instance.m_BossModeReady.EquipedWeaponId);
-            Assert.True(f.StoreHelper.messageAvailable.Tutorial_Finished);
+            Assert.True(f.StoreHelper.Instance.Tutorial_Finished);
             Assert.Equal(new[] { PAProtocols.ARCACLIENT_LOGIN_CHECK_REQ, PAProtocols.ARCACLIENT_CHARACTER_LIST_REQ, PAProtocols.ARCACLIENT_HUNTING_INFO_REQ, PAProtocols.ARCACLIENT_TAM_INFO_REQ,
                 PAProtocols.ARCACLIENT_ACCOUNT_INVENTORY_REQ, PAProtocols.ARCACLIENT_ACCOUNT_SKILL_LIST_REQ, PAProtocols.ARCACLIENT_USER_SETTING_REQ },
                 m_Server.Server.Received.GetRange(m_Server.Server.Received.Count - 7, 7));

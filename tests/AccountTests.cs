@@ -13,21 +13,21 @@ namespace Tests
     {
         static string SavePath { get { return Path.Combine(Application.persistentDataPath, PartitionEditor.OpenAspect(2332)); } }
         static readonly byte[] FixedKey = { 1, 2, 3, 4, 5, 6, 7, 8 };
-        static readonly byte[] DeviceKey = StoreHelper.OpenAspect(PartitionEditor.OpenAspect(1250));
+        static readonly byte[] DeviceKey = StoreHelper.HexToBytes(PartitionEditor.OpenAspect(1250));
 
         /// <summary>A fresh data manager and store, initialized as PAGlobalUI's onDataManagerLoaded does.</summary>
         static StoreHelper ReadBack()
         {
             PAGameDataManager.instance = new PAGameDataManager();
-            StoreHelper.messageAvailable = new StoreHelper();
-            StoreHelper.messageAvailable.initializeStore();
-            return StoreHelper.messageAvailable;
+            StoreHelper.Instance = new StoreHelper();
+            StoreHelper.Instance.initializeStore();
+            return StoreHelper.Instance;
         }
 
         [Fact]
         public void Save_FlushedOnPause_IsReadBackWhole_ByAFreshStore()
         {
-            StoreHelper store = StoreHelper.messageAvailable;
+            StoreHelper store = StoreHelper.Instance;
             PAGameData_Account qq = PAGameDataManager.instance.MakeNewAccount();
             qq.ServerType = 1; qq.Session = "S1"; qq.SessionSecret = "X1"; qq.ExpireAt = "1900000000"; qq.QQId = "qq-1";
             qq.SetLastSelectedCharacter_ArcaID("1002");
@@ -35,11 +35,11 @@ namespace Tests
             PAGameData_Account plain = PAGameDataManager.instance.MakeNewAccount();
             plain.Session = "S2"; plain.SessionSecret = "X2"; plain.ExpireAt = "1900000001"; plain.QQId = string.Empty;
             PAGameDataManager.instance.SetCurrentAccount(plain);
-            store.OpenAspect(0.25f);
-            store.ClearAssistant(0.5f);
-            store.FreeFile();
+            store.SetBGM_Vol(0.25f);
+            store.SetFx_Vol(0.5f);
+            store.ToggleNotySystem();
             store.OnTutorialStart();
-            store.SetKey("https://banner.example/1.png");
+            store.SetDoNotShowBanner("https://banner.example/1.png");
             DateTime bannerTime = store.DoNotShowBanner_LastTime;
             store.SetInventorySortingType(LMHGameUI_Inventory.SortingType.Magic);
 
@@ -67,14 +67,14 @@ namespace Tests
         public void Save_DamagedOrForeign_IsRefused()
         {
             PAGameDataManager.instance.MakeNewAccount().Session = "S1";
-            StoreHelper.messageAvailable.Save();
+            StoreHelper.Instance.Save();
             byte[] damaged = StoreHelper.Decrypt(StoreHelper.Decrypt(File.ReadAllBytes(SavePath), DeviceKey), FixedKey);
             BitConverter.GetBytes(-8).CopyTo(damaged, 8);
             byte[] foreign = Encoding.UTF8.GetBytes("NLM\U0001F600 another program's data");
 
             foreach (byte[] content in new[] { damaged, foreign })
             {
-                File.WriteAllBytes(SavePath, StoreHelper.ClearAssistant(StoreHelper.ClearAssistant(content, FixedKey), DeviceKey));
+                File.WriteAllBytes(SavePath, StoreHelper.Encrypt(StoreHelper.Encrypt(content, FixedKey), DeviceKey));
                 StoreHelper store = ReadBack();
                 Assert.True(store.IsInitialized);
                 Assert.Equal(0, PAGameDataManager.instance.GetAccountCount());
@@ -88,7 +88,7 @@ namespace Tests
             // The device as registered earlier (PAGCM's register callback marks the account).
             m_Server.Account.DeviceToken = "device-1";
             PAGameDataManager.instance.GetCurrentAccount().SetGcmRegistered(true, "device-1");
-            StoreHelper.messageAvailable.Save();
+            StoreHelper.Instance.Save();
 
             LMHSceneGame game = GameScene.Make();
             WireAccountScreen();

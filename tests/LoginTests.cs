@@ -61,8 +61,8 @@ namespace Tests
 
             // The local save, read back by a fresh store, holds the account.
             PAGameDataManager.instance = new PAGameDataManager();
-            f.StoreHelper.messageAvailable = new f.StoreHelper();
-            f.StoreHelper.messageAvailable.initializeStore();
+            f.StoreHelper.Instance = new f.StoreHelper();
+            f.StoreHelper.Instance.initializeStore();
             Assert.Equal(m_Server.Account.Session, PAGameDataManager.instance.GetCurrentAccount().Session);
 
             // The stored session checks out; once expired, the check asks for a refresh, which

@@ -34,12 +34,12 @@ namespace Tests
             Host.Pause(true);
 
             // A fresh store reads the save back.
-            f.StoreHelper.messageAvailable = new f.StoreHelper();
-            f.StoreHelper.messageAvailable.initializeStore();
-            Assert.Equal(0.4f, f.StoreHelper.messageAvailable.BGM_Vol);
-            Assert.Equal(0.6f, f.StoreHelper.messageAvailable.Fx_Vol);
-            Assert.False(f.StoreHelper.messageAvailable.NotySystem_On);
-            Assert.True(f.StoreHelper.messageAvailable.Tutorial_Finished);
+            f.StoreHelper.Instance = new f.StoreHelper();
+            f.StoreHelper.Instance.initializeStore();
+            Assert.Equal(0.4f, f.StoreHelper.Instance.BGM_Vol);
+            Assert.Equal(0.6f, f.StoreHelper.Instance.Fx_Vol);
+            Assert.False(f.StoreHelper.Instance.NotySystem_On);
+            Assert.True(f.StoreHelper.Instance.Tutorial_Finished);
         }
 
         [Fact]

@@ -204,7 +204,7 @@ TAG_LoadLoginScene:
 		{
 			// 꺼진 계정.
 			PAGameDataManager.instance.DeleteCurrentAccount();
-			f.StoreHelper.messageAvailable.Save();
+			f.StoreHelper.Instance.Save();
 
 			// 나머지 계정이 있으면 다시 계정 리스트로.
 			if ( PAGameDataManager.instance.GetAccountCount() > 0 )
@@ -284,7 +284,7 @@ TAG_LoadLoginScene:
 	{
 		// 해당 계정 데이터 제거(slot + memory)
 		PAGameDataManager.instance.DeleteAccountByIdx( m_nLogoutAccountIdx );
-		f.StoreHelper.messageAvailable.Save();
+		f.StoreHelper.Instance.Save();
 
 		// After a logout the count can drop below the limit, so the add button is set again either
 		// way.
@@ -355,7 +355,7 @@ TAG_LoadLoginScene:
 
 				selectAccount( PAGameDataManager.instance.GetCurrentAccountIdx() );
 
-				f.StoreHelper.messageAvailable.Save();
+				f.StoreHelper.Instance.Save();
 			}
 
 			// The card count changed, so the scroll view is reset and clamped to the new bounds.
@@ -371,7 +371,7 @@ TAG_LoadLoginScene:
 		{
 			// 꺼진 계정.
 			PAGameDataManager.instance.DeleteCurrentAccount();
-			f.StoreHelper.messageAvailable.Save();
+			f.StoreHelper.Instance.Save();
 
 			if ( String.IsNullOrEmpty( strErrorNo ) )
 			{
@@ -396,7 +396,7 @@ TAG_LoadLoginScene:
 			return;
 		}
 
-		f.StoreHelper.messageAvailable.Save();
+		f.StoreHelper.Instance.Save();
 
 		LMHSceneGame.Instance.AccountChanged();
 	}

@@ -101,7 +101,7 @@ public class LMHGameUI_Inventory : LMHGameUI
 
         // The saved sort order is loaded before the list is built, so the first view is already
         // sorted.
-        m_CurrentSortingType = f.StoreHelper.messageAvailable.InventorySortingType;
+        m_CurrentSortingType = f.StoreHelper.Instance.InventorySortingType;
         m_InvenUI.Initialize(invenType);
         
   
@@ -984,7 +984,7 @@ public class LMHGameUI_Inventory : LMHGameUI
         m_CurrentSortingType = type;
         // The sort choice is saved before the refresh, so the next time the screen opens it uses
         // the same order.
-        f.StoreHelper.messageAvailable.SetInventorySortingType(m_CurrentSortingType);
+        f.StoreHelper.Instance.SetInventorySortingType(m_CurrentSortingType);
         RefreshInventorySorting();
     }
 #endregion

@@ -140,8 +140,8 @@ public class LMHGameUI_Option : LMHGameUI
 	// 볼륨 설정 UI 갱신
 	void SetVolumes()
 	{
-		m_UISlider_BgmVol.value = (float)f.StoreHelper.messageAvailable.BGM_Vol;
-		m_UISlider_FxVol.value = (float)f.StoreHelper.messageAvailable.Fx_Vol;
+		m_UISlider_BgmVol.value = (float)f.StoreHelper.Instance.BGM_Vol;
+		m_UISlider_FxVol.value = (float)f.StoreHelper.Instance.Fx_Vol;
 		
 		SetVolumeLabel();		
 	}
@@ -172,7 +172,7 @@ public class LMHGameUI_Option : LMHGameUI
 	// 알림 설정 UI 갱신
 	void SetNotifySystems()
 	{
-		if( true == f.StoreHelper.messageAvailable.NotySystem_On )
+		if( true == f.StoreHelper.Instance.NotySystem_On )
 		{
 			m_GO_ButtonNotiSystem_On.SetActive(true);
 			m_GO_ButtonNotiSystem_Off.SetActive(false);
@@ -233,7 +233,7 @@ public class LMHGameUI_Option : LMHGameUI
 	{
 		if( sender.name == f.PartitionEditor.OpenAspect(33305) )
 		{
-			f.StoreHelper.messageAvailable.FreeFile();
+			f.StoreHelper.Instance.ToggleNotySystem();
 		}
 		
 		SetNotifySystems();
@@ -249,9 +249,9 @@ public class LMHGameUI_Option : LMHGameUI
 		
 		// Changes of 0.01 or less are ignored, so setting the slider from the stored value in
 		// SetVolumes does not write it back.
-		if( Mathf.Abs(f.StoreHelper.messageAvailable.BGM_Vol - m_UISlider_BgmVol.value) > 0.01f )
+		if( Mathf.Abs(f.StoreHelper.Instance.BGM_Vol - m_UISlider_BgmVol.value) > 0.01f )
 		{
-			f.StoreHelper.messageAvailable.OpenAspect(m_UISlider_BgmVol.value);
+			f.StoreHelper.Instance.SetBGM_Vol(m_UISlider_BgmVol.value);
 			
 			SetVolumeLabel();
 		}
@@ -264,9 +264,9 @@ public class LMHGameUI_Option : LMHGameUI
 			return;
 		}
 		
-		if( Mathf.Abs(f.StoreHelper.messageAvailable.Fx_Vol - m_UISlider_FxVol.value) > 0.01f )
+		if( Mathf.Abs(f.StoreHelper.Instance.Fx_Vol - m_UISlider_FxVol.value) > 0.01f )
 		{
-			f.StoreHelper.messageAvailable.ClearAssistant(m_UISlider_FxVol.value);
+			f.StoreHelper.Instance.SetFx_Vol(m_UISlider_FxVol.value);
 			
 			// The sample sound plays at most once per 0.1 seconds while dragging, but always when
 			// the slider reaches full volume.

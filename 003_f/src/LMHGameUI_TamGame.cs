@@ -106,7 +106,7 @@ public class LMHGameUI_TamGame : LMHGameUI
         m_GO_Tip.SetActive(false);
 
         m_AudioSource = GetComponent<AudioSource>();
-        m_AudioSource.volume = f.StoreHelper.messageAvailable.Fx_Vol;
+        m_AudioSource.volume = f.StoreHelper.Instance.Fx_Vol;
         m_AudioSource.clip = m_AudioClip_TamAmb;
         m_AudioSource.loop = true;
         m_AudioSource.Play();

@@ -138,7 +138,7 @@ public class LMHSceneGame : PAScene
 		{
 			PAGameDataManager.instance.DeleteCurrentAccount();
 
-			f.StoreHelper.messageAvailable.Save();
+			f.StoreHelper.Instance.Save();
 
 			if (string.IsNullOrEmpty(strErrorNo))
 			{
@@ -303,10 +303,10 @@ public class LMHSceneGame : PAScene
 	{
 		// tutorial
 		if (newGameMode == eGameMode.Battle_Normal 
-		 	&& f.StoreHelper.messageAvailable.Tutorial_Finished == false)
+		 	&& f.StoreHelper.Instance.Tutorial_Finished == false)
 		{
 			newGameMode = eGameMode.Tutorial;
-			f.StoreHelper.messageAvailable.OnTutorialStart();
+			f.StoreHelper.Instance.OnTutorialStart();
 		}
 
 		m_NextGameMode = newGameMode;

@@ -161,7 +161,7 @@ public class PABanner : MonoBehaviour
 				
 						// An image URL stored by "Button_Dont_See" marks the banner as dismissed
 						// for good, so it finishes without downloading.
-						if(f.StoreHelper.messageAvailable.HasKey(m_strImageUrl) == false)
+						if(f.StoreHelper.Instance.IsDoNotShowBanner(m_strImageUrl) == false)
 						{
 							m_strAndroidLink= jsonData[m_StringBannerAndroidLink].ToString();
 							m_strIOSLink	= jsonData[m_StringBannerIOSLink].ToString();
@@ -346,7 +346,7 @@ public class PABanner : MonoBehaviour
 		}
 		else if(sender.name == "Button_Dont_See")
 		{
-			f.StoreHelper.messageAvailable.SetKey(m_strImageUrl);
+			f.StoreHelper.Instance.SetDoNotShowBanner(m_strImageUrl);
 			m_BannerStatus					= eBannerStatus.Finished;					
 		}
 

@@ -246,7 +246,7 @@ public class PAGameDataManager{
 	public void SetHuntingInfos(List<dranotra.HuntingInfo> listHuntingInfo, bool bSetDisplayHuntingPoint)
 	{
 		m_CurrentAccount.SetHuntingInfos(listHuntingInfo, bSetDisplayHuntingPoint);
-		f.StoreHelper.messageAvailable.RefreshAll();
+		f.StoreHelper.Instance.RefreshAll();
 	}
 
 	/// <summary>

@@ -145,7 +145,7 @@ public class PAGameData_Account
 			newCharacter.InitCharacter(arcaCharacter);
 			m_listCharacters.Add(newCharacter);
 
-			f.StoreHelper.messageAvailable.UnlockAspect(arcaCharacter);
+			f.StoreHelper.Instance.ScheduleActivationNotifications(arcaCharacter);
 		}
 
 		if (m_listCharacters.Count == 0)

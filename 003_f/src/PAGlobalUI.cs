@@ -104,7 +104,7 @@ public class PAGlobalUI : MonoBehaviour
         // loaded, and Update uses that null as the "not yet wired" flag.
         Instance = this;
         // StoreHelper
-        f.StoreHelper.messageAvailable.initializeStore();
+        f.StoreHelper.Instance.initializeStore();
 
         LMNetworkManager.instance.m_ConnectionChangedDelegate = OnNetworkConnectionChanged;
     }
@@ -113,8 +113,8 @@ public class PAGlobalUI : MonoBehaviour
     {
         if (PAPersistent.Instance != null)
         {
-            f.StoreHelper.messageAvailable.Save();
-            f.StoreHelper.messageAvailable.RefreshAll();
+            f.StoreHelper.Instance.Save();
+            f.StoreHelper.Instance.RefreshAll();
         }
     }
 
@@ -122,8 +122,8 @@ public class PAGlobalUI : MonoBehaviour
     {
         if (bPause == true)
         {
-            f.StoreHelper.messageAvailable.Save();
-            f.StoreHelper.messageAvailable.RefreshAll();
+            f.StoreHelper.Instance.Save();
+            f.StoreHelper.Instance.RefreshAll();
 
             // Recorded in UTC so the resume check measures real elapsed time; a pause of more than
             // 60 seconds outside Login, with at least one account, triggers AccountChanged.

@@ -696,7 +696,7 @@ public class PANetwork : LMNetworkReceiver
 			LMNetworkManager.instance.DisconnectAndNotify(0);
 			PAGameDataManager.instance.DeleteCurrentAccount();
 
-            StoreHelper.messageAvailable.Save();
+            StoreHelper.Instance.Save();
 			
 			if ( string.IsNullOrEmpty( strErrorNo ) )
 			{

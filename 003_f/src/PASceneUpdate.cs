@@ -534,7 +534,7 @@ public class PASceneUpdate : PAScene
                         // The banner waits until the shared interface, the sound manager and the
                         // store helper are all ready; m_bWaitGlobalUI is cleared only then, so
                         // this check repeats every tick.
-                        if (StoreHelper.messageAvailable.IsInitialized == true)
+                        if (StoreHelper.Instance.IsInitialized == true)
                         {
                             if (PAPersistent.Instance.m_SingleVersionForTest == false)
                             {
@@ -685,7 +685,7 @@ public class PASceneUpdate : PAScene
             // Delete current account
             PAGameDataManager.instance.DeleteCurrentAccount();
 
-            StoreHelper.messageAvailable.Save();
+            StoreHelper.Instance.Save();
 
             // Server error
             PAGlobalUI.Instance.NetworkError(PADataManager.Instance.GetText(PADataManager.PADataType.CommonText, "29") +

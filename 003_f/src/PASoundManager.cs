@@ -127,7 +127,7 @@ public class PASoundManager : MonoBehaviour {
     {
         // Volume settings apply only once the settings object exists. Otherwise they wait for a
         // later SetBgmVol call.
-        if( f.StoreHelper.messageAvailable != null )
+        if( f.StoreHelper.Instance != null )
         {
             SetBgmOnOff();
             SetFxOnOff();
@@ -146,9 +146,9 @@ public class PASoundManager : MonoBehaviour {
     {
         Debug.Log("SetBgmOnOff=" + m_BgmType.ToString());
         // Applied before the branches, so a zero setting silences the source before StopBGM runs.
-        m_AudioSource.volume = f.StoreHelper.messageAvailable.BGM_Vol * m_CurrentBgmVol;
+        m_AudioSource.volume = f.StoreHelper.Instance.BGM_Vol * m_CurrentBgmVol;
 
-        if (f.StoreHelper.messageAvailable.BGM_Vol <= 0)
+        if (f.StoreHelper.Instance.BGM_Vol <= 0)
         {
             StopBGM();
         }
@@ -164,9 +164,9 @@ public class PASoundManager : MonoBehaviour {
     {
         if (m_AudioSource.isPlaying)
         {
-            if (f.StoreHelper.messageAvailable.BGM_Vol > 0)
+            if (f.StoreHelper.Instance.BGM_Vol > 0)
             {
-                m_AudioSource.volume = f.StoreHelper.messageAvailable.BGM_Vol * m_CurrentBgmVol;
+                m_AudioSource.volume = f.StoreHelper.Instance.BGM_Vol * m_CurrentBgmVol;
             }
             else
             {
@@ -202,7 +202,7 @@ public class PASoundManager : MonoBehaviour {
             m_CurrentBgmVol = 0;
         }
 
-        m_AudioSource.volume = f.StoreHelper.messageAvailable.BGM_Vol;
+        m_AudioSource.volume = f.StoreHelper.Instance.BGM_Vol;
         m_CurrentBgmVol = 1.0f;
 
         m_fHeartVolFade_Current = 1.0f;
@@ -233,7 +233,7 @@ public class PASoundManager : MonoBehaviour {
 
         // With BGM off, nothing loads. The source stays empty and only the heart-duck state resets
         // below.
-        if (f.StoreHelper.messageAvailable.BGM_Vol > 0)
+        if (f.StoreHelper.Instance.BGM_Vol > 0)
         {
             Debug.Log("LoadBGM: " + m_strResourceURL + "/" + strFileName + ".ogg");
             WWW www = new WWW(m_strResourceURL + "/" + strFileName + ".ogg");
@@ -307,7 +307,7 @@ public class PASoundManager : MonoBehaviour {
 
     public float GetBattleFxVol()
     {
-        return f.StoreHelper.messageAvailable.Fx_Vol * m_fHeartVolFade_Current;
+        return f.StoreHelper.Instance.Fx_Vol * m_fHeartVolFade_Current;
     }
 
     public void PauseBGM()
@@ -415,7 +415,7 @@ public class PASoundManager : MonoBehaviour {
             m_fHeartVolFade_Current = m_fHeartVolFade_From + (m_fHeartVolFade_To - m_fHeartVolFade_From) * m_fHeartVolFadeTime;
             // This writes the volume without m_CurrentBgmVol, so when both fades run in the same
             // frame the ducking branch below takes effect.
-            m_AudioSource.volume = f.StoreHelper.messageAvailable.BGM_Vol * m_fHeartVolFade_Current;
+            m_AudioSource.volume = f.StoreHelper.Instance.BGM_Vol * m_fHeartVolFade_Current;
         }
 
         if (m_bBgmVolFade)
@@ -427,7 +427,7 @@ public class PASoundManager : MonoBehaviour {
                 m_bBgmVolFade = false;
             }
 
-            m_AudioSource.volume = f.StoreHelper.messageAvailable.BGM_Vol * (m_fBgmVolFade_From + (m_CurrentBgmVol - m_fBgmVolFade_From) * m_fBgmVolFadeTime);
+            m_AudioSource.volume = f.StoreHelper.Instance.BGM_Vol * (m_fBgmVolFade_From + (m_CurrentBgmVol - m_fBgmVolFade_From) * m_fBgmVolFadeTime);
         }
         else if (m_BgmType != m_NextBgmType)
         {
@@ -441,7 +441,7 @@ public class PASoundManager : MonoBehaviour {
             {
                 // Linear fade out over the total time. For example, at 0.25 s of 0.5 s the volume
                 // is half of BGM_Vol × m_CurrentBgmVol.
-                m_AudioSource.volume = f.StoreHelper.messageAvailable.BGM_Vol * (m_CurrentBgmVol * (m_fBgmChangeTime_Total - m_fBgmChangeTime) / m_fBgmChangeTime_Total);
+                m_AudioSource.volume = f.StoreHelper.Instance.BGM_Vol * (m_CurrentBgmVol * (m_fBgmChangeTime_Total - m_fBgmChangeTime) / m_fBgmChangeTime_Total);
             }
         }
     }
@@ -510,14 +510,14 @@ public class PASoundManager : MonoBehaviour {
         }
 
         // Overrides the heart-duck volume. PlayBgmStream reset that multiplier to 1 just before.
-        m_AudioSource.volume = f.StoreHelper.messageAvailable.BGM_Vol * m_CurrentBgmVol;
+        m_AudioSource.volume = f.StoreHelper.Instance.BGM_Vol * m_CurrentBgmVol;
     }
 
     public void PlayAuioClip_NoDucking(AudioClip ac)
     {
-        if (f.StoreHelper.messageAvailable.Fx_Vol > 0)
+        if (f.StoreHelper.Instance.Fx_Vol > 0)
         {
-            m_AudioSource_SubBgm.volume = f.StoreHelper.messageAvailable.Fx_Vol;
+            m_AudioSource_SubBgm.volume = f.StoreHelper.Instance.Fx_Vol;
             // Stays audible and unfiltered while the low-health low-pass filter is on.
             m_AudioSource_SubBgm.bypassListenerEffects = true;
             m_AudioSource_SubBgm.PlayOneShot(ac);
@@ -563,9 +563,9 @@ public class PASoundManager : MonoBehaviour {
 
     public void PlayAuioClip_BgmVol(AudioClip ac)
     {
-        if (f.StoreHelper.messageAvailable.BGM_Vol > 0)
+        if (f.StoreHelper.Instance.BGM_Vol > 0)
         {
-            m_AudioSource_SubBgm.volume = f.StoreHelper.messageAvailable.BGM_Vol;
+            m_AudioSource_SubBgm.volume = f.StoreHelper.Instance.BGM_Vol;
             // Unlike the no-ducking variant, this one is muffled by the listener low-pass filter.
             m_AudioSource_SubBgm.bypassListenerEffects = false;
             m_AudioSource_SubBgm.PlayOneShot(ac);
@@ -574,7 +574,7 @@ public class PASoundManager : MonoBehaviour {
 
     public void PlayUiSound(eUiSound soundType)
     {
-        if (f.StoreHelper.messageAvailable.Fx_Vol <= 0)
+        if (f.StoreHelper.Instance.Fx_Vol <= 0)
             return;
         AudioClip ac = null;
         switch (soundType)
@@ -621,7 +621,7 @@ public class PASoundManager : MonoBehaviour {
                 ac = m_AudioClip_TamGameStart;
                 break;
         }
-        m_AudioSource_Sub.volume = f.StoreHelper.messageAvailable.Fx_Vol;
+        m_AudioSource_Sub.volume = f.StoreHelper.Instance.Fx_Vol;
         m_AudioSource_Sub.PlayOneShot(ac);
     }
 }

@@ -49,7 +49,7 @@ namespace Tests.Support
             Host.Reset();
             Host.PersistentDataPath = strSaveFolder ?? Directory.CreateTempSubdirectory("client").FullName;
             PAGameDataManager.instance = new PAGameDataManager();
-            f.StoreHelper.messageAvailable = new f.StoreHelper();
+            f.StoreHelper.Instance = new f.StoreHelper();
             new LMNetworkManager();
             PAGlobalUI.Instance = null;
             PAPersistent.Instance = null;

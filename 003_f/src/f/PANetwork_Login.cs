@@ -423,7 +423,7 @@ namespace f
             if (m_LoginAckPacket.result == dranotra.ARCACLIENT_LOGIN_ACK_PACKET.eResult.RP_OK)
             {
                 PAGameDataManager.instance.RecvLoginAck(m_LoginAckPacket, m_ServerType);
-                StoreHelper.messageAvailable.Save();
+                StoreHelper.Instance.Save();
             }
             else
             {
@@ -684,7 +684,7 @@ namespace f
             if (m_LoginRefreshAckPacket.result == dranotra.ARCACLIENT_LOGIN_REFRESH_ACK_PACKET.eResult.RP_OK)
             {
                 PAGameDataManager.instance.RecvLoginRefreshAck(m_LoginRefreshAckPacket);
-                StoreHelper.messageAvailable.Save();
+                StoreHelper.Instance.Save();
             }
             else
             {

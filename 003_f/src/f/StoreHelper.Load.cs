@@ -11,12 +11,12 @@ namespace f
         /// PAGameDataManager and the character sessions. Text that is not well-formed XML (a file
         /// damaged past its signature) is refused like the other failures of LoadFromFile.
         /// </summary>
-        private void OpenAspect(byte[] works)
+        private void ReadSaveXml(byte[] xml)
         {
             XmlDocument doc = new XmlDocument();
             try
             {
-                doc.LoadXml(System.Text.Encoding.UTF8.GetString(works));
+                doc.LoadXml(System.Text.Encoding.UTF8.GetString(xml));
             }
             catch (XmlException ex)
             {
@@ -61,11 +61,11 @@ namespace f
                 }
                 else if (elem.Name == PartitionEditor.OpenAspect(2263))
                 {
-                    ComponentStream cs = new ComponentStream();
-                    cs.CharacterId = ulong.Parse(elem.GetAttribute(PartitionEditor.OpenAspect(2304)));
-                    cs.SessionId = int.Parse(elem.GetAttribute(PartitionEditor.OpenAspect(2309)));
+                    CharacterSession session = new CharacterSession();
+                    session.CharacterId = ulong.Parse(elem.GetAttribute(PartitionEditor.OpenAspect(2304)));
+                    session.SessionId = int.Parse(elem.GetAttribute(PartitionEditor.OpenAspect(2309)));
 
-                    characterSessions[cs.CharacterId] = cs;
+                    characterSessions[session.CharacterId] = session;
                 }
             }
 

@@ -10,9 +10,9 @@ namespace f
 {
     public partial class StoreHelper
     {
-        public static StoreHelper messageAvailable = new StoreHelper();
+        public static StoreHelper Instance = new StoreHelper();
 
-        private class ComponentStream
+        private class CharacterSession
         {
             public ulong CharacterId;
             public int SessionId;
@@ -25,7 +25,7 @@ namespace f
 
         private string deviceKeyString = PartitionEditor.OpenAspect(1250);
 
-        private Dictionary<ulong, ComponentStream> characterSessions = new Dictionary<ulong, ComponentStream>();
+        private Dictionary<ulong, CharacterSession> characterSessions = new Dictionary<ulong, CharacterSession>();
 
         public bool IsInitialized { get; private set; }
         public float BGM_Vol { get; private set; }
@@ -75,7 +75,7 @@ namespace f
 
         private void InitDeviceKey()
         {
-            string works = PartitionEditor.OpenAspect(1250);
+            string deviceId = PartitionEditor.OpenAspect(1250);
 
             if (Application.platform == RuntimePlatform.Android)
             {
@@ -85,40 +85,40 @@ namespace f
                     AndroidJavaObject activityContext = pluginClass.GetStatic<AndroidJavaObject>(PartitionEditor.OpenAspect(1344));
                     if (activityContext != null)
                     {
-                        works = activityContext.GetStatic<string>(PartitionEditor.OpenAspect(1375));
+                        deviceId = activityContext.GetStatic<string>(PartitionEditor.OpenAspect(1375));
                     }
                 }
             }
             else if (Application.platform == RuntimePlatform.IPhonePlayer)
             {
-                works = SystemInfo.deviceUniqueIdentifier;
+                deviceId = SystemInfo.deviceUniqueIdentifier;
             }
 
-            if (works != null)
+            if (deviceId != null)
             {
-                works = works.Replace(PartitionEditor.OpenAspect(1479), string.Empty);
-                if (works.Length > 16)
+                deviceId = deviceId.Replace(PartitionEditor.OpenAspect(1479), string.Empty);
+                if (deviceId.Length > 16)
                 {
-                    works = works.Substring(0, 16);
+                    deviceId = deviceId.Substring(0, 16);
                 }
             }
 
-            if (works == null || works.Length != 16)
+            if (deviceId == null || deviceId.Length != 16)
             {
-                works = PartitionEditor.OpenAspect(1250);
+                deviceId = PartitionEditor.OpenAspect(1250);
             }
 
-            deviceKeyString = works;
-            deviceKey = OpenAspect(deviceKeyString);
+            deviceKeyString = deviceId;
+            deviceKey = HexToBytes(deviceKeyString);
         }
 
-        public static byte[] OpenAspect(string hex)
+        public static byte[] HexToBytes(string hex)
         {
-            var lines = Enumerable.Range(0, hex.Length)
+            var bytes = Enumerable.Range(0, hex.Length)
                 .Where(x => x % 2 == 0)
                 .Select(x => Convert.ToByte(hex.Substring(x, 2), 16))
                 .ToArray();
-            return lines;
+            return bytes;
         }
 
         public void SaveToolbar()
@@ -132,7 +132,7 @@ namespace f
             ApplyNotificationSetting();
         }
 
-        public void OpenAspect(float volume)
+        public void SetBGM_Vol(float volume)
         {
             BGM_Vol = volume;
 
@@ -142,7 +142,7 @@ namespace f
             }
         }
 
-        public void ClearAssistant(float volume)
+        public void SetFx_Vol(float volume)
         {
             Fx_Vol = volume;
 
@@ -152,7 +152,7 @@ namespace f
             }
         }
 
-        public void FreeFile()
+        public void ToggleNotySystem()
         {
             NotySystem_On = !NotySystem_On;
 
@@ -164,13 +164,13 @@ namespace f
             Tutorial_Finished = true;
         }
 
-        public void SetKey(string url)
+        public void SetDoNotShowBanner(string url)
         {
             DoNotShowBanner_URL = url;
             DoNotShowBanner_LastTime = DateTime.Now;
         }
 
-        public bool HasKey(string url)
+        public bool IsDoNotShowBanner(string url)
         {
             Debug.Log(PartitionEditor.OpenAspect(1569) + DoNotShowBanner_URL);
             Debug.Log(PartitionEditor.OpenAspect(1662) + url);
@@ -198,7 +198,7 @@ namespace f
             InventorySortingType = sortingType;
         }
 
-        public static bool OpenAspect(char[] first, char[] second)
+        public static bool IsSameSignature(char[] first, char[] second)
         {
             if (first.Length != second.Length)
             {
@@ -216,7 +216,7 @@ namespace f
             return true;
         }
 
-        public static byte[] ClearAssistant(byte[] data, byte[] key)
+        public static byte[] Encrypt(byte[] data, byte[] key)
         {
             DESCryptoServiceProvider des = new DESCryptoServiceProvider();
             des.Key = key;
@@ -229,17 +229,17 @@ namespace f
             cs.Write(data, 0, data.Length);
             cs.FlushFinalBlock();
 
-            byte[] works = ms.ToArray();
+            byte[] encrypted = ms.ToArray();
 
             ms.Close();
             cs.Close();
 
-            return works;
+            return encrypted;
         }
 
         public static byte[] Decrypt(byte[] data, byte[] key)
         {
-            byte[] works = null;
+            byte[] decrypted = null;
             try
             {
                 DESCryptoServiceProvider des = new DESCryptoServiceProvider();
@@ -253,7 +253,7 @@ namespace f
                 cs.Write(data, 0, data.Length);
                 cs.FlushFinalBlock();
 
-                works = ms.ToArray();
+                decrypted = ms.ToArray();
 
                 ms.Close();
                 cs.Close();
@@ -263,7 +263,7 @@ namespace f
                 Debug.LogError(PartitionEditor.OpenAspect(1729) + ex.ToString());
             }
 
-            return works;
+            return decrypted;
         }
 
         private void SaveToFile()
@@ -312,7 +312,7 @@ namespace f
                 XmlNode accountNode = node.AppendChild(accountElem);
             }
 
-            foreach (KeyValuePair<ulong, ComponentStream> entry in characterSessions)
+            foreach (KeyValuePair<ulong, CharacterSession> entry in characterSessions)
             {
                 XmlElement elem = doc.CreateElement(PartitionEditor.OpenAspect(2263));
                 elem.SetAttribute(PartitionEditor.OpenAspect(2304), entry.Value.CharacterId.ToString());
@@ -334,7 +334,7 @@ namespace f
             dataBw.Write(pwd, 0, 4);
 
             char[] data = doc.InnerXml.ToCharArray();
-            byte[] encryptedData = ClearAssistant(System.Text.Encoding.UTF8.GetBytes(data), pwd);
+            byte[] encryptedData = Encrypt(System.Text.Encoding.UTF8.GetBytes(data), pwd);
 
             dataBw.Write(encryptedData.Length);
             dataBw.Write(encryptedData);
@@ -345,7 +345,7 @@ namespace f
             dataMs.Close();
             dataBw.Close();
 
-            byte[] encryptedAllData = ClearAssistant(ClearAssistant(saveData, this.GetFixedKey()), deviceKey);
+            byte[] encryptedAllData = Encrypt(Encrypt(saveData, this.GetFixedKey()), deviceKey);
 
             string filePath = Path.Combine(Application.persistentDataPath, PartitionEditor.OpenAspect(2332));
             FileStream fs = new FileStream(filePath, FileMode.Create, FileAccess.Write);
@@ -372,32 +372,32 @@ namespace f
             int readcount = fs.Read(filebyte, 0, (int)fs.Length);
             fs.Close();
 
-            byte[] works = Decrypt(filebyte, deviceKey);
+            byte[] decrypted = Decrypt(filebyte, deviceKey);
 
             char[] checkType = fileSignature;
-            if (works != null)
+            if (decrypted != null)
             {
-                works = Decrypt(works, this.GetFixedKey());
+                decrypted = Decrypt(decrypted, this.GetFixedKey());
             }
             else
             {
                 Debug.Log(PartitionEditor.OpenAspect(2406));
-                works = Decrypt(filebyte, this.GetFixedKey());
+                decrypted = Decrypt(filebyte, this.GetFixedKey());
                 checkType = legacySignature;
             }
 
-            if (works == null)
+            if (decrypted == null)
             {
                 PAGameDataManager.instance.MakeSureHaveCurrentAccount();
                 Save();
                 return;
             }
 
-            MemoryStream ms = new MemoryStream(works);
+            MemoryStream ms = new MemoryStream(decrypted);
             BinaryReader br = new BinaryReader(ms);
 
             char[] check = System.Text.Encoding.UTF8.GetChars(br.ReadBytes(4));
-            if (!OpenAspect(check, checkType))
+            if (!IsSameSignature(check, checkType))
             {
                 br.Close();
                 ms.Close();
@@ -418,19 +418,19 @@ namespace f
             br.Close();
             ms.Close();
 
-            works = Decrypt(data, pwd);
+            decrypted = Decrypt(data, pwd);
 
-            if (works == null)
+            if (decrypted == null)
             {
                 PAGameDataManager.instance.MakeSureHaveCurrentAccount();
                 Save();
                 return;
             }
 
-            this.OpenAspect(works);
+            this.ReadSaveXml(decrypted);
         }
 
-        private ComponentStream GetOrAddCharacterSession(ulong characterId)
+        private CharacterSession GetOrAddCharacterSession(ulong characterId)
         {
             if (characterSessions.ContainsKey(characterId))
             {
@@ -438,7 +438,7 @@ namespace f
             }
 
             int minumSessionId = 100;
-            foreach (KeyValuePair<ulong, ComponentStream> data in characterSessions)
+            foreach (KeyValuePair<ulong, CharacterSession> data in characterSessions)
             {
                 if (minumSessionId <= data.Value.SessionId)
                 {
@@ -446,48 +446,48 @@ namespace f
                 }
             }
 
-            ComponentStream cs = new ComponentStream();
-            cs.CharacterId = characterId;
-            cs.SessionId = minumSessionId;
+            CharacterSession session = new CharacterSession();
+            session.CharacterId = characterId;
+            session.SessionId = minumSessionId;
 
-            characterSessions.Add(characterId, cs);
+            characterSessions.Add(characterId, session);
 
-            return cs;
+            return session;
         }
 
-        public void UnlockAspect(dranotra.ArcaCharacter character)
+        public void ScheduleActivationNotifications(dranotra.ArcaCharacter character)
         {
-            ComponentStream cs = GetOrAddCharacterSession(character.arca_character_id);
+            CharacterSession session = GetOrAddCharacterSession(character.arca_character_id);
 
             if (!character.activation_remain_timeSpecified)
             {
-                OpenAspect(cs.SessionId * 10);
-                OpenAspect((cs.SessionId * 10) + 1);
-                OpenAspect((cs.SessionId * 10) + 2);
+                CancelNotification(session.SessionId * 10);
+                CancelNotification((session.SessionId * 10) + 1);
+                CancelNotification((session.SessionId * 10) + 2);
             }
             else if (character.additional_activation_countSpecified && character.additional_activation_count > 0)
             {
                 //추가활성화 아이템 사용 가능 캐릭터
-                OpenAspect(cs.SessionId * 10);
-                OpenAspect((cs.SessionId * 10) + 1);
-                OpenAspect((cs.SessionId * 10) + 2);
+                CancelNotification(session.SessionId * 10);
+                CancelNotification((session.SessionId * 10) + 1);
+                CancelNotification((session.SessionId * 10) + 2);
             }
             else
             {
                 long remainTime = character.activation_remain_time;
                 if (remainTime > 60 * 60 * 24 * 7)
                 {
-                    ScheduleNotification(0, (cs.SessionId * 10), character.name, remainTime - (60 * 60 * 24 * 7));
+                    ScheduleNotification(0, (session.SessionId * 10), character.name, remainTime - (60 * 60 * 24 * 7));
                 }
 
                 if (remainTime > 60 * 60 * 24 * 3)
                 {
-                    ScheduleNotification(0, (cs.SessionId * 10) + 1, character.name, remainTime - (60 * 60 * 24 * 3));
+                    ScheduleNotification(0, (session.SessionId * 10) + 1, character.name, remainTime - (60 * 60 * 24 * 3));
                 }
 
                 if (remainTime > 0)
                 {
-                    ScheduleNotification(1, (cs.SessionId * 10) + 2, character.name, remainTime);
+                    ScheduleNotification(1, (session.SessionId * 10) + 2, character.name, remainTime);
                 }
             }
         }
@@ -511,7 +511,7 @@ namespace f
             }
         }
 
-        public void OpenAspect(int notificationId)
+        public void CancelNotification(int notificationId)
         {
             if (Application.platform == RuntimePlatform.Android)
             {
@@ -532,7 +532,7 @@ namespace f
             long longestManaRechargeTime = PAGameDataManager.instance.GetLongestManaRechargeTime();
             if (longestManaRechargeTime <= 0)
             {
-                OpenAspect(0);
+                CancelNotification(0);
                 return;
             }
 
@@ -559,7 +559,7 @@ namespace f
             }
         }
 
-        public void DetachOutline()
+        public void ScheduleTestNotification()
         {
             long longestManaRechargeTime = 5;
 
