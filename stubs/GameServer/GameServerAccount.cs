@@ -16,7 +16,7 @@ public partial class GameServerAccount
 	public const string DEFAULT_LOGIN = "player@local";
 	public const string DEFAULT_PASSWORD = "pass1234";
 
-	// Login: the login name and password hash as the client sends them (PANetwork_Login.SaveToolbar).
+	// Login: the login name and password hash as the client sends them (PANetwork_Login.RequestLogin).
 	public string LoginName;
 	public string PasswordHash;
 	public int WrongPasswordCount;

@@ -20,12 +20,12 @@ namespace f
 
         #region #Enum
 
-        public enum ActivatorToken
+        public enum eRequestStep
         {
-            messageAvailable,
-            outputDisposed,
-            uriHandle,
-            versionMap
+            None,
+            GameConfig,
+            Login,
+            LoginCheck
         };
         #endregion
 
@@ -44,7 +44,7 @@ namespace f
         private dranotra.ARCACLIENT_LOGIN_REFRESH_ACK_PACKET m_LoginRefreshAckPacket;
 
         // 서버 연결 후 진행할 단계.
-        ActivatorToken m_RequestStep = ActivatorToken.messageAvailable;
+        eRequestStep m_RequestStep = eRequestStep.None;
 
         // 서버 연결 성공시 콜백
         OnLoginForOnlyGameConfigDelegate m_OnConnected = null;
@@ -119,7 +119,7 @@ namespace f
         {
             switch (m_RequestStep)
             {
-                case ActivatorToken.outputDisposed:
+                case eRequestStep.GameConfig:
                     PAGlobalUI.Instance.HideNetworkIndicator();
 
                     if (m_OnConnected != null)
@@ -128,11 +128,11 @@ namespace f
                     }
                     break;
 
-                case ActivatorToken.uriHandle:
+                case eRequestStep.Login:
                     SendLoginPacket();
                     break;
 
-                case ActivatorToken.versionMap:
+                case eRequestStep.LoginCheck:
                     SendLoginCheckPacket();
                     break;
             }
@@ -176,7 +176,7 @@ namespace f
         {
             PAGlobalUI.Instance.ShowNetworkIndicator(RetryConnect);
 
-            m_RequestStep = ActivatorToken.outputDisposed;
+            m_RequestStep = eRequestStep.GameConfig;
             m_OnConnected = cbSuccess;
 
             if (PAGameDataManager.instance.GetCurrentAccount() != null)
@@ -197,7 +197,7 @@ namespace f
         {
             PAGlobalUI.Instance.ShowNetworkIndicator(RetryConnect);
 
-            m_RequestStep = ActivatorToken.outputDisposed;
+            m_RequestStep = eRequestStep.GameConfig;
 
             ConnectServer(-1);
         }
@@ -210,7 +210,7 @@ namespace f
         /// <param name="cbResult">로그인 결과를 받을 콜백</param>
         public void DoRequestLogin(string strUserName, string strPassword, OnLoginDelegate cbResult)
         {
-            SaveToolbar(strUserName, strPassword, null, null, cbResult);
+            RequestLogin(strUserName, strPassword, null, null, cbResult);
         }
         /// <summary>
         /// QQ 로그인 결과에 대한 토큰 로그인을 요청한다.
@@ -219,7 +219,7 @@ namespace f
         /// <param name="cbResult">로그인 결과를 받을 콜백</param>
         public void DoRequestLoginToken(string qqLoginResult, OnLoginDelegate cbResult)
         {
-            ClearAssistant(qqLoginResult, cbResult);
+            RequestLoginToken(qqLoginResult, cbResult);
         }
 
         /// <summary>
@@ -232,7 +232,7 @@ namespace f
         /// <param name="cbResult">로그인 결과를 받을 콜백</param>
         public void DoRequestLoginCaptcha(string strUserName, string strPassword, string strCaptchaKey, string strCaptchaText, OnLoginDelegate cbResult)
         {
-            SaveToolbar(strUserName, strPassword, strCaptchaKey, strCaptchaText, cbResult);
+            RequestLogin(strUserName, strPassword, strCaptchaKey, strCaptchaText, cbResult);
         }
 
         // 암호화
@@ -258,7 +258,7 @@ namespace f
         /// <param name="strCaptchaKey">캡차 키</param>
         /// <param name="strCaptchaText">캡차 입력 값</param>
         /// <param name="cbResult">로그인 결과를 받을 콜백</param>
-        public void SaveToolbar(string strUserName, string strPassword, string strCaptchaKey, string strCaptchaText, OnLoginDelegate cbResult)
+        public void RequestLogin(string strUserName, string strPassword, string strCaptchaKey, string strCaptchaText, OnLoginDelegate cbResult)
         {
             m_IsTokenLogin = false;
             PAGlobalUI.Instance.ShowNetworkIndicator(RetryLoginConnect);
@@ -299,7 +299,7 @@ namespace f
             m_LoginReqPacket.client_version = PAPersistent.Instance.ClientVersion;
 
             // 연결 후 로그인 요청
-            m_RequestStep = ActivatorToken.uriHandle;
+            m_RequestStep = eRequestStep.Login;
             ConnectServer(0);
         }
 
@@ -309,7 +309,7 @@ namespace f
         /// </summary>
         /// <param name="qqLoginResult">JSON으로 인코딩된 QQ 로그인 결과</param>
         /// <param name="cbResult">로그인 결과를 받을 콜백</param>
-        public void ClearAssistant(string qqLoginResult, OnLoginDelegate cbResult)
+        public void RequestLoginToken(string qqLoginResult, OnLoginDelegate cbResult)
         {
             m_IsTokenLogin = true;
             PAGlobalUI.Instance.ShowNetworkIndicator(RetryLoginConnect);
@@ -318,7 +318,7 @@ namespace f
             MakeLoginTokenPacket(qqLoginResult);
 
             // 연결 후 로그인 요청
-            m_RequestStep = ActivatorToken.uriHandle;
+            m_RequestStep = eRequestStep.Login;
             ConnectServer(0);
         }
 
@@ -360,7 +360,7 @@ namespace f
         {
             PAGlobalUI.Instance.ShowNetworkIndicator(RetryLoginConnect);
 
-            m_RequestStep = ActivatorToken.uriHandle;
+            m_RequestStep = eRequestStep.Login;
 
             ConnectServer(-1);
         }
@@ -381,7 +381,7 @@ namespace f
                  LMNetworkManager.instance.SendPacket(LMPacket.Factory((int)PAProtocols.ARCACLIENT_LOGIN_TOKEN_REQ, m_LoginTokenReqPacket));
             }
 
-            m_RequestStep = ActivatorToken.messageAvailable;
+            m_RequestStep = eRequestStep.None;
         }
 
 
@@ -495,7 +495,7 @@ namespace f
                 return;
             }
 
-            m_RequestStep = ActivatorToken.versionMap;
+            m_RequestStep = eRequestStep.LoginCheck;
 
             PANetwork.Instance.WaitQQLoginProcess();
 
@@ -516,7 +516,7 @@ namespace f
         {
             PAGlobalUI.Instance.ShowNetworkIndicator(RetryLoginCheckConnect);
 
-            m_RequestStep = ActivatorToken.versionMap;
+            m_RequestStep = eRequestStep.LoginCheck;
 
             ConnectServer(-1);
         }
@@ -552,7 +552,7 @@ namespace f
                 LMNetworkManager.instance.SendPacket(LMPacket.Factory((int)PAProtocols.ARCACLIENT_LOGIN_TOKEN_REQ, m_LoginTokenReqPacket));
             }
             
-            m_RequestStep = ActivatorToken.messageAvailable;
+            m_RequestStep = eRequestStep.None;
         }
 
         /// <summary>
