@@ -5,7 +5,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The blacksmiths and the inventory (job 15) as the player uses them, against the game server
+    /// The blacksmiths and the inventory as the player uses them, against the game server
     /// stand-in: the screens are made as their scene would (Screens), their buttons and cells clicked.
     /// The account holds the equipped Short Sword (5001, item level 1), a Swift Bow (5002) and five
     /// Enchant Stones (6001, 100 exp each in the item table).

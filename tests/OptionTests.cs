@@ -5,8 +5,8 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The screens that make no requests: options and the tutorial flag (jobs 17, 18), whose
-    /// settings go to the local save, and the character status panel (job 16).
+    /// The screens that make no requests: options and the tutorial flag, whose
+    /// settings go to the local save, and the character status panel.
     /// </summary>
     public class OptionTests : ServerTest
     {

@@ -5,7 +5,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The skill books (job 14) as the player uses them, against the game server stand-in: the
+    /// The skill books as the player uses them, against the game server stand-in: the
     /// screens are made as their scene would (Screens), their buttons clicked.
     /// </summary>
     public class SkillTests : ServerTest

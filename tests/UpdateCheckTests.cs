@@ -7,7 +7,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The version check on resume (job 1): PAGlobalUI's resume runs LMUpdateCheck a second later
+    /// The version check on resume: PAGlobalUI's resume runs LMUpdateCheck a second later
     /// against the update folder (the UCUpdater stand-in); a release newer than the client opens the
     /// quit box, an older one lets the game go on.
     /// </summary>
