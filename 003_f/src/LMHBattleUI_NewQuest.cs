@@ -111,7 +111,7 @@ public class LMHBattleUI_NewQuest : MonoBehaviour {
 		Debug.Log("completequest sender parent : "+sender.transform.parent.parent.name);
 		// The cell is expected two levels above the button; moving the button in the hierarchy
 		// makes this lookup return null and the click is ignored.
-		LMHQuestUI_Cell cellLabel = sender.transform.parent.parent.GetComponent<LMHQuestUI_Cell>() as LMHQuestUI_Cell;
+		LMHQuestUI_Cell cellLabel = sender.transform.parent.parent.GetComponent<LMHQuestUI_Cell>();
 		
 		if (cellLabel == null)
 			return;

@@ -140,8 +140,8 @@ public class LMHGameUI_Option : LMHGameUI
 	// 볼륨 설정 UI 갱신
 	void SetVolumes()
 	{
-		m_UISlider_BgmVol.value = (float)f.StoreHelper.Instance.BGM_Vol;
-		m_UISlider_FxVol.value = (float)f.StoreHelper.Instance.Fx_Vol;
+		m_UISlider_BgmVol.value = f.StoreHelper.Instance.BGM_Vol;
+		m_UISlider_FxVol.value = f.StoreHelper.Instance.Fx_Vol;
 		
 		SetVolumeLabel();		
 	}
