@@ -89,7 +89,7 @@ public class PAPacketAssemble : LMPacketAssemble
 		// hold a frame length wait for the next read, which goes on from them.
 		if( 0 == nRead )
 		{
-			if( null == m_NextPackets || m_NextPackets.Length < 2 )
+			if( null == m_NextPackets || m_NextPackets.Length < HEADER_LENGTH )
 				return null;
 			_buffer = m_NextPackets;
 			nRead = m_NextPackets.Length;
@@ -156,7 +156,7 @@ public class PAPacketAssemble : LMPacketAssemble
 				m_nReceivedPacketSize	= 0;
 			}
 		}
-		else if( nRead < 2 )
+		else if( nRead < HEADER_LENGTH )
 		{
 			m_NextPackets = new byte[ nRead ];
 			Array.Copy( _buffer, 0, m_NextPackets, 0, nRead );
@@ -187,7 +187,7 @@ public class PAPacketAssemble : LMPacketAssemble
 		_buffer = PANetwork.Instance.GetCryptoNetwork().Decrypt( _buffer, nPacketSize );
 		
 		nPacketSize				= BitConverter.ToUInt16( _buffer, 0 );
-		packet.Command			= BitConverter.ToUInt16( _buffer, 2 );
+		packet.Command			= BitConverter.ToUInt16( _buffer, HEADER_LENGTH );
         
         Debug.Log( "	buffer size : " + nPacketSize.ToString() );
         Debug.Log( "	command : " + packet.Command.ToString() );
@@ -206,7 +206,7 @@ public class PAPacketAssemble : LMPacketAssemble
 			memoryStream.Position = 0;
 			
             PASerializer maker = new PASerializer();
-            packet.Data = (object)maker.Deserialize(memoryStream, null, m_dictCommandType[packet.Command]);
+            packet.Data = maker.Deserialize(memoryStream, null, m_dictCommandType[packet.Command]);
 			
 			memoryStream.Close();
             Debug.Log( "Fetch protobuf end." );
