@@ -156,10 +156,7 @@ public class LMHSkillUI_Molecule : MonoBehaviour
 					m_Button_Submit.gameObject.SetActive(false);
 				}
 				m_Button_Enchant.gameObject.SetActive(false);
-				m_Label_RequiredCrystal.gameObject.SetActive(true);
-				m_Label_RequiredBook.gameObject.SetActive(true);
-				m_Label_RequiredCrystal.transform.parent.gameObject.SetActive(true);
-				m_Label_RequiredBook.transform.parent.gameObject.SetActive(true);
+				showRequiredCost();
 			}
 			else
 			{
@@ -183,10 +180,7 @@ public class LMHSkillUI_Molecule : MonoBehaviour
 				else
 				{
 					m_Button_Enchant.gameObject.SetActive(true);
-					m_Label_RequiredCrystal.gameObject.SetActive(true);
-					m_Label_RequiredBook.gameObject.SetActive(true);
-					m_Label_RequiredCrystal.transform.parent.gameObject.SetActive(true);
-					m_Label_RequiredBook.transform.parent.gameObject.SetActive(true);
+					showRequiredCost();
 				}
 
 			}
@@ -257,10 +251,7 @@ public class LMHSkillUI_Molecule : MonoBehaviour
 			{
 				m_Button_Learn.gameObject.SetActive(true);
 				m_Button_Enchant.gameObject.SetActive(false);
-				m_Label_RequiredCrystal.gameObject.SetActive(true);
-				m_Label_RequiredBook.gameObject.SetActive(true);
-				m_Label_RequiredCrystal.transform.parent.gameObject.SetActive(true);
-				m_Label_RequiredBook.transform.parent.gameObject.SetActive(true);
+				showRequiredCost();
 			}
 			else
 			{
@@ -276,16 +267,24 @@ public class LMHSkillUI_Molecule : MonoBehaviour
 				else
 				{
 					m_Button_Enchant.gameObject.SetActive(true);
-					m_Label_RequiredCrystal.gameObject.SetActive(true);
-					m_Label_RequiredBook.gameObject.SetActive(true);
-					m_Label_RequiredCrystal.transform.parent.gameObject.SetActive(true);
-					m_Label_RequiredBook.transform.parent.gameObject.SetActive(true);
+					showRequiredCost();
 				}
 
 			}
 			setVisible_SelectingMark(true);
 			break;
 		}
+	}
+	
+	/// <summary>
+	/// Shows the crystal and book cost labels and their panels, which other states may have hidden.
+	/// </summary>
+	private void showRequiredCost()
+	{
+		m_Label_RequiredCrystal.gameObject.SetActive(true);
+		m_Label_RequiredBook.gameObject.SetActive(true);
+		m_Label_RequiredCrystal.transform.parent.gameObject.SetActive(true);
+		m_Label_RequiredBook.transform.parent.gameObject.SetActive(true);
 	}
 	
 	/// <summary>
