@@ -47,18 +47,19 @@ namespace Tests
             // Sold one at a time (the inventory's sell form). Refused while the server holds the bow
             // locked: the message is the failure text and its code, in the text bundle's format (one
             // given here). Then the bow leaves, its 30 crystals come in.
+            void sellBow()
+            {
+                Screens.Click(inventory, "BlackBg");
+                Screens.Click(inventory, Screens.Cell(inventory, 5002));
+                Screens.Click(smith, "Button_Sell");
+                Screens.Click(inventory, "Button_Sell_Sell");
+            }
             LoadedGame.Texts(PADataManager.PADataType.CommonText, "PA_143")["PA_147"] = "{0} ({1})";
             m_Server.Account.Inventory.equipment_list[1].is_lock = true;
-            Screens.Click(inventory, "BlackBg");
-            Screens.Click(inventory, Screens.Cell(inventory, 5002));
-            Screens.Click(smith, "Button_Sell");
-            Screens.Click(inventory, "Button_Sell_Sell");
+            sellBow();
             Assert.True(TestClient.RunUntil(() => LoadedGame.Message() == "PA_143 (" + (int)eShopTradeResult.HAVE_NOTPROPER_ITEM_CANTREPAIR + ")"));
             m_Server.Account.Inventory.equipment_list[1].is_lock = false;
-            Screens.Click(inventory, "BlackBg");
-            Screens.Click(inventory, Screens.Cell(inventory, 5002));
-            Screens.Click(smith, "Button_Sell");
-            Screens.Click(inventory, "Button_Sell_Sell");
+            sellBow();
             Assert.True(TestClient.RunUntil(() => account.AccountInventory.GetArcaItemByItemId(5002) == null));
 
             Assert.Equal(180ul, account.AccountCrystal);
