@@ -102,7 +102,12 @@ namespace Tests
 
             GameObject.Find("Account_0").GetComponentInChildren<LMUIButtonMessage>().OnClick();
             LMHMessageBox box = PAGlobalUI.Instance.m_Messagebox;
+            // A reply's log message that comes meanwhile waits: the question keeps its two buttons.
+            box.AddLogMessage("reply");
+            Assert.True(box.m_GO_ButtonLeft.activeSelf && box.m_GO_ButtonRight.activeSelf && !box.m_GO_ButtonCenter.activeSelf);
             Screens.Click(box, box.m_GO_ButtonRight.transform); // its OK button
+            Assert.Equal("reply", box.m_UILabel_Message.text);
+            Screens.Click(box, box.m_GO_ButtonRight.transform);
             // With no account left, the screen goes on to the login screen, whose start calls the QQ
             // sign-in through the Android bridge.
             Assert.True(TestClient.RunUntil(() => game.CurrentGameMode == LMHSceneGame.eGameMode.Login));

@@ -38,6 +38,13 @@ namespace Tests
             Assert.Contains(m_Server.Account.Skills, s => s.skill_id == 21 && s.is_learned);
             Assert.DoesNotContain(m_Server.Account.Skills, s => s.skill_id == 20);
 
+            // With Fire Bolt still selected, Frost Nova's own learn button learns Frost Nova.
+            LMHSkillUI_Molecule frostNova = book.m_Panel_SkillCellList.transform.GetChild(2).GetComponent<LMHSkillUI_Molecule>();
+            Screens.Click(book, frostNova.m_Button_Learn, "B_Learn");
+            Screens.Click(book, book.m_SkillEnchantPopUp.m_Button_Enchant, "B_EnchantDo");
+            Assert.True(TestClient.RunUntil(() => account.GetSkillGroupBySkillId(30).m_nCurrentLevel == 1));
+            Assert.Equal(120ul, m_Server.Account.Crystals);
+
             // Set 1 holds Power Strike and Fire Bolt; putting Fire Bolt in the third slot moves it
             // there, and leaving the book (for the battle, here the tutorial, whose page bundle is
             // not made) saves the sets.

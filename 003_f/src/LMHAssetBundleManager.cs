@@ -147,7 +147,10 @@ public class LMHAssetBundleManager : MonoBehaviour
 		//>. LoadComplete 목록 처리
 		if(m_listRequestLoad_Completed.Count > 0)
 		{
-			foreach(cRequestLoadAssetBundle requestCompleted in m_listRequestLoad_Completed)
+			// A callback that asks for a loaded bundle again adds to a new list, answered next frame.
+			List<cRequestLoadAssetBundle> listCompleted = m_listRequestLoad_Completed;
+			m_listRequestLoad_Completed = new List<cRequestLoadAssetBundle>();
+			foreach(cRequestLoadAssetBundle requestCompleted in listCompleted)
 			{
 				// 로드됐나?
 				if(m_dictLoadedAssetBundles.ContainsKey(requestCompleted.m_strFileName))
@@ -172,8 +175,6 @@ public class LMHAssetBundleManager : MonoBehaviour
 				
 				requestCompleted.m_listDelegates.Clear();
 			}
-			
-			m_listRequestLoad_Completed.Clear();
 		}
 		
 		//>. 로딩 대기중인지

@@ -288,6 +288,8 @@ public class LMHGameUI_NewSkillBook : LMHGameUI
         if (skillGroup == null)
             return;
 
+        // The popup's confirm learns this row's skill, whichever row is selected.
+        m_selected_skillId = skillMolecule.m_SkillCell.SkillID;
         openPopUp(skillGroup);
     }
     #endregion

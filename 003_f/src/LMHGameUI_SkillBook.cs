@@ -443,6 +443,8 @@ public class LMHGameUI_SkillBook : LMHGameUI
             return;
         }
 
+        // The popup's confirm learns this row's skill, whichever row is selected.
+        m_selected_skillId = mol.m_SkillCell.SkillID;
         //01. 팝업창
         openPopUp(skillGroup);
     }
@@ -686,8 +688,8 @@ public class LMHGameUI_SkillBook : LMHGameUI
 
     #region ENCHANT_SKILL_NETWORK
     /// <summary>
-    /// The skill is looked up by m_selected_skillId, so nothing is sent when the selection is empty
-    /// or stale.
+    /// The skill is looked up by m_selected_skillId, which clickEnchant sets to the popup's row, so
+    /// nothing is sent when no skill group holds it.
     /// </summary>
     private void enchantSkill()
     {

@@ -137,13 +137,13 @@ public class LMHMessageBox : MonoBehaviour
     /// </summary>
     public void AddLogMessage(string strMsg)
     {
-        m_GO_ButtonCenter.SetActive(true);
-        m_GO_ButtonLeft.SetActive(false);
-        m_GO_ButtonRight.SetActive(false);
-
         m_queueString.Enqueue(strMsg);
         if (m_bShow)
             return;
+
+        m_GO_ButtonCenter.SetActive(true);
+        m_GO_ButtonLeft.SetActive(false);
+        m_GO_ButtonRight.SetActive(false);
 
         m_UILabel_ButtonCenter.text = PADataManager.Instance.GetText(PADataManager.PADataType.CommonText, "3");
 

@@ -33,7 +33,8 @@ public class LMNetworkManager
 /// 초기화
     public void Initialize()
     {
-        m_PacketQueue = new Queue();
+        // Read callbacks push on a socket thread while the game thread pops: the queue is synchronized.
+        m_PacketQueue = Queue.Synchronized(new Queue());
     }
     private string m_strCurrentAddress = string.Empty;
 
@@ -49,7 +50,7 @@ public class LMNetworkManager
 
     /// <summary>
     /// Called from ReadCallback on a socket I/O thread, while PacketExists and PopPacket are called
-    /// by the consumer; the Queue is not synchronized here.
+    /// by the consumer.
     /// </summary>
     private void PushPacket(LMPacket _packet)
     {
@@ -462,7 +463,20 @@ public class LMNetworkManager
     {
         Socket s = ar.AsyncState as Socket;
 
-        int nSent = s.EndSend(ar);
+        // EndSend throws once the socket was closed or dropped (Disconnect): that send ends here.
+        int nSent;
+        try
+        {
+            nSent = s.EndSend(ar);
+        }
+        catch (SocketException)
+        {
+            return;
+        }
+        catch (ObjectDisposedException)
+        {
+            return;
+        }
 
         Debug.Log("보냈다 ==> " + nSent);
     }

@@ -144,16 +144,16 @@ public class PAUIMessageBox : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Log messages always use the single centre button and queue if a box is already open.
+	/// Log messages use the single centre button and queue if a box is already open, which keeps its buttons.
 	/// </summary>
 	public void AddLogMessage(string strMsg)
 	{
+		m_queueString.Enqueue(strMsg);
+		if ( m_bShow == true ) return;
+
 		m_GO_ButtonCenter.SetActive(true);
 		m_GO_ButtonLeft.SetActive(false);
 		m_GO_ButtonRight.SetActive(false);
-
-		m_queueString.Enqueue(strMsg);
-		if ( m_bShow == true ) return;
 
 		ShowMessageBox();
 		bool bReturn = ShowNextMessage();
